@@ -1,0 +1,41 @@
+using UnityEngine;
+using net_protocol;
+
+using System.Collections.Generic;
+
+public class JoingangListController : MonoBehaviour
+{
+	public GameObject m_ItemCell;
+	public GameObject m_GangList;
+	
+	void OnEnable()
+	{
+		// Adds rows on every enable without removing earlier ones.
+		OnGangLoaded( );  
+	}
+	
+	void OnGangLoaded()
+	{
+		
+	    if(Client.GVGMgr.m_MyUnion == null)
+			return;
+		
+		List<PBUnionMember> cells = new List<PBUnionMember>();
+		cells = Client.GVGMgr.GetSortUnionMember();
+		
+		// Row count follows memberNum, not the list length; it must not exceed the sorted list
+		// size.
+		int cellCount = Client.GVGMgr.m_MyUnion.memberNum;
+		
+		for(int i = 0; i < cellCount; i++)
+		{
+			GameObject item=NGUITools.AddChild(m_GangList, m_ItemCell);
+			JoinGangCell cell=item.GetComponent<JoinGangCell>();
+			cell.SetCell(cells[i]);
+			UIDragObject drag=item.GetComponent<UIDragObject>();
+			drag.target = m_GangList.transform ;
+		}
+		
+		m_GangList.GetComponent<UIGrid>().repositionNow = true;
+	}
+}
