@@ -1820,7 +1820,7 @@ public class BundleManager : MonoBehaviour
         }
         public void BeginDownLoadBack()
         {
-            if (Singleton<Client>.Instance.CurrentState == E_LoadState.ELS_None)
+            if (Singleton<Client>.Instance.CurrentState == EClientState.E_CS_None)
                 return;
             string url = mBundlemanager.GetDownLoadBackResourse();
             if (url != string.Empty)

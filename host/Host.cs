@@ -1,0 +1,197 @@
+// Unity's part: the start-up of the app (data folders, the game server stand-in, the start scene)
+// and the commands that stand for frames, taps, typing and what the server sends.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+public class Host : IDisposable
+{
+    readonly Action<string> m_Out;
+    public readonly GameServer Server;
+
+    Host(Action<string> output)
+    {
+        m_Out = output;
+        Server = new GameServer(output);
+    }
+
+    // The folder that holds assets/ (the app package and the download server's files).
+    public static string FindRoot(string from)
+    {
+        for (DirectoryInfo d = new DirectoryInfo(from); d != null; d = d.Parent)
+        {
+            if (File.Exists(Path.Combine(d.FullName, "assets", "gameDefine.txt")))
+            {
+                return d.FullName;
+            }
+        }
+        throw new DirectoryNotFoundException("no assets/gameDefine.txt above " + from);
+    }
+
+    // Starts the app: the game server stand-in listens at the ports of the server list, and the
+    // start scene is loaded. persistent is the app's writable folder (default: root/persistent).
+    public static Host Start(string root, Action<string> output, string persistent = null)
+    {
+        EngineLoop.Reset();
+        Application.dataPath = root;
+        Application.persistentDataPath = persistent ?? Path.Combine(root, "persistent");
+        Directory.CreateDirectory(Application.persistentDataPath);
+        Host host = new Host(output);
+        foreach (int port in Scenes.ServerPorts(root))
+        {
+            host.Server.Listen(port);
+        }
+        EngineLoop.SceneLoader = Scenes.Build;
+        Application.LoadLevel("LoginUI");
+        EngineLoop.Step();
+        return host;
+    }
+
+    // Runs one command; false once the app has quit or was told to.
+    public bool Run(string line)
+    {
+        string[] words = line.Trim().Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0)
+        {
+            return true;
+        }
+        try
+        {
+            switch (words[0])
+            {
+                case "frames":
+                    int n = words.Length > 1 ? int.Parse(words[1]) : 1;
+                    for (int i = 0; i < n && !Application.Quitting; i++)
+                    {
+                        EngineLoop.Step();
+                    }
+                    break;
+                case "send":
+                    GameObject target = Find(words[1]);
+                    target.SendMessage(words[2], words.Length > 3 ? words[3] : null);
+                    break;
+                case "input":
+                    string[] input = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+                    Find(input[1]).GetComponent<UIInput>().text = input.Length > 2 ? input[2] : string.Empty;
+                    break;
+                case "open":
+                    m_Out("opened " + PathOf(Open(words[1]).transform));
+                    break;
+                case "screen":
+                    StringBuilder sb = new StringBuilder();
+                    if (words.Length > 1)
+                    {
+                        Print(Find(words[1]).transform, 0, sb);
+                    }
+                    else
+                    {
+                        foreach (GameObject go in EngineLoop.LiveObjects())
+                        {
+                            if (go.transform.parent == null && go.activeInHierarchy)
+                            {
+                                Print(go.transform, 0, sb);
+                            }
+                        }
+                    }
+                    m_Out(sb.ToString().TrimEnd());
+                    break;
+                case "server":
+                    string[] msg = line.Trim().Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
+                    Server.Send(msg[1], msg[2], msg.Length > 3 ? msg[3] : "{}");
+                    break;
+                case "quit":
+                    return false;
+                default:
+                    m_Out("commands: frames N | send PATH METHOD [ARG] | input PATH TEXT | open TYPE | screen [PATH] | server S2C_NAME TYPE JSON | quit");
+                    break;
+            }
+        }
+        catch (Exception e)
+        {
+            m_Out("error: " + e.Message);
+        }
+        if (Application.Quitting)
+        {
+            m_Out("the app quit");
+            return false;
+        }
+        return true;
+    }
+
+    static GameObject Find(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        if (go == null)
+        {
+            throw new ArgumentException("no active object " + path);
+        }
+        return go;
+    }
+
+    // Shows the object that carries the MonoBehaviour type, made under Main when the scene has none.
+    public static GameObject Open(string typeName)
+    {
+        Type type = typeof(Client).Assembly.GetType(typeName);
+        if (type == null)
+        {
+            throw new ArgumentException("no MonoBehaviour " + typeName);
+        }
+        Object[] found = Resources.FindObjectsOfTypeAll(type);
+        if (found.Length > 0)
+        {
+            GameObject go = ((Component)found[0]).gameObject;
+            for (Transform t = go.transform; t != null; t = t.parent)
+            {
+                t.gameObject.SetActive(true);
+            }
+            return go;
+        }
+        EngineLoop.BeginLoad();
+        GameObject created = new GameObject(typeName);
+        GameObject main = GameObject.Find("Main");
+        if (main != null)
+        {
+            created.transform.parent = main.transform;
+        }
+        SceneContent.Fill((MonoBehaviour)created.AddComponent(type));
+        EngineLoop.EndLoad();
+        return created;
+    }
+
+    static string PathOf(Transform t)
+    {
+        return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+    }
+
+    static void Print(Transform t, int depth, StringBuilder sb)
+    {
+        if (!t.gameObject.activeInHierarchy)
+        {
+            return;
+        }
+        sb.Append(new string(' ', depth * 2)).Append(t.name);
+        foreach (Component c in t.GetComponents<Component>())
+        {
+            MethodInfo m = c.GetType().GetMethod("ToString", Type.EmptyTypes);
+            if (m.DeclaringType != typeof(Object))
+            {
+                sb.Append("  ").Append(c.ToString());
+            }
+        }
+        sb.AppendLine();
+        foreach (Transform child in t)
+        {
+            Print(child, depth + 1, sb);
+        }
+    }
+
+    public void Dispose()
+    {
+        Server.Dispose();
+        Client.NetWork.DisConnect();
+    }
+}

@@ -1,0 +1,20 @@
+// The host: Unity's part. It builds the start scene, starts the game server stand-in, then runs
+// frames and reads typed commands from standard input, one a line (see README.md).
+using System;
+using System.IO;
+using UnityEngine;
+
+static class Program
+{
+    static void Main()
+    {
+        Console.WriteLine("type help for the commands");
+        using (Host host = Host.Start(Host.FindRoot(AppContext.BaseDirectory), Console.WriteLine))
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null && host.Run(line))
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,118 @@
+// Unity's part: the scenes' objects, built in code as the scene files would hold them.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+public static class Scenes
+{
+    public static void Build(string level)
+    {
+        switch (level)
+        {
+            case "LoginUI":
+                BuildLogin();
+                break;
+            default:
+                Debug.Log("scene " + level + " has no objects here");
+                break;
+        }
+    }
+
+    // The game server ports the server list names (the list that gameDefine.txt points at).
+    public static List<int> ServerPorts(string root)
+    {
+        string url = string.Empty;
+        foreach (string line in File.ReadAllLines(Path.Combine(root, "assets", "gameDefine.txt")))
+        {
+            if (line.StartsWith("SERVERLIST_URL_OUT="))
+            {
+                url = line.Substring("SERVERLIST_URL_OUT=".Length).Trim();
+            }
+        }
+        ServerlistAnalyse list = new ServerlistAnalyse();
+        list.Analyse(File.ReadAllBytes(Path.Combine(root, WWW.LocalPath(url))));
+        List<int> ports = new List<int>();
+        foreach (ServerNode node in list.serverList)
+        {
+            int port = int.Parse(node.serverIp.Substring(node.serverIp.IndexOf(':') + 1));
+            if (!ports.Contains(port))
+            {
+                ports.Add(port);
+            }
+        }
+        return ports;
+    }
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go;
+    }
+
+    static void Wire(GameObject button, GameObject target, string method)
+    {
+        UIButtonMessage message = button.AddComponent<UIButtonMessage>();
+        message.target = target;
+        message.functionName = method;
+    }
+
+    // The start scene: the client's start-up object, the login screen and the shared progress bar.
+    static void BuildLogin()
+    {
+        GameObject main = new GameObject("Main");
+        main.AddComponent<UIRoot>();
+        GameObject progress = Child(main, "Progress");
+        UISlider bar = Child(progress, "progressbar").AddComponent<UISlider>();
+        GameObject backwall = Child(main, "backwall");
+
+        GameObject init = Child(main, "ClientInit");
+        ClientInitController client = init.AddComponent<ClientInitController>();
+        init.AddComponent<ChatWindow>();
+        client.progressbar = bar;
+        client.backwall = backwall;
+        client.progresstxt = Child(init, "progresstxt").AddComponent<UILabel>();
+        client.LoadStar = Child(progress, "LoadStar").AddComponent<UISprite>();
+        client.OldLogin = Child(init, "OldLogin");
+        client.BtnLoginLabel = Child(client.OldLogin, "BtnLoginLabel").AddComponent<UILabel>();
+        SceneContent.Fill(client);
+
+        GameObject ui = Child(main, "LoginUI");
+        LoginUIController login = ui.AddComponent<LoginUIController>();
+        login.progressbar = bar;
+        login.backwall = backwall;
+        login.serverlist = new UIRadioButton[2];
+        for (int i = 0; i < login.serverlist.Length; i++)
+        {
+            GameObject button = Child(ui, "serverlist" + i);
+            login.serverlist[i] = button.AddComponent<UIRadioButton>();
+            Child(button, "Label").AddComponent<UILabel>();
+        }
+        login.roleList = new RoleListNode[4];
+        for (int i = 0; i < login.roleList.Length; i++)
+        {
+            GameObject slot = Child(ui, "roleList" + i);
+            slot.AddComponent<UIRadioButton>();
+            login.roleList[i] = slot.AddComponent<RoleListNode>();
+            login.roleList[i].roleicon = new[] { "role0", "role1", "role2", "role3", "empty" };
+            SceneContent.Fill(login.roleList[i]);
+        }
+        login.serverNotice = Child(ui, "serverNotice");
+        login.noticeLbl = Child(login.serverNotice, "noticeLbl").AddComponent<UILabel>();
+        ServersNoticeChecker checker = Child(ui, "ServerNoticeChecker").AddComponent<ServersNoticeChecker>();
+        GameObject noticePanel = Child(ui, "Notice");
+        NoticeController notice = noticePanel.AddComponent<NoticeController>();
+        notice.loginUIController = login;
+        notice.serverNoticeChecker = checker;
+        SceneContent.Fill(notice);
+        Wire(notice.closeButton, noticePanel, "OnClose");
+        noticePanel.SetActive(false);
+        checker.noticeController = notice;
+        login.mServerNoticeChecker = checker;
+        SceneContent.Fill(login);
+        Wire(login.goonGame, ui, "OnContinue");
+        Wire(login.delRole.gameObject, ui, "OnDelRole");
+        Wire(login.moreServer.gameObject, ui, "OnOpenServerView");
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The chat window.
+/// </summary>
+public class ChatWindow : MonoBehaviour
+{
+}

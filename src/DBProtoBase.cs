@@ -1,0 +1,6 @@
+/// <summary>
+/// Shared base data of the tables.
+/// </summary>
+public class DBProtoBase
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Receives every message from the server.
+/// </summary>
+public interface ILogicHandleMessage
+{
+    void ClientHandleMessage(CNetRecvMsg msg);
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Handles one kind of server message.
+/// </summary>
+public delegate void OnHandleOneMessage(CNetRecvMsg msg);
