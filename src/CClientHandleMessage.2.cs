@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using net_protocol;
 using UnityEngine;
 using System.Collections.Generic;
-using Protocol;
 using System.Diagnostics;
 
 public partial class CClientHandleMessage : ILogicHandleMessage
@@ -870,7 +869,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         }
         else
         {
-            Client.ShowSystemText((Protocol.EClientText)result.result, new object[0]);
+            Client.ShowSystemText((EClientText)result.result, new object[0]);
         }
     }
 

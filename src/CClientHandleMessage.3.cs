@@ -1,18 +1,13 @@
 using System;
 using System.Collections.Generic;
-using com.game.Public.Message;
-using com.game.module.Test;
 using net_protocol;
 using UnityEngine;
-using com.game;
 
 /// <summary>
 /// 消息处理
 /// </summary>
 public partial class CClientHandleMessage : ILogicHandleMessage 
 {
-    //消息处理列表
-    private OnHandleOneMessage[] m_HandleMap;
 
    ///后面带S代表 存在的场景内能收到的协议
     #region

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using net.sourceforge.pinyin4net;
 
 public partial class CClientHandleMessage : ILogicHandleMessage {
     //创建房间结果
