@@ -1,0 +1,10 @@
+/// <summary>
+/// The panels of the GvG alliance window.
+/// </summary>
+public enum AllianceUIState
+{
+    NONE,
+    EnterUI,
+    MainUI,
+    ContibuteUI,
+}

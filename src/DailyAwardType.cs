@@ -1,0 +1,7 @@
+/// <summary>
+/// The daily awards.
+/// </summary>
+public enum DailyAwardType
+{
+    DAT_YesterdayRank,
+}

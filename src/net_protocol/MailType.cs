@@ -1,0 +1,8 @@
+namespace net_protocol
+{
+    public enum MailType
+    {
+        MELT_NORMAL,
+        MELT_GM,
+    }
+}

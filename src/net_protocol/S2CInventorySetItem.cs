@@ -1,0 +1,13 @@
+using ProtoBuf;
+
+namespace net_protocol
+{
+    [ProtoContract]
+    public class S2CInventorySetItem
+    {
+        [ProtoMember(1)]
+        public long item_id;
+        [ProtoMember(2)]
+        public int item_slot;
+    }
+}

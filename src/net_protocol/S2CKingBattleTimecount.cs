@@ -1,0 +1,13 @@
+using ProtoBuf;
+
+namespace net_protocol
+{
+    [ProtoContract]
+    public class S2CKingBattleTimecount
+    {
+        [ProtoMember(1)]
+        public long battleId;
+        [ProtoMember(2)]
+        public int timecount;
+    }
+}

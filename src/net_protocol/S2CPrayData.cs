@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+namespace net_protocol
+{
+    [ProtoContract]
+    public class S2CPrayData
+    {
+        [ProtoMember(1)]
+        public long role_id;
+    }
+}

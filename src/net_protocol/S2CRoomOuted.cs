@@ -1,0 +1,13 @@
+using ProtoBuf;
+
+namespace net_protocol
+{
+    [ProtoContract]
+    public class S2CRoomOuted
+    {
+        [ProtoMember(1)]
+        public long role_id;
+        [ProtoMember(2)]
+        public long master_id;
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace net_protocol
+{
+    [ProtoContract]
+    public class S2CRoomPvpGameEnded
+    {
+        [ProtoMember(1)]
+        public List<PBAward> awards = new List<PBAward>();
+        [ProtoMember(2)]
+        public int win;
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace net_protocol
+{
+    [ProtoContract]
+    public class S2CSlotAwardList
+    {
+        [ProtoMember(1)]
+        public List<Award> award = new List<Award>();
+
+        [ProtoContract]
+        public class Award
+        {
+        }
+    }
+}

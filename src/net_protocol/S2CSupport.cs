@@ -1,0 +1,13 @@
+using ProtoBuf;
+
+namespace net_protocol
+{
+    [ProtoContract]
+    public class S2CSupport
+    {
+        [ProtoMember(1)]
+        public int support_shutdown;
+        [ProtoMember(2)]
+        public int ticket_num;
+    }
+}

@@ -1,0 +1,18 @@
+using ProtoBuf;
+
+namespace net_protocol
+{
+    [ProtoContract]
+    public class S2CUpdateItemData
+    {
+        [ProtoMember(1)]
+        public long item_id;
+        [ProtoMember(2)]
+        public ItemData item_data;
+
+        [ProtoContract]
+        public class ItemData
+        {
+        }
+    }
+}
