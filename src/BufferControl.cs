@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using math;
 
 /// <summary>
 /// Component that applies timed status effects ("buffers") to this character and undoes them on

@@ -35,6 +35,103 @@ public class CClientSendMessage
         SendLong(NetOpcodes_C2SEnum.C2S_GET_SERVER_TIME, clientTicks);
     }
 
+    public static void SendLoadSkillData()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_SKILL_GET);
+    }
+
+    public static void SendEnterScene(int sceneId)
+    {
+        SendInt(NetOpcodes_C2SEnum.C2S_SCENE_ENTER_SCENE, sceneId);
+    }
+
+    public static void SendCityHidden(int hide)
+    {
+        SendInt(NetOpcodes_C2SEnum.C2S_CITY_HIDDEN, hide);
+    }
+
+    public static void SendEnterGang()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_GANG_ENTER);
+    }
+
+    public static void SendGetGangMemberList(long gangId)
+    {
+        SendLong(NetOpcodes_C2SEnum.C2S_GANG_GET_MEMBER_DATA, gangId);
+    }
+
+    public static void SendGangApplyList()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_GANG_APPLY_LIST);
+    }
+
+    public static void SendGangBattleState(ENUM_PLAYER_STATE state)
+    {
+        SendInt(NetOpcodes_C2SEnum.C2S_GANG_BATTLE_PLAYER_STATE, (int)state);
+    }
+
+    public static void SendKingBattleState(ENUM_PLAYER_STATE state)
+    {
+        SendInt(NetOpcodes_C2SEnum.C2S_KING_PLAYER_STATE, (int)state);
+    }
+
+    public static void SendKingPowerInfo()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_KING_POWER_INFO);
+    }
+
+    public static void SendRequestGeneratePatch()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_POWER_GENERATE_BATCH);
+    }
+
+    public static void SendMonterActive()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_MONITOR_ALIVE);
+    }
+
+    /// <summary>
+    /// Tells the others in the fight that this client's bullet ended (they get it as
+    /// S2C_BULLET_CLEAR_NOTIFY inside the room broadcast).
+    /// </summary>
+    public static void SendBulletClear(long bulletId, long startSessionId, int next)
+    {
+        UsBulletClearNotify notify = new UsBulletClearNotify();
+        notify.role_session = Client.ClientRole.role_id;
+        notify.bullet_id = bulletId;
+        notify.start_session_id = startSessionId;
+        notify.iNext = next;
+        SendRoomBroadcast(NetOpcodes_S2CEnum.S2C_BULLET_CLEAR_NOTIFY, notify);
+    }
+
+    /// <summary>
+    /// Shows a hit text to the others in the fight (S2C_PLAY_EFFECT_NOTIFY in the room broadcast).
+    /// </summary>
+    public static void SendPlayEffect(int type, float x, float y)
+    {
+        UsPlayEffectNotify notify = new UsPlayEffectNotify();
+        notify.type = type;
+        notify.x = x;
+        notify.y = y;
+        SendRoomBroadcast(NetOpcodes_S2CEnum.S2C_PLAY_EFFECT_NOTIFY, notify);
+    }
+
+    private static void SendRoomBroadcast(int innerId, object notify)
+    {
+        byte[] body = UsStructTo.StructToBytes(notify);
+        byte[] payload = new byte[body.Length + 4];
+        System.BitConverter.GetBytes(innerId).CopyTo(payload, 0);
+        body.CopyTo(payload, 4);
+        Client.NetWork.SendNetBytes(NetOpcodes_C2SEnum.C2S_ROOM_BROADCAST, payload);
+    }
+
+    private static void SendInt(int opcode, int value)
+    {
+        PBInt msg = new PBInt();
+        msg.int_value = value;
+        Client.NetWork.SendNetMessage(opcode, msg);
+    }
+
     private static void SendLong(int opcode, long value)
     {
         PBLong msg = new PBLong();

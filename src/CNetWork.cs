@@ -143,15 +143,15 @@ public class CNetWork
     {
         MemoryStream body = new MemoryStream();
         Serializer.Serialize(body, msg);
-        Send(opcode, body.ToArray());
+        SendNetBytes(opcode, body.ToArray());
     }
 
     public void SendNetEmptyMessage(int opcode)
     {
-        Send(opcode, new byte[0]);
+        SendNetBytes(opcode, new byte[0]);
     }
 
-    private void Send(int opcode, byte[] payload)
+    public void SendNetBytes(int opcode, byte[] payload)
     {
         if (m_Socket == null)
         {

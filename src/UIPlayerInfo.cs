@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Dainty;
 
 //UI中玩家信息
 public class UIPlayerInfo : MonoBehaviour {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using Dainty;
 
 //玩家信息面板
 public class UIPlayerPanel : MonoBehaviour {

@@ -29,4 +29,23 @@ public class UsStructTo
             Marshal.FreeHGlobal(ptr);
         }
     }
+
+    /// <summary>
+    /// The raw bytes of a fixed-layout message.
+    /// </summary>
+    public static byte[] StructToBytes(object structure)
+    {
+        byte[] bytes = new byte[Marshal.SizeOf(structure)];
+        IntPtr ptr = Marshal.AllocHGlobal(bytes.Length);
+        try
+        {
+            Marshal.StructureToPtr(structure, ptr, false);
+            Marshal.Copy(ptr, bytes, 0, bytes.Length);
+        }
+        finally
+        {
+            Marshal.FreeHGlobal(ptr);
+        }
+        return bytes;
+    }
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// A data table: the column names, then the rows by id (column 0). Cells are text.
@@ -32,5 +34,41 @@ public class WDBData
             return null;
         }
         return row[col];
+    }
+
+    /// <summary>
+    /// The cell as T (invariant culture), or T's default when the table has no such row or
+    /// column, or the cell is empty.
+    /// </summary>
+    public T GetData<T>(int id, int col)
+    {
+        string cell = GetData(id, col) as string;
+        if (cell == null || (cell.Length == 0 && typeof(T) != typeof(string)))
+        {
+            return default(T);
+        }
+        return (T)Convert.ChangeType(cell, typeof(T), CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>
+    /// The cell of the column with that header name, as T.
+    /// </summary>
+    public T GetData<T>(int id, string colName)
+    {
+        int col;
+        if (!GetFieldByName(colName, out col))
+        {
+            return default(T);
+        }
+        return GetData<T>(id, col);
+    }
+
+    /// <summary>
+    /// The column number of the header name; false (and -1) when the table has no such column.
+    /// </summary>
+    public bool GetFieldByName(string colName, out int col)
+    {
+        col = (m_Fields == null) ? -1 : Array.IndexOf(m_Fields, colName);
+        return col >= 0;
     }
 }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using io.protocols;
 using net_protocol;
 public enum UpgreadeType
 {
@@ -85,4 +84,88 @@ public class St_WingMapLight
     public WingMapLightState State;
     public WingMapLightType Type;
     public Vector3 Pos = Vector3.zero;
+}
+
+/// <summary>
+/// The role's wing (CurWing) and the wing screens' data as the server last sent it: the wing
+/// data, the last virtue upgrade and blessing, the god light collected and the heaven lights.
+/// bOutFromBattle and TurntoPage tell the wing screens, after a wing battle, to open on the
+/// battle's page.
+/// </summary>
+public class WingManager
+{
+    public delegate void OnHideWing();
+    public static event OnHideWing HideWing;
+
+    public St_Wing CurWing = new St_Wing();
+
+    public S2CEnterData.Wing Wing;
+
+    public S2CWingData WingData;
+
+    public S2CUpgradeVirtue UpgradeVirtue;
+
+    public int BlessVirtueID;
+
+    public S2CCollectGodLight MapLightData;
+
+    public S2CRefreshHeaven MapLightList;
+
+    public bool bOutFromBattle;
+
+    public int TurntoPage;
+
+    public static void DoHideWing()
+    {
+        if (HideWing != null)
+        {
+            HideWing();
+        }
+    }
+
+    public void InitWing(S2CEnterData.Wing wing)
+    {
+        Wing = wing;
+        CurWing = new St_Wing();
+        ClearData();
+    }
+
+    public void EnterWingScene(S2CWingData data)
+    {
+        WingData = data;
+    }
+
+    public void ClearData()
+    {
+        WingData = null;
+        UpgradeVirtue = null;
+        BlessVirtueID = 0;
+        MapLightData = null;
+        MapLightList = null;
+        bOutFromBattle = false;
+        TurntoPage = 0;
+    }
+
+    public void RefreshVirtueData(S2CUpgradeVirtue upgrade)
+    {
+        UpgradeVirtue = upgrade;
+    }
+
+    /// <summary>
+    /// virtueId is the virtue the blessing was used on.
+    /// </summary>
+    public void RefreshVirtueData(int virtueId)
+    {
+        BlessVirtueID = virtueId;
+    }
+
+    public void RefreshMapLightData(S2CCollectGodLight light)
+    {
+        MapLightData = light;
+    }
+
+    public void RefreshMapLightList(S2CRefreshHeaven list)
+    {
+        MapLightList = list;
+    }
 }

@@ -5,5 +5,7 @@ namespace net_protocol
     [ProtoContract]
     public class PBFriend
     {
+        [ProtoMember(1)]
+        public long role_id;
     }
 }

@@ -5,5 +5,7 @@ namespace net_protocol
     [ProtoContract]
     public class PBFriendBroadcast
     {
+        [ProtoMember(1)]
+        public PBFriend friend;
     }
 }

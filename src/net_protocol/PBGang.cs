@@ -15,5 +15,7 @@ namespace net_protocol
         public long leader_id;
         [ProtoMember(5)]
         public string leader_name;
+        [ProtoMember(6)]
+        public string gang_intro;
     }
 }

@@ -31,7 +31,7 @@ namespace net_protocol
         [ProtoMember(12)]
         public S2CInventory item_attrs;
         [ProtoMember(13)]
-        public List<int> vip_award_status = new List<int>();
+        public int vip_award_status;
         [ProtoMember(14)]
         public PBString systemcd;
         [ProtoMember(15)]

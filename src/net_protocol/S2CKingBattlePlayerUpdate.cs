@@ -5,5 +5,7 @@ namespace net_protocol
     [ProtoContract]
     public class S2CKingBattlePlayerUpdate
     {
+        [ProtoMember(1)]
+        public PlayerAttr player;
     }
 }

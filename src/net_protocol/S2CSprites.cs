@@ -14,6 +14,8 @@ namespace net_protocol
         [ProtoContract]
         public class Sprites
         {
+            [ProtoMember(1)]
+            public int ID;
         }
     }
 }

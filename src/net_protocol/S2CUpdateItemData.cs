@@ -8,11 +8,6 @@ namespace net_protocol
         [ProtoMember(1)]
         public long item_id;
         [ProtoMember(2)]
-        public ItemData item_data;
-
-        [ProtoContract]
-        public class ItemData
-        {
-        }
+        public S2CInventoryAddItem.ItemData item_data;
     }
 }

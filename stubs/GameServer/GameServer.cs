@@ -10,7 +10,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.Json;
 using System.Threading;
@@ -97,12 +96,7 @@ public class GameServer : IDisposable
     {
         if (msg.GetType().IsValueType)
         {
-            byte[] bytes = new byte[Marshal.SizeOf(msg)];
-            IntPtr p = Marshal.AllocHGlobal(bytes.Length);
-            Marshal.StructureToPtr(msg, p, false);
-            Marshal.Copy(p, bytes, 0, bytes.Length);
-            Marshal.FreeHGlobal(p);
-            return bytes;
+            return UsStructTo.StructToBytes(msg);
         }
         MemoryStream body = new MemoryStream();
         Serializer.NonGeneric.Serialize(body, msg);

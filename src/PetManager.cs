@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using net_protocol;
+
+/// <summary>
+/// The role's pets: the list, the equipped (domesticated) pet, the pet shown following the role,
+/// the training entries and the pets picked for selling.
+/// </summary>
+public class PetManager
+{
+    public List<Pet> PetList = new List<Pet>();
+
+    public List<PBPetTraining> TrainList = new List<PBPetTraining>();
+
+    public int CurEquipItemID;
+
+    public int DisplayPet;
+
+    public PetSellList PetSellList = new PetSellList();
+
+    /// <summary>
+    /// The server's pet id also names the pet's row in the Pet_pet table.
+    /// </summary>
+    public Pet ParseToPet(S2CPet data)
+    {
+        Pet pet = new Pet();
+        pet.PetID = data.petId;
+        pet.PetDbID = data.petId;
+        pet.Level = data.petLevel;
+        pet.CurExp = data.currExp;
+        pet.InteList = pet.ParseInteList(data.qualifi);
+        return pet;
+    }
+
+    public List<Pet> ParseToPetList(List<S2CPet> list)
+    {
+        List<Pet> pets = new List<Pet>();
+        foreach (S2CPet data in list)
+        {
+            pets.Add(ParseToPet(data));
+        }
+        return pets;
+    }
+
+    /// <summary>
+    /// The pet the pet screens show: the equipped one. Null when no pet is equipped.
+    /// </summary>
+    public Pet GetViewPetItem()
+    {
+        foreach (Pet pet in PetList)
+        {
+            if (pet.PetID == CurEquipItemID)
+            {
+                return pet;
+            }
+        }
+        return null;
+    }
+}

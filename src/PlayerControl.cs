@@ -1,0 +1,26 @@
+/// <summary>
+/// Marks the character the local player controls. Working is off while it cannot act.
+/// </summary>
+public class PlayerControl : ControlActionBase
+{
+    void Awake()
+    {
+        Start();
+
+        Working = true;
+    }
+
+    /// <summary>
+    /// Ends the cooldown shown on every skill stick; the sticks show the cooldowns of the
+    /// character's SkillControl.
+    /// </summary>
+    public void BrushAllCdStick()
+    {
+        SkillControl skill = GetComponent<SkillControl>();
+
+        if (skill != null)
+        {
+            skill.BrushAllCd();
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using net_protocol;
+
+/// <summary>
+/// The cross-server PvP (Client.PvStrideMgr): the rank battle data with its support state, and
+/// the entry into a PvP match. The static event is the support list reply.
+/// </summary>
+public class PvStrideManager
+{
+    public delegate void OnPvsSupportList(PBSupportData data);
+    public static event OnPvsSupportList PvsSupportList;
+
+    public static void DoPvsSupportList(PBSupportData data)
+    {
+        if (PvsSupportList != null)
+        {
+            PvsSupportList(data);
+        }
+    }
+
+    public WorldS2CRankingUIData Pvs_RankBattleData;
+
+    public bool bCanSupport;
+
+    public int CurSupportTick;
+
+    public void Init()
+    {
+        Pvs_RankBattleData = null;
+        bCanSupport = false;
+        CurSupportTick = 0;
+    }
+
+    /// <summary>
+    /// A non-union match: the room's players become the battle's players and the PvP scene loads.
+    /// The role's own entry gets its active fairy, as in the other PvP starts.
+    /// </summary>
+    public void EnterPvsBattle(WORLDS2CEnterPvpRoom data)
+    {
+        Client.PlayerList.Clear();
+        if (data.players != null)
+        {
+            foreach (PBRoomPlayer item in data.players.players)
+            {
+                if (item.player.role_id == Client.ClientRole.role_id && Client.FairyMgr.GetFairy() != null)
+                {
+                    item.player.sprites.Add(Client.FairyMgr.GetFairy().ID);
+                }
+                Client.PlayerList.Add(item.player);
+            }
+        }
+        Client.CurrentScene.Type = 2;
+        Singleton<Client>.Instance.AsyncLoadLevel("PvPScene", EClientState.E_CS_PVP);
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The tower feature. No state of it is kept by the client yet.
+/// </summary>
+public class TowerManager
+{
+    public void Init()
+    {
+    }
+}

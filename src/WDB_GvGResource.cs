@@ -1,0 +1,7 @@
+/// <summary>
+/// Columns of the GvG resource table (CDataMgr.GvgRes).
+/// </summary>
+public static class WDB_GvGResource
+{
+    public const int SceneID = 1;
+}

@@ -1,0 +1,10 @@
+// Stand-in for the EasyMotion2D 2D sprite animation plug-in: one key frame of an animation
+// component, the sprite that component shows from that frame on.
+namespace EasyMotion2D
+{
+    public class SpriteAnimationKeyFrame
+    {
+        public float time;
+        public Sprite sprite;
+    }
+}
