@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -69,6 +70,7 @@ public class Host : IDisposable
                     {
                         EngineLoop.Step();
                     }
+                    Thread.Sleep(20);
                     break;
                 case "send":
                     GameObject target = Find(words[1]);
@@ -102,6 +104,7 @@ public class Host : IDisposable
                 case "server":
                     string[] msg = line.Trim().Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
                     Server.Send(msg[1], msg[2], msg.Length > 3 ? msg[3] : "{}");
+                    Thread.Sleep(50);
                     break;
                 case "quit":
                     return false;

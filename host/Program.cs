@@ -1,13 +1,13 @@
 // The host: Unity's part. It builds the start scene, starts the game server stand-in, then runs
 // frames and reads typed commands from standard input, one a line (see README.md).
 using System;
-using System.IO;
 using UnityEngine;
 
 static class Program
 {
-    static void Main()
+    static void Main(string[] args)
     {
+        Debug.Verbose = Array.IndexOf(args, "-v") >= 0;
         Console.WriteLine("type help for the commands");
         using (Host host = Host.Start(Host.FindRoot(AppContext.BaseDirectory), Console.WriteLine))
         {

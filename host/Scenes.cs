@@ -69,7 +69,7 @@ public static class Scenes
 
         GameObject init = Child(main, "ClientInit");
         ClientInitController client = init.AddComponent<ClientInitController>();
-        init.AddComponent<ChatWindow>();
+        SceneContent.Fill(init.AddComponent<ChatWindow>());
         client.progressbar = bar;
         client.backwall = backwall;
         client.progresstxt = Child(init, "progresstxt").AddComponent<UILabel>();
