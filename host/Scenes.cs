@@ -30,9 +30,14 @@ public static class Scenes
                 url = line.Substring("SERVERLIST_URL_OUT=".Length).Trim();
             }
         }
-        ServerlistAnalyse list = new ServerlistAnalyse();
-        list.Analyse(File.ReadAllBytes(Path.Combine(root, WWW.LocalPath(url))));
+        string path = Path.Combine(root, WWW.LocalPath(url));
         List<int> ports = new List<int>();
+        if (!File.Exists(path))
+        {
+            return ports;
+        }
+        ServerlistAnalyse list = new ServerlistAnalyse();
+        list.Analyse(File.ReadAllBytes(path));
         foreach (ServerNode node in list.serverList)
         {
             int port = int.Parse(node.serverIp.Substring(node.serverIp.IndexOf(':') + 1));

@@ -34,8 +34,16 @@ namespace UnityEngine
             public float Rate;
         }
 
+        // Ends the running scene (its objects are destroyed, as at a quit) and starts afresh.
         public static void Reset()
         {
+            foreach (GameObject go in LiveObjects())
+            {
+                if (go.transform.parent == null)
+                {
+                    DestroyNow(go);
+                }
+            }
             s_Objects.Clear();
             s_Coroutines.Clear();
             s_Invokes.Clear();
