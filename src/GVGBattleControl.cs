@@ -1,15 +1,10 @@
-using System.Collections.Generic;
-using UnityEngine;
-
 /// <summary>
 /// The scene control of the GvG (kingdom) battle hall scene while it exists: the characters of the
-/// roles in it, by role id.
+/// roles in it, by role id, as in the gang battle hall.
 /// </summary>
-public class GVGBattleControl : MonoBehaviour
+public class GVGBattleControl : GangBattleControl
 {
     private static GVGBattleControl s_Self;
-
-    private Dictionary<long, ModelGameObject> m_dPlayers = new Dictionary<long, ModelGameObject>();
 
     public static GVGBattleControl GetGvGBattleControl()
     {
@@ -27,28 +22,5 @@ public class GVGBattleControl : MonoBehaviour
         {
             s_Self = null;
         }
-    }
-
-    public Dictionary<long, ModelGameObject> Players
-    {
-        get { return m_dPlayers; }
-    }
-
-    /// <summary>
-    /// The character of the local role.
-    /// </summary>
-    public ModelGameObject LocalPlayer
-    {
-        get { return GetGameObject(Client.ClientRole.role_id); }
-    }
-
-    /// <summary>
-    /// The character of role roleId, or null.
-    /// </summary>
-    public ModelGameObject GetGameObject(long roleId)
-    {
-        ModelGameObject model;
-        m_dPlayers.TryGetValue(roleId, out model);
-        return model;
     }
 }
