@@ -790,7 +790,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
                     AwardString += "EXP" + item.param1.ToString() + "\n";
                     break;
                 case AwardType.AT_Item:
-                    AwardString += "EXP" + item.param1.ToString() + "\n";
+                    AwardString += "Item" + item.param1.ToString() + "\n";
                     break;
                 case AwardType.AT_StarStone:
                     AwardString += "Star" + item.param1.ToString() + "\n";

@@ -3,8 +3,8 @@ using net_protocol;
 
 /// <summary>
 /// The battle scene the role is in or going to: its id, its type (0 PvE, 2 real-time PvP, 3 async
-/// PvP), its PvE kind (1 a god weapon scene, whose passes go to GWBattleMgr), and the award of the
-/// last pass. The Enter methods load the battle scene.
+/// PvP), its PvE kind (1 a tower or god weapon scene, whose passes go to GWBattleMgr), and the
+/// award of the last pass. The Enter methods load the battle scene.
 /// </summary>
 public class CurrentScene
 {
@@ -34,7 +34,7 @@ public class CurrentScene
 
     public void EnterPveTower(int sceneId)
     {
-        EnterPve(sceneId, 0);
+        EnterPve(sceneId, 1);
     }
 
     public void EnterMonsterAttack(int sceneId)
