@@ -68,6 +68,7 @@ public static class Scenes
     {
         GameObject main = new GameObject("Main");
         main.AddComponent<UIRoot>();
+        main.AddComponent<UINodeManager>();
         GameObject progress = Child(main, "Progress");
         UISlider bar = Child(progress, "progressbar").AddComponent<UISlider>();
         GameObject backwall = Child(main, "backwall");
@@ -119,5 +120,56 @@ public static class Scenes
         Wire(login.goonGame, ui, "OnContinue");
         Wire(login.delRole.gameObject, ui, "OnDelRole");
         Wire(login.moreServer.gameObject, ui, "OnOpenServerView");
+        BuildGvGPanels(main);
+    }
+
+    // GvG panels that the jobs open (`open TYPE`), hidden as the scene holds them; the list cell
+    // prefabs wait under the hidden Prefabs.
+    static void BuildGvGPanels(GameObject main)
+    {
+        GameObject prefabs = Child(main, "Prefabs");
+        prefabs.SetActive(false);
+
+        GameObject picker = Child(main, "JoinGangListUI");
+        JoinGangListUI pickerUI = picker.AddComponent<JoinGangListUI>();
+        pickerUI.JoinGangUI = picker;
+        SceneContent.Fill(pickerUI);
+        JoingangListController gangs = Child(picker, "GangList").AddComponent<JoingangListController>();
+        gangs.m_GangList = Grid(gangs.gameObject);
+        gangs.m_ItemCell = Prefab(prefabs, typeof(JoinGangCell));
+        picker.SetActive(false);
+
+        GameObject members = Child(main, "GangListUI");
+        SceneContent.Fill(members.AddComponent<GangListUI>());
+        members.AddComponent<JoinBattleGangUI>();
+        MemberListController list = Child(members, "MemberList").AddComponent<MemberListController>();
+        list.m_MemberList = Grid(list.gameObject);
+        list.m_ItemCell = Prefab(prefabs, typeof(MemberCell));
+        members.SetActive(false);
+
+        GameObject farm = Child(main, "Farm");
+        FarmController farmUI = farm.AddComponent<FarmController>();
+        farmUI.m_FarmList = Grid(farm);
+        farmUI.m_ItemCell = Prefab(prefabs, typeof(FarmCell));
+        farmUI.SeedTarget = Child(farm, "SeedMenu");
+        SceneContent.Fill(farmUI.SeedTarget.AddComponent<FarmSeedUI>());
+        farmUI.SeedTarget.SetActive(false);
+        farm.SetActive(false);
+    }
+
+    static GameObject Grid(GameObject parent)
+    {
+        GameObject grid = Child(parent, "Grid");
+        grid.AddComponent<UIGrid>();
+        return grid;
+    }
+
+    // A list cell prefab: its script (references filled) and the drag handle the lists set.
+    static GameObject Prefab(GameObject prefabs, Type script)
+    {
+        GameObject cell = Child(prefabs, script.Name);
+        SceneContent.Fill((MonoBehaviour)cell.AddComponent(script));
+        cell.AddComponent<UIDragObject>();
+        return cell;
     }
 }

@@ -80,6 +80,21 @@ public class CClientSendMessage
         Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_KING_POWER_INFO);
     }
 
+    public static void SendKingJoinBattleInfo()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_KING_JOIN_BATTLE_INFO);
+    }
+
+    public static void SendKingGetGangMember(long gangId)
+    {
+        SendLong(NetOpcodes_C2SEnum.C2S_KING_GET_GANG_MEMBER, gangId);
+    }
+
+    public static void SendKingJoinBattleSet(C2SKingJoinBattleSet msg)
+    {
+        Client.NetWork.SendNetMessage(NetOpcodes_C2SEnum.C2S_KING_JOIN_BATTLE_SET, msg);
+    }
+
     public static void SendRequestGeneratePatch()
     {
         Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_POWER_GENERATE_BATCH);

@@ -210,7 +210,7 @@ public class FarmCell : MonoBehaviour
                          net_protocol.C2SFarm dd = new net_protocol.C2SFarm();
                          dd.farmId = FarmId;
                          dd.landId = LandId;
-                         Client.NetWork.SendNetMessage<net_protocol.C2SFarm>(net_protocol.NetOpcodes_C2SEnum.C2S_FARM_BUY_LAND, dd);
+                         Client.NetWork.SendNetMessage<net_protocol.C2SFarm>(NetOpcodes_C2SEnum.C2S_FARM_BUY_LAND, dd);
                      }, null);
                 }
                 break;
@@ -224,7 +224,7 @@ public class FarmCell : MonoBehaviour
                         return;
 
                     //加载种子数据
-                    Client.NetWork.SendNetEmptyMessage(net_protocol.NetOpcodes_C2SEnum.C2S_FARM_SEEDS_LIST);   
+                    Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_FARM_SEEDS_LIST);   
                     SeedTarget.SetActiveRecursively(true);
                     // The menu needs this plot's farm and land ids because the sow request is sent
                     // from there.
@@ -261,7 +261,7 @@ public class FarmCell : MonoBehaviour
                 c2s.farmId = FarmId;
                 c2s.landId = LandId;
                 c2s.seedsId = mFoodId;
-                Client.NetWork.SendNetMessage<net_protocol.C2SFarm>(net_protocol.NetOpcodes_C2SEnum.C2S_FARM_HARVEST, c2s);
+                Client.NetWork.SendNetMessage<net_protocol.C2SFarm>(NetOpcodes_C2SEnum.C2S_FARM_HARVEST, c2s);
                 break;
         }
     }
@@ -300,7 +300,7 @@ public class FarmCell : MonoBehaviour
             c2s.farmId = FarmId;
             c2s.landId = LandId;
             c2s.seedsId = mFoodId;
-            Client.NetWork.SendNetMessage<net_protocol.C2SFarm>(net_protocol.NetOpcodes_C2SEnum.C2S_FARM_BUY_TIME, c2s);
+            Client.NetWork.SendNetMessage<net_protocol.C2SFarm>(NetOpcodes_C2SEnum.C2S_FARM_BUY_TIME, c2s);
         }, null);
     }
 
@@ -333,7 +333,7 @@ public class FarmCell : MonoBehaviour
                 bUpdateTime = false;
                 net_protocol.C2SFarm c2s = new net_protocol.C2SFarm();
                 c2s.farmId = FarmId;
-                Client.NetWork.SendNetMessage<net_protocol.C2SFarm>(net_protocol.NetOpcodes_C2SEnum.C2S_FARM_ENTER, c2s); 
+                Client.NetWork.SendNetMessage<net_protocol.C2SFarm>(NetOpcodes_C2SEnum.C2S_FARM_ENTER, c2s); 
             }
 
             int iTemp = timeCountDown;

@@ -33,6 +33,8 @@ public class FarmSeedUI : MonoBehaviour
         Singleton<Client>.Instance.FarmBuySeedsData -= OnFarmBuySeedsData;
         if (mSeedList != null)
         {
+            foreach (SeedCell sc in mSeedList)
+                Destroy(sc.gameObject);
             mSeedList.Clear();
             // The list is rebuilt from empty on the next enable, since the seed list reply
             // triggers CreateUI again.
@@ -113,7 +115,7 @@ public class FarmSeedUI : MonoBehaviour
         }
         PBInt data = new PBInt();
         data.int_value = mCurSelectSeed;
-        Client.NetWork.SendNetMessage<PBInt>(net_protocol.NetOpcodes_C2SEnum.C2S_FARM_BUY_SEEDS, data);
+        Client.NetWork.SendNetMessage<PBInt>(NetOpcodes_C2SEnum.C2S_FARM_BUY_SEEDS, data);
     }
     void OnSeedBtn()
     {
@@ -141,7 +143,7 @@ public class FarmSeedUI : MonoBehaviour
         c2s.farmId = FarmId;
         c2s.landId = LandId;
         c2s.seedsId = mCurSelectSeed;
-        Client.NetWork.SendNetMessage<C2SFarm>(net_protocol.NetOpcodes_C2SEnum.C2S_FARM_SOW_SEEDS, c2s);
+        Client.NetWork.SendNetMessage<C2SFarm>(NetOpcodes_C2SEnum.C2S_FARM_SOW_SEEDS, c2s);
         // The menu closes as soon as the sow request is sent, without waiting for the reply.
         this.gameObject.SetActiveRecursively(false);
     }

@@ -64,6 +64,11 @@ public class GVGSystemManager
 
     public List<PBKingGangRole> GangMemberList;
 
+    // The gang chosen in the king battle sign-up, and the sign-up changes not sent yet.
+    public PBUnionMember CurGang;
+
+    public List<PBKingBattleSet> JoinBattleList = new List<PBKingBattleSet>();
+
     public S2CKingMaterialList GvgResData;
 
     public void InitUnionData(List<PBUnion> unions)
@@ -188,6 +193,16 @@ public class GVGSystemManager
     public void RefreshGvgResData(S2CKingMaterialList data)
     {
         GvgResData = data;
+    }
+
+    /// <summary>
+    /// The union's member gangs, the highest prestige first.
+    /// </summary>
+    public List<PBUnionMember> GetSortUnionMember()
+    {
+        List<PBUnionMember> list = new List<PBUnionMember>(m_MyUnion.unionMember);
+        list.Sort((a, b) => b.prestige.CompareTo(a.prestige));
+        return list;
     }
 
     private PBUnionMember FindUnionMember(long gangId)

@@ -10,7 +10,7 @@ public class JoingangListController : MonoBehaviour
 	
 	void OnEnable()
 	{
-		// Adds rows on every enable without removing earlier ones.
+		// Rebuilds the rows on every enable.
 		OnGangLoaded( );  
 	}
 	
@@ -19,6 +19,8 @@ public class JoingangListController : MonoBehaviour
 		
 	    if(Client.GVGMgr.m_MyUnion == null)
 			return;
+		foreach(JoinGangCell old in m_GangList.GetComponentsInChildren<JoinGangCell>(true))
+			DestroyImmediate(old.gameObject);
 		
 		List<PBUnionMember> cells = new List<PBUnionMember>();
 		cells = Client.GVGMgr.GetSortUnionMember();

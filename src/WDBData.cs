@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 
 /// <summary>
 /// A data table: the column names, then the rows by id (column 0). Cells are text.
@@ -34,6 +35,27 @@ public class WDBData
             return null;
         }
         return row[col];
+    }
+
+    /// <summary>
+    /// The row with that id, or null.
+    /// </summary>
+    public WDBSheetLine GetData(int id)
+    {
+        return m_Rows.ContainsKey(id) ? new WDBSheetLine(this, id) : null;
+    }
+
+    public int GetRecordCount()
+    {
+        return m_Rows.Count;
+    }
+
+    /// <summary>
+    /// The row at that place in the table's order (from 0).
+    /// </summary>
+    public WDBSheetLine GetDataByNumber(int index)
+    {
+        return new WDBSheetLine(this, m_Rows.Keys.ElementAt(index));
     }
 
     /// <summary>

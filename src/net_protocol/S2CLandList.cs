@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ProtoBuf;
 
 namespace net_protocol
@@ -5,5 +6,9 @@ namespace net_protocol
     [ProtoContract]
     public class S2CLandList
     {
+        [ProtoMember(1)]
+        public int farmId;
+        [ProtoMember(2)]
+        public List<PBLand> lands = new List<PBLand>();
     }
 }

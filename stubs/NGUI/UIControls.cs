@@ -1,5 +1,5 @@
 // Stand-in for NGUI (Tasharen, 2.x, with the project's additions): buttons, slider, input, check
-// boxes and the project's radio button. A tap is the OnClick message.
+// boxes, the drag handle and the project's radio button. A tap is the OnClick message.
 using UnityEngine;
 
 public class UIButtonMessage : MonoBehaviour
@@ -23,6 +23,12 @@ public class UIButtonMessage : MonoBehaviour
             (target != null ? target : gameObject).SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
         }
     }
+}
+
+// Drags its target; nothing is dragged here.
+public class UIDragObject : MonoBehaviour
+{
+    public Transform target;
 }
 
 public class UIButton : MonoBehaviour

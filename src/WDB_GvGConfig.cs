@@ -1,0 +1,8 @@
+/// <summary>
+/// Columns of the GvG settings table (CDataMgr.GvGConfig).
+/// </summary>
+public static class WDB_GvGConfig
+{
+    public const int FoodCost = 1;
+    public const int FCost = 2;
+}
