@@ -160,7 +160,9 @@ public class Host : IDisposable
         {
             created.transform.parent = main.transform;
         }
-        SceneContent.Fill((MonoBehaviour)created.AddComponent(type));
+        MonoBehaviour screen = (MonoBehaviour)created.AddComponent(type);
+        Scenes.Dress(screen);
+        SceneContent.Fill(screen);
         EngineLoop.EndLoad();
         return created;
     }

@@ -56,6 +56,57 @@ public static class Scenes
         return go;
     }
 
+    // What a screen's scene file holds beyond its own children: the row prefabs it clones, with
+    // their components, and the panels it shows (open fills the rest).
+    public static void Dress(MonoBehaviour screen)
+    {
+        PvPTopTenController topTen = screen as PvPTopTenController;
+        if (topTen != null)
+        {
+            topTen.m_CellPrefab = Prefab("PvPScrollCell", typeof(UIDragObject));
+        }
+        PvPStrideRankController rank = screen as PvPStrideRankController;
+        if (rank != null)
+        {
+            rank.m_cellPrefab = Prefab("PvPStrideRankCell", typeof(UIDragObject));
+            AwardPanel(rank.gameObject, "PvPstrideRankAward");
+            AwardPanel(rank.gameObject, "PvPstrideRankFinalAward");
+        }
+        PvPStrideServerController hub = screen as PvPStrideServerController;
+        if (hub != null)
+        {
+            hub.BackTex = Child(hub.gameObject, "BackTex").AddComponent<UITexture>();
+            hub.BackTex.material = new Material();
+            hub.PvsRoleAttUI = Child(hub.gameObject, "PvsRoleAttUI");
+            SceneContent.Fill(hub.PvsRoleAttUI.AddComponent<PvsRoleAttUIController>());
+        }
+    }
+
+    static GameObject Prefab(string name, Type with)
+    {
+        GameObject prefab = (GameObject)Resources.Load("Prefab/UI/" + name);
+        if (with != null && prefab.GetComponent(with) == null)
+        {
+            prefab.AddComponent(with);
+        }
+        return prefab;
+    }
+
+    static void AwardPanel(GameObject parent, string name)
+    {
+        GameObject panel = Child(parent, name);
+        PvPstrideRankAwardUI award = panel.AddComponent<PvPstrideRankAwardUI>();
+        award.m_CellPrefab = Prefab("PvPstrideAwardCell", null);
+        PvPstrideAwardCell cell = award.m_CellPrefab.GetComponent<PvPstrideAwardCell>();
+        if (cell.m_ItemPrefab.transform.parent == cell.transform)
+        {
+            cell.m_ItemPrefab.transform.parent = null;
+            cell.m_ItemPrefab = Prefab("ItemCellProto", null);
+        }
+        SceneContent.Fill(award);
+        panel.SetActive(false);
+    }
+
     static void Wire(GameObject button, GameObject target, string method)
     {
         UIButtonMessage message = button.AddComponent<UIButtonMessage>();

@@ -90,6 +90,21 @@ public class CClientSendMessage
         Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_MONITOR_ALIVE);
     }
 
+    public static void SendGetPvSConsumeConf()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_WORLDCONSUME_CONF);
+    }
+
+    public static void SendGetPvSRankList()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_WORLDCONSUME_RANKLIST);
+    }
+
+    public static void SendPvSConsumeViewAward(int step)
+    {
+        SendInt(NetOpcodes_C2SEnum.C2S_WORLDCONSUME_STEPAWARD, step);
+    }
+
     /// <summary>
     /// Tells the others in the fight that this client's bullet ended (they get it as
     /// S2C_BULLET_CLEAR_NOTIFY inside the room broadcast).

@@ -775,7 +775,7 @@ public class Client : Singleton<Client>
     public delegate void OnPvsRankOrderChange(WorldS2CRankingUIData rankInfo);
     public event OnPvsRankOrderChange PvsRankOrderChange;
 
-    public delegate void OnPvStrideStateChange(WorldS2CChangeUIData stateInfo);
+    public delegate void OnPvStrideStateChange();
     public event OnPvStrideStateChange PvStrideStateChange;
 
     public delegate void OnQuitPvsIntergralRoom();
@@ -1710,6 +1710,7 @@ public class Client : Singleton<Client>
 
     public static void DoEnterPvsIntergralRoom(int int_value)
     {
+        PvStrideMgr.DoRoomStateChange(true);
         if (Instance.EnterPvsIntergralRoom != null)
         {
             Instance.EnterPvsIntergralRoom(int_value);
@@ -1718,6 +1719,7 @@ public class Client : Singleton<Client>
 
     public static void DoEnterPvsRankRoom(WorldS2CRankingReady playerRankInfo)
     {
+        PvStrideMgr.DoRoomStateChange(true);
         if (Instance.EnterPvsRankRoom != null)
         {
             Instance.EnterPvsRankRoom(playerRankInfo);
@@ -3062,14 +3064,16 @@ public class Client : Singleton<Client>
 
     public static void DoPvStrideStateChange(WorldS2CChangeUIData stateInfo)
     {
+        PvStrideMgr.CurPvsState = (PVS_State)stateInfo.state;
         if (Instance.PvStrideStateChange != null)
         {
-            Instance.PvStrideStateChange(stateInfo);
+            Instance.PvStrideStateChange();
         }
     }
 
     public static void DoQuitPvsIntergralRoom()
     {
+        PvStrideMgr.DoRoomStateChange(false);
         if (Instance.QuitPvsIntergralRoom != null)
         {
             Instance.QuitPvsIntergralRoom();
@@ -3078,6 +3082,7 @@ public class Client : Singleton<Client>
 
     public static void DoQuitPvsRankRoom()
     {
+        PvStrideMgr.DoRoomStateChange(false);
         if (Instance.QuitPvsRankRoom != null)
         {
             Instance.QuitPvsRankRoom();
@@ -3214,6 +3219,7 @@ public class Client : Singleton<Client>
 
     public static void DoRefreshPvsScoreRankData(WorldS2CRank dataInfo)
     {
+        PvStrideManager.SetPvsScoreRankData(dataInfo);
         if (Instance.RefreshPvsScoreRankData != null)
         {
             Instance.RefreshPvsScoreRankData(dataInfo);
@@ -3660,8 +3666,18 @@ public class Client : Singleton<Client>
         }
     }
 
+    /// <summary>
+    /// Shows or hides the scene object called value1 (the UI node), then tells the listeners.
+    /// </summary>
     public static void DoUINodeShow(string value1, bool value2)
     {
+        foreach (Transform t in Resources.FindObjectsOfTypeAll(typeof(Transform)))
+        {
+            if (t.name == value1)
+            {
+                t.gameObject.SetActive(value2);
+            }
+        }
         if (Instance.UINodeShow != null)
         {
             Instance.UINodeShow(value1, value2);

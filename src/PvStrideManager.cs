@@ -1,8 +1,9 @@
 using net_protocol;
 
 /// <summary>
-/// The cross-server PvP (Client.PvStrideMgr): the rank battle data with its support state, and
-/// the entry into a PvP match. The static event is the support list reply.
+/// The cross-server PvP (Client.PvStrideMgr): its phase and whether the role is in its room, the
+/// rank battle data with its support state, and the entry into a PvP match. The static event is
+/// the support list reply; the last score rank reply is kept for the top-ten panel.
 /// </summary>
 public class PvStrideManager
 {
@@ -15,6 +16,48 @@ public class PvStrideManager
         {
             PvsSupportList(data);
         }
+    }
+
+    static WorldS2CRank s_PvsScoreRankData;
+
+    public static WorldS2CRank GetPvsScoreRankData()
+    {
+        return s_PvsScoreRankData;
+    }
+
+    public static void SetPvsScoreRankData(WorldS2CRank data)
+    {
+        s_PvsScoreRankData = data;
+    }
+
+    public delegate void OnRoomStateChange();
+    public event OnRoomStateChange RoomStateChange;
+
+    public delegate void OnPvsRoleAttrUIOpen(PlayerAttr attr);
+    public event OnPvsRoleAttrUIOpen PvsRoleAttrUIOpen;
+
+    public PVS_State CurPvsState;
+
+    public bool bAtPvsRoom;
+
+    /// <summary>
+    /// The role entered or left the PvStride room.
+    /// </summary>
+    public void DoRoomStateChange(bool atRoom)
+    {
+        bAtPvsRoom = atRoom;
+        if (RoomStateChange != null)
+        {
+            RoomStateChange();
+        }
+    }
+
+    /// <summary>
+    /// Leaves the PvStride screens for the hall.
+    /// </summary>
+    public void QuitPvStrideUI()
+    {
+        Singleton<Client>.Instance.AsyncLoadLevel("GameHall", EClientState.E_CS_Hall);
     }
 
     public WorldS2CRankingUIData Pvs_RankBattleData;

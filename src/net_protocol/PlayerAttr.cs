@@ -38,6 +38,8 @@ namespace net_protocol
         public int petId;
         [ProtoMember(16)]
         public int display_pet;
+        [ProtoMember(17)]
+        public PlayerBattleAttr battle_attr;
 
         [ProtoContract]
         public class RankList

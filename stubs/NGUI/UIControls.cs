@@ -119,6 +119,11 @@ public class UIRadioButton : MonoBehaviour
     }
 }
 
+public class UIDragObject : MonoBehaviour
+{
+    public Transform target;
+}
+
 public class UISlider : MonoBehaviour
 {
     public float sliderValue = 1f;

@@ -79,6 +79,12 @@ public class UITexture : UIWidget
         }
     }
 
+    // The project's addition: loads the texture at path (ext names its file type).
+    public Texture2D AysnLoadTex(string path, string ext)
+    {
+        return (Texture2D)Resources.Load(path, typeof(Texture2D));
+    }
+
     public override string ToString()
     {
         return "UITexture " + (mainTexture != null ? mainTexture.name : "(none)");
