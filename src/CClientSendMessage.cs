@@ -35,6 +35,11 @@ public class CClientSendMessage
         SendLong(NetOpcodes_C2SEnum.C2S_GET_SERVER_TIME, clientTicks);
     }
 
+    public static void SendCheatCheck(long serverTime)
+    {
+        SendLong(NetOpcodes_C2SEnum.C2S_CHEAT_CHECK, serverTime);
+    }
+
     public static void SendLoadSkillData()
     {
         Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_SKILL_GET);

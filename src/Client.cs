@@ -520,8 +520,8 @@ public class Client : Singleton<Client>
     public delegate void OnGhostOperateSuccess();
     public event OnGhostOperateSuccess GhostOperateSuccess;
 
-    public delegate void OnGiftInfoReceive(string str_value);
-    public event OnGiftInfoReceive GiftInfoReceive;
+    public delegate void OnOpenGiftInfo(GiftInfoTypes giftType, string content);
+    public event OnOpenGiftInfo OpenGiftInfo;
 
     public delegate void OnGMNotification(string str_value, int S2C_BULLETIN);
     public event OnGMNotification GMNotification;
@@ -1370,10 +1370,12 @@ public class Client : Singleton<Client>
         {
             CheatCatch();
         }
+        ExitToLogin();
     }
 
     public void DoCheatCheck(long server_time, int interval)
     {
+        CClientSendMessage.SendCheatCheck(server_time);
         if (CheatCheck != null)
         {
             CheatCheck(server_time, interval);
@@ -2374,9 +2376,9 @@ public class Client : Singleton<Client>
 
     public static void DoGiftInfoReceive(string str_value)
     {
-        if (Instance.GiftInfoReceive != null)
+        if (Instance.OpenGiftInfo != null)
         {
-            Instance.GiftInfoReceive(str_value);
+            Instance.OpenGiftInfo(GiftInfoTypes.BigGiftBag, str_value);
         }
     }
 
@@ -2974,6 +2976,7 @@ public class Client : Singleton<Client>
 
     public static void DoPopGmMailBtn(string body)
     {
+        GmMailMsgQueue.Enqueue(body);
         if (Instance.PopGmMailBtn != null)
         {
             Instance.PopGmMailBtn(body);
@@ -3948,6 +3951,7 @@ public class Client : Singleton<Client>
     public static List<PlayerAttr> NetCityPlayerList = new List<PlayerAttr>();
     public static List<S2CGangShopItemList.Item> GangShopList = new List<S2CGangShopItemList.Item>();
     public static List<S2CStatueList.StatueList> CityStatus = new List<S2CStatueList.StatueList>();
+    public static Queue<string> GmMailMsgQueue = new Queue<string>();
     public static Vector3 ClientPos;
     public static int CurrentMapID;
     public static int HideNetPlayer;
