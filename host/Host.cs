@@ -74,7 +74,8 @@ public class Host : IDisposable
                     break;
                 case "send":
                     GameObject target = Find(words[1]);
-                    target.SendMessage(words[2], words.Length > 3 ? words[3] : null);
+                    bool flag;
+                    target.SendMessage(words[2], words.Length < 4 ? null : bool.TryParse(words[3], out flag) ? (object)flag : words[3]);
                     break;
                 case "input":
                     string[] input = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);

@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -16,6 +17,7 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, float>> s_DestroyQueue = new List<KeyValuePair<Object, float>>();
         internal static readonly List<WWW> s_Downloads = new List<WWW>();
         static string s_PendingLevel;
+        static Thread s_MainThread;
         static AsyncOperation s_PendingLevelOp;
 
         // While set, added components wait for EndLoad (or the end of Instantiate) to wake,
@@ -50,6 +52,7 @@ namespace UnityEngine
             s_DestroyQueue.Clear();
             s_Downloads.Clear();
             s_PendingLevel = null;
+            s_MainThread = Thread.CurrentThread;
             Loading = false;
             FrameCount = 0;
             Time.time = 0f;
@@ -457,6 +460,12 @@ namespace UnityEngine
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
         {
+            // As in Unity, the engine is called from the main thread only.
+            if (s_MainThread != null && Thread.CurrentThread != s_MainThread)
+            {
+                Debug.LogError("StartCoroutine can only be called from the main thread.");
+                return null;
+            }
             Coroutine c = new Coroutine();
             c.m_Owner = owner;
             c.m_Routine = routine;

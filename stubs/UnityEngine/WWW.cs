@@ -198,20 +198,27 @@ namespace UnityEngine
         }
     }
 
-    // A bundle file is its bytes: mainAsset is a TextAsset of them; Load of any other type gives a
+    // A bundle file is its bytes: mainAsset is a TextAsset of them, or a blank asset of the engine
+    // type the bytes name (a material bundle is the text "Material"); Load of any other type gives a
     // blank placeholder of that type.
     public class AssetBundle : Object
     {
         readonly TextAsset m_Main;
+        readonly Object m_Asset;
 
         public AssetBundle(byte[] bytes)
         {
             m_Main = new TextAsset(bytes);
+            Type type = bytes.Length < 32 ? typeof(Object).Assembly.GetType("UnityEngine." + m_Main.text) : null;
+            if (type != null && typeof(Object).IsAssignableFrom(type) && !type.IsAbstract)
+            {
+                m_Asset = Resources.Placeholder(m_Main.text, type);
+            }
         }
 
         public Object mainAsset
         {
-            get { return m_Main; }
+            get { return m_Asset ?? m_Main; }
         }
 
         public Object Load(string name)
