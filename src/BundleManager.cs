@@ -945,7 +945,6 @@ public class BundleManager : MonoBehaviour
 
     private void AndroidCopySingleFile(string bundle)
     {
-        ThreadPool.QueueUserWorkItem((x) =>
             {
                 string url = GetWWWLoadPath(bundle);
                 StartCoroutine(EasyDownload(url,
@@ -969,7 +968,7 @@ public class BundleManager : MonoBehaviour
                         connect.Dispose();
                     }
                     ));
-            });
+            }
     }
 
     // 用于开机拷贝安装包中文件（不依赖资源包数据）
@@ -1559,7 +1558,12 @@ public class BundleManager : MonoBehaviour
                 }
 
                 if (runningMission.Urls.Count == 0)
-                    break;
+                {
+                    if (RunningTread == 0)
+                        break;
+                    yield return new WaitForSeconds(0.5f);
+                    continue;
+                }
 
                 if (runningMission.Failed())
                     break;
@@ -2036,7 +2040,6 @@ public class BundleManager : MonoBehaviour
                 if (success != null)
                     success(userdata);
             }
-            else
             {
                 if (failed != null)
                 {
