@@ -1561,7 +1561,7 @@ public class BundleManager : MonoBehaviour
                 {
                     if (RunningTread == 0)
                         break;
-                    yield return new WaitForSeconds(0.5f);
+                    yield return new WaitForSeconds(2);
                     continue;
                 }
 
