@@ -227,7 +227,7 @@ public class BundleTests
             run.Run("server S2C_SESSION_CREATED PBLong {\"long_value\":77}");
             run.Until(() => GameRun.Active("Main/MessageBox"), "data error box");
             Assert.Equal("The game data is damaged and will be downloaded again.", GameRun.Text("Main/MessageBox/Text"));
-            run.Until(() => Read(Cache(run, "version.txt")).Contains("data.pkg$a538e64ee381b63c17ed87d584d931df$2"), "data.pkg marked new");
+            run.Until(() => Read(Cache(run, "version.txt")).Contains("data.pkg$" + Md5(run.Asset("download/android/data.pkg")) + "$2"), "data.pkg marked new");
             run.Run("send Main/MessageBox/OK OnClick");
             run.UntilPrinted("C2S_CHEAT_INFO {1: \"data error\"}");
             run.Until(() => Application.Quitting, "quit");

@@ -47,8 +47,9 @@ public class ServerMessageTests
         using (GameRun run = new GameRun().Updated())
         {
             string cache = Path.Combine(run.Root, "persistent", "cache");
+            // The cache is written on a worker thread.
+            run.Until(() => File.Exists(Path.Combine(cache, "ClientVersion.txt")) && File.ReadAllText(Path.Combine(cache, "ClientVersion.txt")) == "1.0.1", "cached version");
             Assert.Equal("ServerViewUI", File.ReadAllText(Path.Combine(cache, "Assets/Resources/Prefab/UI/ServerViewUI.assetbundle")));
-            Assert.Equal("1.0.1", File.ReadAllText(Path.Combine(cache, "ClientVersion.txt")));
             Assert.Equal("1.0.1", GameRun.Text("Main/ClientInit/versiontxt"));
             Assert.Equal("The server list could not be downloaded. Check the network and retry.", CDataMgr.GetText(EClientText.E_CT_34));
             run.Until(() => File.Exists(Path.Combine(cache, "version.txt")) && File.ReadAllText(Path.Combine(cache, "version.txt")).Contains("Assets/Resources/Prefab/UI/ServerViewUI.prefab$d05e4be75089be403faf6c9eb42a8be1$1"), "version.txt");
