@@ -2,6 +2,7 @@
 // and the commands that stand for frames, taps, typing and what the server sends.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -74,11 +75,22 @@ public class Host : IDisposable
                     break;
                 case "send":
                     GameObject target = Find(words[1]);
-                    target.SendMessage(words[2], words.Length > 3 ? words[3] : null);
+                    bool flag;
+                    float number;
+                    target.SendMessage(words[2], words.Length < 4 ? null : bool.TryParse(words[3], out flag) ? (object)flag : float.TryParse(words[3], NumberStyles.Float, CultureInfo.InvariantCulture, out number) ? (object)number : words[3]);
                     break;
                 case "input":
                     string[] input = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
-                    Find(input[1]).GetComponent<UIInput>().text = input.Length > 2 ? input[2] : string.Empty;
+                    string typed = input.Length > 2 ? input[2] : string.Empty;
+                    UIInput field = Find(input[1]).GetComponent<UIInput>();
+                    if (field != null)
+                    {
+                        field.text = typed;
+                    }
+                    else
+                    {
+                        Find(input[1]).GetComponent<UILabel>().text = typed;
+                    }
                     break;
                 case "open":
                     m_Out("opened " + PathOf(Open(words[1]).transform));
@@ -160,7 +172,9 @@ public class Host : IDisposable
         {
             created.transform.parent = main.transform;
         }
-        SceneContent.Fill((MonoBehaviour)created.AddComponent(type));
+        MonoBehaviour screen = (MonoBehaviour)created.AddComponent(type);
+        Scenes.Dress(screen);
+        SceneContent.Fill(screen);
         EngineLoop.EndLoad();
         return created;
     }

@@ -49,6 +49,64 @@ public static class Scenes
         return ports;
     }
 
+    // What a screen's scene file holds beyond its own children: the alliance window's pages with the
+    // cell prefabs their tables instantiate, and the panel a close button sits in (open fills the rest).
+    public static void Dress(MonoBehaviour screen)
+    {
+        GvGAllianceController alliance = screen as GvGAllianceController;
+        if (alliance != null)
+        {
+            GameObject window = alliance.gameObject;
+            GvGAllianceEnterUI enter = Part<GvGAllianceEnterUI>(window, "EnterUI", "m_cellInfoPerfab", Cell("GvGAllianceCellInfoUI", "AllianceItem"));
+            Wire(enter.m_createBtn, enter.gameObject, "OnCreateAlliance");
+            Wire(enter.m_joinBtn, enter.gameObject, "OnJoinAlliance");
+            GvGAllianceMainUI main = Child(window, "MainUI").AddComponent<GvGAllianceMainUI>();
+            main.m_memberPerfab = Cell("GvGAllianceMemberInfoUI", "AllianceMemberItem");
+            GvGGangManageController manage = Child(main.gameObject, "Manage").AddComponent<GvGGangManageController>();
+            main.m_manage = manage.gameObject;
+            manage.ApplyUI = Part<GvGAllianceApplyController>(main.m_manage, "ApplyUI", "m_cellPrefab", Cell("GvGAllianceApplyInfoUI", "unionApply")).gameObject;
+            manage.GroupUI = Part<GvGAllianceGroupController>(main.m_manage, "GroupUI", "m_cellPrefab", Cell("GvGAllianceGroupInfoUI", "groupInfo")).gameObject;
+            manage.GiveUpUI = Part<GvGAllianceGiveupController>(main.m_manage, "GiveUpUI", "m_cellPrefab", Cell("GvGAllianceGiveupInfoUI", "giveUpMember")).gameObject;
+            SceneContent.Fill(manage);
+            SceneContent.Fill(main);
+            main.m_callboard.gameObject.AddComponent<AllianceBoardInputController>().m_target = main.gameObject;
+            GvGAllianceContibuteUI contribute = Part<GvGAllianceContibuteUI>(window, "ContibuteUI", "m_cellPrefab", Prefab("DonateCell", typeof(UILabel)));
+            contribute.m_parent.AddComponent<UIGrid>();
+            alliance.m_UIs = new[] { enter.gameObject, main.gameObject, contribute.gameObject };
+        }
+        if (screen is GvGUIClose)
+        {
+            screen.transform.parent = Child(screen.transform.parent.gameObject, "Panel").transform;
+        }
+    }
+
+    static T Part<T>(GameObject parent, string name, string prefabField, GameObject prefab) where T : MonoBehaviour
+    {
+        T part = Child(parent, name).AddComponent<T>();
+        typeof(T).GetField(prefabField).SetValue(part, prefab);
+        SceneContent.Fill(part);
+        return part;
+    }
+
+    static GameObject Prefab(string name, Type with)
+    {
+        GameObject prefab = (GameObject)Resources.Load("Prefab/UI/" + name);
+        if (with != null && prefab.GetComponent(with) == null)
+        {
+            prefab.AddComponent(with);
+        }
+        return prefab;
+    }
+
+    // A table's cell prefab: its script and the table view cell with the identifier its data source
+    // asks for.
+    static GameObject Cell(string script, string identifier)
+    {
+        GameObject prefab = Prefab(script, typeof(LKUITableViewCell));
+        prefab.GetComponent<LKUITableViewCell>().identifier = identifier;
+        return prefab;
+    }
+
     static GameObject Child(GameObject parent, string name)
     {
         GameObject go = new GameObject(name);

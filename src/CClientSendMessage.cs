@@ -80,6 +80,74 @@ public class CClientSendMessage
         Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_KING_POWER_INFO);
     }
 
+    public static void SendGetOpenGvgPageData()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_KING_ENTER);
+    }
+
+    public static void SendKingGetUnionList(int page)
+    {
+        SendInt(NetOpcodes_C2SEnum.C2S_KING_GET_UNION_LIST, page);
+    }
+
+    public static void SendKingCreateUnion(string name)
+    {
+        SendString(NetOpcodes_C2SEnum.C2S_KING_CREATE_UNION, name);
+    }
+
+    public static void SendKingApplyUnion(int unionId)
+    {
+        SendInt(NetOpcodes_C2SEnum.C2S_KING_APPLY_UNION, unionId);
+    }
+
+    public static void SendKingAcceptUnion(long gangId)
+    {
+        SendLong(NetOpcodes_C2SEnum.C2S_KING_APPLY_UNION_ACCEPT, gangId);
+    }
+
+    public static void SendKingRefuseUnion(long gangId)
+    {
+        SendLong(NetOpcodes_C2SEnum.C2S_KING_APPLY_UNION_REFUSE, gangId);
+    }
+
+    public static void SendKingChangeMemberJob(long gangId, int job)
+    {
+        C2SKingChangeMemberJob msg = new C2SKingChangeMemberJob();
+        msg.gang_id = gangId;
+        msg.union_job = job;
+        Client.NetWork.SendNetMessage(NetOpcodes_C2SEnum.C2S_KING_CHANGE_MEMBER_JOB, msg);
+    }
+
+    public static void SendKingKickOutMember(long gangId)
+    {
+        SendLong(NetOpcodes_C2SEnum.C2S_KING_KICK_OUT_MEMBER, gangId);
+    }
+
+    public static void SendKingTransferUnion(long gangId)
+    {
+        SendLong(NetOpcodes_C2SEnum.C2S_KING_TRANSFER_UNION, gangId);
+    }
+
+    public static void SendKingUnionDonate(int amount)
+    {
+        SendInt(NetOpcodes_C2SEnum.C2S_KING_UNION_DONATE, amount);
+    }
+
+    public static void SendKingModifyUnionInfo(string intro)
+    {
+        SendString(NetOpcodes_C2SEnum.C2S_KING_SET_UNION_INTRO, intro);
+    }
+
+    public static void SendKingExitUnion()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_KING_EXIT_UNION);
+    }
+
+    public static void SendUnionPray()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_KING_UNION_PRAY);
+    }
+
     public static void SendRequestGeneratePatch()
     {
         Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_POWER_GENERATE_BATCH);

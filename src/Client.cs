@@ -838,6 +838,9 @@ public class Client : Singleton<Client>
     public delegate void OnRefreshTotleFlower(int flowerCount);
     public event OnRefreshTotleFlower RefreshTotleFlower;
 
+    public delegate void OnRefreshUnionInfo(int unionID);
+    public event OnRefreshUnionInfo RefreshUnionInfo;
+
     public delegate void OnRefreshUnionList();
     public event OnRefreshUnionList RefreshUnionList;
 

@@ -74,6 +74,28 @@ public class GVGSystemManager
         }
     }
 
+    public void ClearUnionData()
+    {
+        UnionList.Clear();
+    }
+
+    /// <summary>
+    /// Whether the role leads the role's union.
+    /// </summary>
+    public bool IsMasterLeader(long roleId)
+    {
+        return m_MyUnion != null && m_MyUnion.leader_role_id == roleId;
+    }
+
+    /// <summary>
+    /// The union job of the role's gang, 0 (no job) when it is not a member.
+    /// </summary>
+    public int GetCurUnionMemberJob()
+    {
+        PBUnionMember member = Client.gangManager.Me == null ? null : FindUnionMember(Client.gangManager.Me.gang_id);
+        return member == null ? 0 : member.union_job;
+    }
+
     /// <summary>
     /// An application to the role's own union joins its list; one to another union is not kept.
     /// </summary>
@@ -136,6 +158,7 @@ public class GVGSystemManager
         if (Client.gangManager.CurGang != null && Client.gangManager.CurGang.gang_id == gangId)
         {
             m_MyUnion = null;
+            Client.DoChangeUnionUI(AllianceUIState.EnterUI);
         }
         else if (m_MyUnion.unionMember.RemoveAll(m => m.gang_id == gangId) > 0)
         {
@@ -163,6 +186,7 @@ public class GVGSystemManager
             newLeader.union_job = oldLeader.union_job;
             oldLeader.union_job = job;
         }
+        Client.DoRefreshKingUnionMember();
     }
 
     /// <summary>
@@ -188,6 +212,16 @@ public class GVGSystemManager
     public void RefreshGvgResData(S2CKingMaterialList data)
     {
         GvgResData = data;
+    }
+
+    /// <summary>
+    /// The union's member gangs, the highest prestige first.
+    /// </summary>
+    public List<PBUnionMember> GetSortUnionMember()
+    {
+        List<PBUnionMember> list = new List<PBUnionMember>(m_MyUnion.unionMember);
+        list.Sort((a, b) => b.prestige.CompareTo(a.prestige));
+        return list;
     }
 
     private PBUnionMember FindUnionMember(long gangId)

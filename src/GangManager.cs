@@ -85,6 +85,14 @@ public class GangManager
         return roleId == Client.ClientRole.role_id;
     }
 
+    /// <summary>
+    /// Whether this role leads its gang (position 9).
+    /// </summary>
+    public bool IsMasterLeader()
+    {
+        return Me != null && Me.gang_position == 9;
+    }
+
     public void SetCurGangMember(S2CGangMemberList list)
     {
         MemberList.Clear();

@@ -63,6 +63,7 @@ public class GvGAllianceEnterUI : MonoBehaviour, ILKUITableViewDataSourceInterfa
         // Clearing manager data on close means the next open starts from an empty list.
         Client.GVGMgr.ClearUnionData();
         unionList.Clear();
+        m_PageNum = 0;
     }
 
     /// <summary>
@@ -90,8 +91,6 @@ public class GvGAllianceEnterUI : MonoBehaviour, ILKUITableViewDataSourceInterfa
     /// </summary>
     void RefreshUI()
     {
-        // m_PageNum is never reset in the shown code, so reopening keeps counting from the old
-        // value.
         ++m_PageNum;
         mIsRequestNextPage = false;
         unionList.Clear();
