@@ -5,4 +5,6 @@ public static class WDB_GvGConfig
 {
     public const int FoodCost = 1;
     public const int FCost = 2;
+    public const int FoundLevel = 3;
+    public const int FoundCost = 4;
 }
