@@ -47,6 +47,7 @@ public class Host : IDisposable
             host.Server.Listen(port);
         }
         EngineLoop.SceneLoader = Scenes.Build;
+        Resources.Add("Level/Plain", Scenes.Level());
         Application.LoadLevel("LoginUI");
         EngineLoop.Step();
         return host;
@@ -184,12 +185,60 @@ public class Host : IDisposable
             {
                 sb.Append("  ").Append(c.ToString());
             }
+            string shown = GUI.Shown(c) ?? Battle(c);
+            if (shown != null)
+            {
+                sb.Append("  ").Append(shown);
+            }
         }
         sb.AppendLine();
         foreach (Transform child in t)
         {
             Print(child, depth + 1, sb);
         }
+    }
+
+    // The battle scene's wave and end values, and what a battle character's controls are at that a
+    // sprite does not show: its action, facing and
+    // what buffers added to its attributes, its life, its running buffers, and the controls that
+    // are off.
+    static string Battle(Component c)
+    {
+        ActionControl action = c as ActionControl;
+        UnderAttackControl life = c as UnderAttackControl;
+        BufferControl buffers = c as BufferControl;
+        SceneControl scene = c as SceneControl;
+        if (scene != null)
+        {
+            return "order " + scene.CurrAttackOrder
+                + (scene.PveTime > 0 ? " PvE end result " + scene.PveResult + " star " + scene.PveStar + " time " + scene.PveTime + " monsters " + scene.PveDeathMonster : "")
+                + (scene.mPVPWin ? " PvP end win " + scene.PvpWin + " money " + scene.PvpMoney + " exp " + scene.PvpExp + " stone " + scene.PvpStone + " gold " + scene.PvpGold : "");
+        }
+        if (action != null)
+        {
+            string added = string.Empty;
+            foreach (FieldInfo f in typeof(ModelAttribute).GetFields())
+            {
+                if (f.Name.StartsWith("Added") && Convert.ToSingle(f.GetValue(action.Data)) != 0f)
+                {
+                    added += " " + f.Name + "=" + f.GetValue(action.Data);
+                }
+            }
+            return (ActionType)action.CurrStatus + (action.FaceDir() < 0 ? " left" : " right") + added;
+        }
+        if (life != null)
+        {
+            return "life " + life.Life + "/" + life.Data.Life;
+        }
+        if (buffers != null && buffers.m_mBuffers.Count > 0)
+        {
+            return "buffers " + string.Join(",", buffers.m_mBuffers.ConvertAll(b => b.Id));
+        }
+        if ((c is MoveControl || c is ComAttackControl || c is SkillControl) && !((ControlActionBase)c).Working)
+        {
+            return c.GetType().Name + " off";
+        }
+        return null;
     }
 
     public void Dispose()

@@ -13,6 +13,9 @@ public static class Scenes
             case "LoginUI":
                 BuildLogin();
                 break;
+            case "PvPScene":
+                BuildBattle();
+                break;
             default:
                 Debug.Log("scene " + level + " has no objects here");
                 break;
@@ -119,5 +122,45 @@ public static class Scenes
         Wire(login.goonGame, ui, "OnContinue");
         Wire(login.delRole.gameObject, ui, "OnDelRole");
         Wire(login.moreServer.gameObject, ui, "OnOpenServerView");
+    }
+
+    // The battle scene (PVE and PvP): the scene control that holds the characters, the camera the
+    // level layers follow, the life bars, the start flash, the "go" tip and the exit button.
+    static void BuildBattle()
+    {
+        GameObject camera = new GameObject("Camera2D");
+        camera.AddComponent<Camera2D>();
+        camera.transform.position = new Vector3(480f, 320f, 0f);
+
+        GameObject ui = new GameObject("BattleUI");
+        ui.AddComponent<UIRoot>();
+        UIPlayerPanel panel = Child(ui, "PlayerPanel").AddComponent<UIPlayerPanel>();
+        panel.BigPrefab = Resources.Load("Prefab/UI/UIPlayerInfo") as GameObject;
+        panel.SmallPrefab = panel.BigPrefab;
+        panel.BigPositions = new[] { 300f, 240f, 180f };
+        panel.Materials = new[] { new Material(), new Material(), new Material() };
+        Child(ui, "ExitButton").AddComponent<UIExitButton>();
+
+        SceneControl scene = new GameObject("Battle").AddComponent<SceneControl>();
+        scene.UILPlayerPanel = panel;
+        scene.StartFlash = Child(ui, "StartFlash");
+        scene.GoTip = Child(ui, "GoTip");
+        scene.StartFlash.SetActive(false);
+        scene.GoTip.SetActive(false);
+    }
+
+    // A level of the app's Resources (Level/Plain): the Near layer the characters walk on, with its
+    // move range and depths, and the Middle and Far layers behind it.
+    public static GameObject Level()
+    {
+        GameObject level = new GameObject("Plain");
+        GameObject near = Child(level, "Near");
+        MoveRange range = near.AddComponent<MoveRange>();
+        range.right = 2000;
+        range.top = 400;
+        near.AddComponent<NearRange>();
+        Child(level, "Middle").AddComponent<Scroll>();
+        Child(level, "Far");
+        return level;
     }
 }

@@ -1368,6 +1368,7 @@ public class BufferControl : ControlActionBase
 
                     case 1100:
                     {
+                        m_cUnderAttack.m_fStuntPer -= model.Param_1 * model.Level / 10000f;
                     }
                     break;
 
@@ -1424,11 +1425,17 @@ public class BufferControl : ControlActionBase
 
                     case 19000:
                     {
-                        // Ends invisibility (19000). CanAttack, which was cleared when the effect
-                        // was applied, is not set back here.
+                        // Ends invisibility (19000) and sets back CanAttack, which was cleared
+                        // when the effect was applied.
                         if (m_cMove != null)
                         {
                             m_cMove.Display();
+                            m_sSceneControl = SceneControl.mSelf;
+                            ModelGameObject model2 = (m_sSceneControl != null) ? m_sSceneControl.GetGameObject(SessionId) : null;
+                            if (model2 != null)
+                            {
+                                model2.CanAttack = true;
+                            }
                         }
                     }
                     break;

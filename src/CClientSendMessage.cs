@@ -45,6 +45,11 @@ public class CClientSendMessage
         SendInt(NetOpcodes_C2SEnum.C2S_SCENE_ENTER_SCENE, sceneId);
     }
 
+    public static void SendOutScene(int sceneId)
+    {
+        SendInt(NetOpcodes_C2SEnum.C2S_SCENE_OUT_SCENE, sceneId);
+    }
+
     public static void SendCityHidden(int hide)
     {
         SendInt(NetOpcodes_C2SEnum.C2S_CITY_HIDDEN, hide);

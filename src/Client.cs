@@ -3980,6 +3980,7 @@ public class Client : Singleton<Client>
     public int enchantProcess;
     public int enchantPower;
     public float mPingTimgCount;
+    public int PveRoomIndex;
     private TextWriter m_LogFile;
 
     /// <summary>

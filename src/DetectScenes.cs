@@ -28,7 +28,7 @@ public class DetectScenes : MonoBehaviour {
 		else
 		{
 			GUILayout.Label("Client.CurrentScene.IsPveMoreServer = " + Client.CurrentScene.IsPveMoreServer );
-			GUILayout.Label("CurOrder = " + SceneControl.mSelf.CurrOrder);
+			GUILayout.Label("CurOrder = " + SceneControl.mSelf.CurrAttackOrder);
 			GUILayout.Label("Monsters ActiveNum  = " + GetActiveMomster());
 			GUILayout.Label("m_iCurrMonster  = " + SceneControl.mSelf.GetBeforeMonsterCount(SceneControl.mSelf.CurrAttackOrder));
 			GUILayout.Label("m_iMonsterTotalNum  = " + SceneControl.mSelf.MonsterTotalNum);

@@ -62,6 +62,34 @@ public class ModelAttribute
     public float AddedThunder_Defence;
 
     /// <summary>
+    /// The attributes of a player of that level with its battle attributes (none: all 0).
+    /// </summary>
+    public static ModelAttribute LoadPlayer(int level, net_protocol.PlayerBattleAttr battle)
+    {
+        ModelAttribute data = new ModelAttribute();
+        data.Level = level;
+
+        if (battle != null)
+        {
+            data.Life = battle.life;
+            data.Str = battle.physics_attack;
+            data.Int = battle.magic_attack;
+            data.Stunt = battle.stunt_attack;
+            data.Physics_Defence = battle.physics_defence;
+            data.Magic_Defence = battle.magic_defence;
+            data.Stunt_Defence = battle.stunt_defence;
+            data.Hit = battle.hit;
+            data.Duck = battle.duck;
+            data.Crt = battle.crit;
+            data.Tenacity = battle.tenacity;
+            data.BrokenArmour = battle.brokenarmour;
+            data.Ward = battle.ward;
+        }
+
+        return data;
+    }
+
+    /// <summary>
     /// The attributes of a monster row, or null when the monster table has no such row.
     /// </summary>
     public static ModelAttribute LoadMonster(int id)

@@ -98,6 +98,14 @@ public class ModelGameObject
         }
     }
 
+    /// <summary>
+    /// Whether the character's sprite shows.
+    /// </summary>
+    public bool Visible
+    {
+        get { return (m_cAction != null) && (m_cAction.SpriteRender != null) && m_cAction.SpriteRender.enabled; }
+    }
+
     public bool IsDead
     {
         get { return (m_cAction != null) && (m_cAction.CurrStatus == (int)ActionType.Die); }

@@ -43,6 +43,8 @@ public class SceneControl : MonoBehaviour
     private string m_sSceneConfig;
     private int m_iPvpTime;
 
+    private int m_iMonsterTotalNum;
+
     private AreaMath m_AreaMath = new AreaMath();
 
     private List<BulletControl> m_lBullets = new List<BulletControl>();
@@ -93,6 +95,17 @@ public class SceneControl : MonoBehaviour
         mSelf = this;
     }
 
+    void Start()
+    {
+        CreateLocalPlayer();
+    }
+
+    //the battle scene drives the client's per-frame update while it is alive
+    void Update()
+    {
+        Singleton<Client>.Instance.Update();
+    }
+
     void OnDestroy()
     {
         if (mSelf == this)
@@ -130,6 +143,32 @@ public class SceneControl : MonoBehaviour
     {
         get { return m_iCurrAttackOrder; }
         set { m_iCurrAttackOrder = value; }
+    }
+
+    /// <summary>
+    /// The monsters (enemies) the scene has brought in so far.
+    /// </summary>
+    public int MonsterTotalNum
+    {
+        get { return m_iMonsterTotalNum; }
+    }
+
+    /// <summary>
+    /// The monsters of scene order (wave) order that are still fighting.
+    /// </summary>
+    public int GetBeforeMonsterCount(int order)
+    {
+        int count = 0;
+
+        foreach (ModelGameObject model in m_dEnemyGamObjs.Values)
+        {
+            if ((model != null) && (model.SceneOrderId == order) && !model.IsDead)
+            {
+                ++count;
+            }
+        }
+
+        return count;
     }
 
     public AreaMath AreaMathControl
@@ -652,6 +691,8 @@ public class SceneControl : MonoBehaviour
     public void PveMoreMainAi(long mainAi, int currOrder)
     {
         m_lMainAi = mainAi;
+        SceneType = (mainAi == Client.ClientRole.role_id) ? (int)SceneModelType.t_FightMaster
+                                                          : (int)SceneModelType.t_FightSlave;
         m_iCurrAttackOrder = currOrder;
     }
 
@@ -762,6 +803,14 @@ public class SceneControl : MonoBehaviour
     }
 
     //-----------------------------UI-----------------------
+    /// <summary>
+    /// The exit button: the role leaves the scene (the server then sends it back to the city).
+    /// </summary>
+    public void OnExitScene()
+    {
+        CClientSendMessage.SendOutScene(Client.CurrentScene.ID);
+    }
+
     public void ShowStartFlash()
     {
         if (StartFlash != null)
@@ -851,6 +900,7 @@ public class SceneControl : MonoBehaviour
         if (target == 1)
         {
             m_dEnemyGamObjs[session] = model;
+            ++m_iMonsterTotalNum;
         }
         else
         {
@@ -858,6 +908,28 @@ public class SceneControl : MonoBehaviour
         }
 
         return model;
+    }
+
+    //the local role's character (a friend) with its battle attributes, and its life bar
+    private void CreateLocalPlayer()
+    {
+        net_protocol.S2CEnterData.RoleAttr role = Client.ClientRole;
+        if (role == null)
+        {
+            return;
+        }
+
+        ModelGameObject model = CreateCharacter("Player" + role.role_id, 0, role.role_id, Vector3.zero, 1, 2, 0f,
+                                                false);
+        model.GObject.AddComponent<PlayerControl>();
+        model.CAction.Data = ModelAttribute.LoadPlayer(role.level, Client.RoleBattle.Battle);
+        model.CUnderAttack.Life = model.CAction.Data.Life;
+        m_dFriendGamObjs[role.role_id] = model;
+
+        if (UILPlayerPanel != null)
+        {
+            UILPlayerPanel.CreateUIInfo(0, role.role_id, role.name, role.level, 1f);
+        }
     }
 
     private ModelGameObject CreateTrap(int modelId, long session, Vector3 pos, int dir, float zoom)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Dainty;
 
 //退出场景按钮
 public class UIExitButton : MonoBehaviour {

@@ -26,6 +26,8 @@ public class UnderAttackControl : ControlActionBase
     public bool m_bUnderAttackNoEffect;
 
     private int m_iLife;
+    //the life the life bar shows
+    private int m_iShownLife = -1;
     private bool m_bProtecting;
 
     private bool m_bColor;
@@ -47,6 +49,11 @@ public class UnderAttackControl : ControlActionBase
 
     void Update()
     {
+        if (m_iLife != m_iShownLife)
+        {
+            ShowLife();
+        }
+
         if (m_bColor && (Time.time >= m_fColorEndTime))
         {
             m_bColor = false;
@@ -490,6 +497,20 @@ public class UnderAttackControl : ControlActionBase
                 effect.PlayEffect(effectId, dir, transform.position.x, transform.position.y);
             }
         }
+    }
+
+    //the character's life bar, when the scene shows one, runs to the current life
+    private void ShowLife()
+    {
+        UIPlayerInfo info = ((m_sSceneControl != null) && (m_sSceneControl.UILPlayerPanel != null))
+                            ? m_sSceneControl.UILPlayerPanel.GetPlayerInfo(SessionId) : null;
+
+        if ((info != null) && (Data.Life > 0))
+        {
+            info.SetLife((float)((m_iShownLife < 0) ? m_iLife : m_iShownLife) / Data.Life, (float)m_iLife / Data.Life);
+        }
+
+        m_iShownLife = m_iLife;
     }
 
     //switches every control of this character on or off

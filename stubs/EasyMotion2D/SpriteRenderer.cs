@@ -1,6 +1,7 @@
 // Stand-in for the EasyMotion2D 2D sprite animation plug-in: SpriteRenderer, the component that
 // draws the animated parts of a sprite. Nothing is drawn here; it holds the parts (SpriteTransform
-// by name), the flip/scale, the depth, the colour and the render and update modes.
+// by name), the flip/scale, the depth, the colour and the render and update modes (the host prints
+// where it would draw).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -39,6 +40,13 @@ namespace EasyMotion2D
                 m_Transforms[name] = t;
             }
             return t;
+        }
+
+        public override string ToString()
+        {
+            Vector3 p = transform.position;
+            return "sprite (" + p.x.ToString("0.#") + ", " + p.y.ToString("0.#") + ")" + (localScale.x < 0f ? " flipped" : "")
+                + (color.Equals(Color.white) ? "" : " tinted") + (enabled ? "" : " hidden");
         }
 
         internal void ClearSpriteTransforms()

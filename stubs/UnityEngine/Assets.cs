@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine: the asset types (blank: there is no renderer or sound here),
-// AudioSource, ScriptableObject, the immediate-mode GUI (draws nothing) and the script attributes.
+// AudioSource, ScriptableObject, the immediate-mode GUI (draws nothing; it keeps the texts shown) and
+// the script attributes.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -132,10 +134,34 @@ namespace UnityEngine
         public GUIStyle label = new GUIStyle();
     }
 
+    // Draws nothing: the texts a behaviour's OnGUI shows in a frame are kept for the host to print.
     public static class GUI
     {
         public static Color color = Color.white;
         public static GUISkin skin = new GUISkin();
+        static readonly Dictionary<MonoBehaviour, List<string>> s_Shown = new Dictionary<MonoBehaviour, List<string>>();
+        internal static List<string> s_Current;
+
+        internal static void Run(MonoBehaviour mb)
+        {
+            s_Current = new List<string>();
+            EngineLoop.Call(mb, "OnGUI");
+            s_Shown[mb] = s_Current;
+            s_Current = null;
+        }
+
+        internal static void Clear()
+        {
+            s_Shown.Clear();
+        }
+
+        // The texts the behaviour's last OnGUI showed, or null.
+        public static string Shown(Component c)
+        {
+            MonoBehaviour mb = c as MonoBehaviour;
+            List<string> lines;
+            return mb != null && s_Shown.TryGetValue(mb, out lines) ? string.Join(" | ", lines) : null;
+        }
     }
 
     public class GUILayoutOption
@@ -151,8 +177,14 @@ namespace UnityEngine
         public static void EndHorizontal() { }
         public static void BeginVertical(params GUILayoutOption[] options) { }
         public static void EndVertical() { }
-        public static void Label(string text, params GUILayoutOption[] options) { }
-        public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { }
+        public static void Label(string text, params GUILayoutOption[] options) { Label(text, null, options); }
+        public static void Label(string text, GUIStyle style, params GUILayoutOption[] options)
+        {
+            if (GUI.s_Current != null)
+            {
+                GUI.s_Current.Add(text);
+            }
+        }
         public static GUILayoutOption Width(float w) { return new GUILayoutOption(); }
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop: the objects of the scene, Awake/OnEnable/Start/Update/
-// LateUpdate/OnDisable/OnDestroy in Unity's order, coroutines, Invoke, end-of-frame Destroy and LoadLevel.
+// LateUpdate/OnGUI/OnDisable/OnDestroy in Unity's order, coroutines, Invoke, end-of-frame Destroy and LoadLevel.
 // The host calls Step() once a frame; Time.deltaTime is a fixed step so that runs repeat.
 using System;
 using System.Collections;
@@ -49,6 +49,7 @@ namespace UnityEngine
             s_Invokes.Clear();
             s_DestroyQueue.Clear();
             s_Downloads.Clear();
+            GUI.Clear();
             s_PendingLevel = null;
             Loading = false;
             FrameCount = 0;
@@ -141,6 +142,13 @@ namespace UnityEngine
                 }
             }
             RunAll("LateUpdate");
+            foreach (MonoBehaviour mb in Behaviours())
+            {
+                if (mb.m_Started && mb.isActiveAndEnabled && !mb.m_Destroyed && Messages.Find(mb.GetType(), "OnGUI", 0) != null)
+                {
+                    GUI.Run(mb);
+                }
+            }
             foreach (KeyValuePair<Object, float> d in s_DestroyQueue.ToArray())
             {
                 if (d.Value <= Time.time + 1e-4f)

@@ -1,8 +1,11 @@
 // Stand-in for the Unity engine: Resources. There are no prefabs or art here: Load of "a/b/Name" as a
 // GameObject gives a prefab named Name that carries the MonoBehaviour of that name when the assemblies
-// hold one (its references filled as scene content); any other asset is a blank placeholder.
+// hold one (its references filled as scene content), or the prefab the host added under that path; a
+// TextAsset is the file assets/Resources/a/b/Name.txt when the app has one; any other asset is a blank
+// placeholder.
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace UnityEngine
 {
@@ -32,6 +35,13 @@ namespace UnityEngine
             return asset;
         }
 
+        // A prefab of the app's Resources that the host built (a level's layers...).
+        public static void Add(string path, GameObject prefab)
+        {
+            EngineLoop.Unregister(prefab);
+            s_Loaded[typeof(GameObject).Name + ":" + path] = prefab;
+        }
+
         static Type GuessType(string path)
         {
             if (path.StartsWith("Material"))
@@ -52,6 +62,11 @@ namespace UnityEngine
         internal static Object Placeholder(string path, Type type)
         {
             string name = path.Substring(path.LastIndexOf('/') + 1);
+            string file = Path.Combine(Application.dataPath ?? string.Empty, "assets", "Resources", path + ".txt");
+            if (type == typeof(TextAsset) && File.Exists(file))
+            {
+                return new TextAsset(File.ReadAllBytes(file));
+            }
             if (type == typeof(GameObject) || type == typeof(Object) || typeof(Component).IsAssignableFrom(type))
             {
                 GameObject prefab = Prefab(name);
