@@ -221,9 +221,9 @@ public class BulletControl : ControlActionBase
 		    if (CheckRange)
 		    {
 		        int height = 100;
-		        // Both bounds are tested against y plus 100. For example, with top at 600, y at
-		        // 550 already counts as out.
-		        if (transform.position.y + height > m_Range.top || transform.position.y + height < m_Range.bottom)
+		        // The test is true only when the bullet is more than 100 units past the top or the
+		        // bottom. For example, with top at 600, y at 701 counts as out.
+		        if (transform.position.y - height > m_Range.top || transform.position.y + height < m_Range.bottom)
 		        {
 		           return true;
 		        }

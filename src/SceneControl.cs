@@ -428,7 +428,8 @@ public class SceneControl : MonoBehaviour
     }
 
     /// <summary>
-    /// A bullet that is not flying, from the pool or new; it sends nothing until it is fired so.
+    /// A bullet that is not flying, from the pool or new (kept to the level's move range); it sends
+    /// nothing until it is fired so.
     /// </summary>
     public BulletControl GetBullet()
     {
@@ -446,6 +447,7 @@ public class SceneControl : MonoBehaviour
         obj.AddComponent<EasyMotion2D.SpriteRenderer>();
         obj.AddComponent<AudioSource>();
         BulletControl newBullet = obj.AddComponent<BulletControl>();
+        newBullet.CheckRange = true;
         m_lBullets.Add(newBullet);
         return newBullet;
     }

@@ -106,6 +106,7 @@ namespace EasyMotion2D
                         if (frame != null && frame.time <= m_fTime)
                         {
                             part.sprite = frame.sprite;
+                            part.position = frame.position;
                         }
                     }
                 }

@@ -52,6 +52,7 @@ namespace EasyMotion2D
                 SpriteAnimationKeyFrame frame = new SpriteAnimationKeyFrame();
                 frame.time = src.keyFrames[i].time;
                 frame.sprite = src.keyFrames[i].sprite;
+                frame.position = src.keyFrames[i].position;
                 dest.keyFrames[i] = frame;
             }
             return dest;

@@ -130,9 +130,19 @@ public class GameServer : IDisposable
     }
 
     // The request's fields: by the protocol class named after the opcode (C2S_X_Y: C2SXY) when
-    // there is one, else by field number from the protobuf wire format.
+    // there is one, else by field number from the protobuf wire format. A room broadcast is the
+    // S2C message it carries (S2C_X_Y: the struct UsXY).
     static string Decode(string opcode, byte[] payload)
     {
+        if (opcode == "C2S_ROOM_BROADCAST" && payload.Length >= 4)
+        {
+            string inner = OpcodeName(s_Game.GetType("NetOpcodes_S2CEnum"), BitConverter.ToInt32(payload, 0));
+            Type us = s_Game.GetTypes().FirstOrDefault(t => string.Equals(t.Name, "Us" + inner.Substring(4).Replace("_", ""), StringComparison.OrdinalIgnoreCase));
+            if (us != null)
+            {
+                return inner + " " + JsonSerializer.Serialize(UsStructTo.BytesToStuct(payload.Skip(4).ToArray(), us), us, s_Json);
+            }
+        }
         string className = "C2S" + opcode.Substring(opcode.IndexOf('_') + 1).Replace("_", "");
         foreach (Type t in s_Game.GetTypes())
         {

@@ -202,11 +202,17 @@ namespace UnityEngine
     // blank placeholder of that type.
     public class AssetBundle : Object
     {
-        readonly TextAsset m_Main;
+        readonly Object m_Main;
 
         public AssetBundle(byte[] bytes)
         {
             m_Main = new TextAsset(bytes);
+        }
+
+        // A bundle whose main asset is that object (an asset a test made).
+        public AssetBundle(Object mainAsset)
+        {
+            m_Main = mainAsset;
         }
 
         public Object mainAsset
