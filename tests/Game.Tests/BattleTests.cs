@@ -62,13 +62,13 @@ public class BattleTests
         Server(run, "S2C_BUFFERS NewUsBuffers " + json + "}");
     }
 
-    // Fires an emitter as the (missing) local attack code would: bullets that check their hits.
-    static void Fire(long session, int emitter, float damage)
+    // The player fires emitter 701 (damage 100) as the missing local attack code would: checking.
+    static void Fire()
     {
-        ModelGameObject m = Model(session);
+        ModelGameObject m = Model(1002);
         Vector3 p = m.GObject.transform.position;
-        new EmitterControl().CreatEmitter(session, m.CAttack.Target, 1, 1, emitter, p.x, p.y, p.y, m.CAttack.Data.Level,
-            damage, 0f, 0f, true, m.CAttack, null, ref Scene.CurBulletSessionID);
+        new EmitterControl().CreatEmitter(1002, m.CAttack.Target, 1, 1, 701, p.x, p.y, p.y, m.CAttack.Data.Level,
+            100f, 0f, 0f, true, m.CAttack, null, ref SceneControl.mSelf.CurBulletSessionID);
     }
 
     [Fact]
@@ -165,7 +165,7 @@ public class BattleTests
             run.Until(() => Scene.SceneType == (int)SceneModelType.t_FightMaster, "main AI");
             long first = Scene.CurBulletSessionID;
             Random.seed = 1;
-            Fire(1002, 701, 100f);
+            Fire();
             run.Until(() => Model(501).CUnderAttack.Life < 200, "hit");
             Assert.Equal(110, Model(501).CUnderAttack.Life);
             Assert.Equal(30, Model(501).CComAttack.Data.AddedPhysics_Attack);
@@ -217,7 +217,10 @@ public class BattleTests
             Assert.Contains("Ward: | 320 | 45 | 0 | 0 | 0 | 0 | 0 | 0 | 0 | 150 |", GUI.Shown(Object.FindObjectOfType<DebugForPlayeInfo>()));
             Assert.Contains("CurOrder = 1 | Monsters ActiveNum  = 2 | m_iCurrMonster  = 2 | m_iMonsterTotalNum  = 2 |", GUI.Shown(Object.FindObjectOfType<DetectScenes>()));
             Assert.True(GameRun.Active("BattleUI/StartFlash"));
-            Client.NextScene = "GameHall";
+            Server(run, "S2C_SCENE_PASSED S2CScenePassed {\"pass_scene_info\":{\"scene_id\":12}}");
+            Server(run, "S2C_CITY_ENTER S2CCityEnter {\"position\":{}}");
+            run.Until(() => Application.loadedLevelName == "GameHall", "hall");
+            run.Run("open DetectScenes");
             Frames(run, 1);
             Assert.StartsWith("Ping Server Time : ", GUI.Shown(Object.FindObjectOfType<DetectScenes>()));
         }
@@ -349,7 +352,7 @@ public class BattleTests
                 });
                 m.CUnderAttack.Life = 1000;
                 Random.seed = seed;
-                Fire(1002, 701, 100f);
+                Fire();
                 run.Until(() => m.CUnderAttack.Life < 1000, "hit");
                 Assert.Equal(crit ? 820 : 910, m.CUnderAttack.Life);
             }
