@@ -4003,6 +4003,7 @@ public class Client : Singleton<Client>
     public int enchantProcess;
     public int enchantPower;
     public float mPingTimgCount;
+    public int PveRoomIndex;
     private TextWriter m_LogFile;
 
     /// <summary>

@@ -216,6 +216,12 @@ namespace UnityEngine
             }
         }
 
+        // A bundle whose main asset is that object (an asset a test made).
+        public AssetBundle(Object mainAsset) : this(new byte[0])
+        {
+            m_Asset = mainAsset;
+        }
+
         public Object mainAsset
         {
             get { return m_Asset ?? m_Main; }
