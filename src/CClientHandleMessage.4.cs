@@ -214,13 +214,12 @@ public partial class CClientHandleMessage : ILogicHandleMessage {
             return;
         if (Client.gangManager.IsMySelf(req.role_id) == true && Client.gangManager.Me != null) 
         {
-            Client.gangManager.Me.gang_contribution = req.member_contribute_aggregate;
+            Client.gangManager.Me.gang_contribution = req.member_contribute;
             Client.DoGangDonateSuccess();
         }
         Client.gangManager.SetCurGangContriBution(req);
         Client.DoGangRefreshBasicInfo();
 
-        // Uses the per-member values, while the Me update above uses member_contribute_aggregate.
         if (Client.gangManager.SetMemberCon(req.role_id, req.member_contribute, req.member_contribute_aggregate) == true)
         {
             Client.DoGangRefreshMemberList();
@@ -390,7 +389,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage {
             }
             // Returns early when no applicant list is loaded, so the member list refresh above
             // still happens but the apply list is not re-requested.
-            Client.gangManager.GangMessageList.member.Remove(req);
+            Client.gangManager.RemoveMessageByID(req.member_role_id);
             Client.DoGangMessageList();
             CClientSendMessage.SendGangApplyList();
         }
@@ -531,7 +530,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage {
         if (member != null)
         {
             Debug.Log("handle member info change");
-            member = req;
+            Client.gangManager.MemberList[Client.gangManager.MemberList.IndexOf(member)] = req;
             Client.DoGangRefreshMemberList();
         }
     }

@@ -16,7 +16,10 @@ public class GangManager
 
     public PBGang CurGang;
 
-    public PBGangMember Me;
+    public PBGangMember Me
+    {
+        get { return FindMemberById(Client.ClientRole.role_id); }
+    }
 
     public List<PBGangMember> MemberList = new List<PBGangMember>();
 
@@ -92,13 +95,11 @@ public class GangManager
         {
             MemberList.AddRange(list.member);
         }
-        Me = FindMemberById(Client.ClientRole.role_id);
     }
 
     public void ClearMemberInfo()
     {
         MemberList.Clear();
-        Me = null;
     }
 
     public PBGangMember FindMemberById(long roleId)

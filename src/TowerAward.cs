@@ -5,6 +5,7 @@ using net_protocol;
 /// The award dialog at the end of a tower or activity fight (prefab Prefab/UI/Tower/TowerAward):
 /// the award the server sent and the button that closes it.
 /// </summary>
+[RequireComponent(typeof(AutoClose))]
 public class TowerAward : MonoBehaviour
 {
     public delegate void OnButtonClick();

@@ -177,8 +177,11 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class RequireComponent : Attribute
     {
+        public Type m_Type0;
+
         public RequireComponent(Type type)
         {
+            m_Type0 = type;
         }
     }
 

@@ -114,6 +114,13 @@ namespace UnityEngine
 
         public Component AddComponent(Type type)
         {
+            foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+            {
+                if (GetComponent(r.m_Type0) == null)
+                {
+                    AddComponent(r.m_Type0);
+                }
+            }
             Component c = (Component)Activator.CreateInstance(type, true);
             c.m_GameObject = this;
             m_Components.Add(c);
