@@ -18,7 +18,18 @@ public static class Scenes
                 break;
             default:
                 Debug.Log("scene " + level + " has no objects here");
+                new GameObject("Main").AddComponent<SceneClient>();
                 break;
+        }
+    }
+
+    // The scene's own main script, which src does not hold, runs the client each frame, as
+    // ClientInitController does in the start scene and SceneControl in the battle scene.
+    class SceneClient : MonoBehaviour
+    {
+        void Update()
+        {
+            Singleton<Client>.Instance.Update();
         }
     }
 

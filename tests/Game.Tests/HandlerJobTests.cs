@@ -183,6 +183,11 @@ public class HandlerJobTests
             run.Until(() => Client.Instance.CurrentState == EClientState.E_CS_Hall, "hall");
             Assert.Equal("GameHall", Client.NextScene);
             Assert.Empty(Client.NetCityPlayerList);
+
+            // The hall goes on handling messages.
+            run.Until(() => Application.loadedLevelName == "GameHall", "hall loaded");
+            Send(run, "S2C_CITY_VIP PlayerAttr {'role_id':8,'vip':3}");
+            run.Until(() => ev.Text.EndsWith("UpdateCityVip(8,3)"), "a message in the hall");
         }
     }
 
