@@ -49,6 +49,7 @@ public class Host : IDisposable
         }
         EngineLoop.SceneLoader = Scenes.Build;
         Resources.Add("Level/Plain", Scenes.Level());
+        Resources.Add("Prefab/UI/GuideHintBox", Scenes.HintBox());
         Application.LoadLevel("LoginUI");
         EngineLoop.Step();
         return host;

@@ -109,6 +109,27 @@ public static class Scenes
             hub.PvsRoleAttUI = Child(hub.gameObject, "PvsRoleAttUI");
             SceneContent.Fill(hub.PvsRoleAttUI.AddComponent<PvsRoleAttUIController>());
         }
+        UIDialogPanel dialog = screen as UIDialogPanel;
+        if (dialog != null)
+        {
+            dialog.CScene = SceneControl.mSelf;
+            dialog.CPlayer = dialog.CScene.MainObject.GObject.GetComponent<PlayerControl>();
+        }
+        if (screen is QuestButtonOpen)
+        {
+            Child(screen.transform.parent.gameObject, "Quest").SetActive(false);
+        }
+        OpenMultiUI multi = screen as OpenMultiUI;
+        if (multi != null)
+        {
+            SceneContent.Fill(multi);
+            Array.ForEach(multi.m_Actives, go => go.SetActive(false));
+        }
+        OpenLevel level = screen as OpenLevel;
+        if (level != null)
+        {
+            level.levelName = "GameHall";
+        }
         if (screen is GvGUIClose)
         {
             screen.transform.parent = Child(screen.transform.parent.gameObject, "Panel").transform;
@@ -169,6 +190,16 @@ public static class Scenes
         UIButtonMessage message = button.AddComponent<UIButtonMessage>();
         message.target = target;
         message.functionName = method;
+    }
+
+    // The guide hint box prefab (Prefab/UI/GuideHintBox), tagged as the one box shown at a time.
+    public static GameObject HintBox()
+    {
+        GameObject box = new GameObject("GuideHintBox");
+        box.tag = "GuideHintBox";
+        SceneContent.Fill(box.AddComponent<UIGuideHintBox>());
+        box.AddComponent<UIFade>();
+        return box;
     }
 
     // The start scene: the client's start-up object, the login screen and the shared progress bar.

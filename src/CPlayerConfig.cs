@@ -17,4 +17,9 @@ public class CPlayerConfig
     /// The scene of the asynchronous arena fights.
     /// </summary>
     public const int PVPAsyncScene = 2;
+
+    /// <summary>
+    /// The role level from which daily quests can be done.
+    /// </summary>
+    public const int CanDoDailyQuestLV = 10;
 }

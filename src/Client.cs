@@ -3986,6 +3986,7 @@ public class Client : Singleton<Client>
 
     public BundleManager BundleManager;
     public ServerlistAnalyse ServerlistResult;
+    public bool ShowGiftInfo;
     public GameVersion gameversion;
     public string updateInfo = string.Empty;
     public bool ShowupdateInfoStart;
@@ -4142,6 +4143,13 @@ public class Client : Singleton<Client>
         NextScene = level;
         CurrentState = state;
         Application.LoadLevelAsync(level);
+    }
+
+    public void LoadLevel(string level, EClientState state)
+    {
+        NextScene = level;
+        CurrentState = state;
+        Application.LoadLevel(level);
     }
 
     public void ExitToLogin()

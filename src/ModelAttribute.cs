@@ -42,6 +42,9 @@ public class ModelAttribute
     public int Collider_Width;
     public int Collider_Height;
 
+    //the head portrait, a texture path ("-1" or "0": none)
+    public string Image;
+
     public float AddedPhysics_Attack;
     public float AddedPhysics_Defence;
     public float AddedMagic_Attack;

@@ -70,6 +70,11 @@ public class MoveControl : ControlActionBase
         }
     }
 
+    public ModelAttribute Data
+    {
+        get { return ActionControl.Data; }
+    }
+
     /// <summary>
     /// The walk speed with the speed buffers applied, never below 0.
     /// </summary>

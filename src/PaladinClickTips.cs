@@ -15,6 +15,6 @@ public class PaladinClickTips : MonoBehaviour {
     void OnClick()
     {
         // Shows text 3102 in the centre tip when this object is clicked.
-        Client.DoTishiCentre(0, Client.GetText(3102), 1);
+        Client.DoTishiCentre(0, CDataMgr.GetText(3102), 1);
     }
 }

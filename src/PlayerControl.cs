@@ -11,6 +11,14 @@ public class PlayerControl : ControlActionBase
     }
 
     /// <summary>
+    /// Gives the player control of the character back (true) or takes it away (false).
+    /// </summary>
+    public void SwitchPlayerOperator(bool on)
+    {
+        Working = on;
+    }
+
+    /// <summary>
     /// Ends the cooldown shown on every skill stick; the sticks show the cooldowns of the
     /// character's SkillControl.
     /// </summary>

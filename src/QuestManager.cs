@@ -104,6 +104,21 @@ public class QuestManager
         Client.DoDailyQuestFinished(questId);
     }
 
+    /// <summary>
+    /// The quest with that id (today's daily quests first) in the state the server sent, or null.
+    /// </summary>
+    public Quest GetQuest(int questId)
+    {
+        PBQuestState state;
+        if (!DailyQuestStates.TryGetValue(questId, out state) && !QuestStates.TryGetValue(questId, out state))
+        {
+            return null;
+        }
+        Quest quest = new Quest();
+        quest.State = (QuestState)state.state;
+        return quest;
+    }
+
     private void SetDailyQuest(int questId, int state, int level)
     {
         PBQuestState quest;

@@ -179,7 +179,7 @@ public class SceneControl : MonoBehaviour
     /// <summary>
     /// The character of the local role.
     /// </summary>
-    public ModelGameObject LocalPlayer
+    public ModelGameObject MainObject
     {
         get { return GetGameObject(Client.ClientRole.role_id); }
     }
@@ -552,7 +552,7 @@ public class SceneControl : MonoBehaviour
 
     public void ReliveMsg(int life)
     {
-        ModelGameObject player = LocalPlayer;
+        ModelGameObject player = MainObject;
 
         if ((player != null) && (player.CUnderAttack != null))
         {
@@ -706,6 +706,19 @@ public class SceneControl : MonoBehaviour
         {
             GoTip.SetActiveRecursively(true);
         }
+    }
+
+    /// <summary>
+    /// A dialogue holds the scene (Statue 1) until DialogEnd.
+    /// </summary>
+    public void Pause()
+    {
+        Statue = 1;
+    }
+
+    public void DialogEnd()
+    {
+        Statue = 0;
     }
 
     /// <summary>
@@ -925,6 +938,7 @@ public class SceneControl : MonoBehaviour
                                                 false);
         model.GObject.AddComponent<PlayerControl>();
         model.CAction.Data = ModelAttribute.LoadPlayer(role.level, Client.RoleBattle.Battle);
+        model.CAction.Data.Image = "Textures/role/roleChoose/role" + role.occupation;
         model.CUnderAttack.Life = model.CAction.Data.Life;
         m_dFriendGamObjs[role.role_id] = model;
 

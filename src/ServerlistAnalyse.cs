@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// The server list: "key=value" lines for the download paths and the game version, and one
-/// "server=id$name$host:port$is_new" line a game server.
+/// "server=id$name$host:port$is_new" line a game server. mPresentAward=1 shows the present award.
 /// </summary>
 public class ServerlistAnalyse
 {
@@ -12,6 +12,7 @@ public class ServerlistAnalyse
     public string mUpdateinfoURL = string.Empty;
     public string LinkURL = string.Empty;
     public string securityUrl = string.Empty;
+    public bool mPresentAward;
     public ArrayList serverList = new ArrayList();
 
     public bool Analyse(byte[] bytes)
@@ -41,6 +42,9 @@ public class ServerlistAnalyse
                     break;
                 case "securityUrl":
                     securityUrl = value;
+                    break;
+                case "mPresentAward":
+                    mPresentAward = value == "1";
                     break;
                 case "server":
                     string[] parts = value.Split('$');

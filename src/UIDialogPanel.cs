@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Dainty;
 
 //对话的UI面板
 public class UIDialogPanel : MonoBehaviour {
@@ -153,7 +152,7 @@ public class UIDialogPanel : MonoBehaviour {
 	/// </summary>
 	public void Speak(string speak) {
 		if(speak != null && speak != string.Empty) {
-			if(speak.EndsWith("\n") || speak.EndsWith("\0")) {
+			if(speak.EndsWith("\n") || speak.EndsWith("\0", StringComparison.Ordinal)) {
 				//表格有换行，程序解析有问题
 				speak = speak.Substring(0, speak.Length - 1);
 			}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Dainty;
 
 //试玩操作提示面板
 public class UIOperate : MonoBehaviour {

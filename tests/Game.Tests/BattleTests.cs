@@ -14,7 +14,7 @@ public class BattleTests
         GameRun run = new GameRun().Entered();
         Server(run, "S2C_PLAYER_BATTLE_ATTR PlayerBattleAttr " + attr);
         Server(run, "S2C_PVE_ENTER_SCENE PBInt {\"int_value\":12}");
-        run.Until(() => SceneControl.mSelf != null && Scene.LocalPlayer != null, "battle scene");
+        run.Until(() => SceneControl.mSelf != null && Scene.MainObject != null, "battle scene");
         Server(run, "S2C_PVE_BEFORE_INIT UsPveBeforeInit {\"type\":1,\"id\":5001,\"order_id\":1,\"session\":501,\"position\":{\"x\":600,\"y\":100},\"dir\":-1}");
         Server(run, "S2C_PVE_LOAD_SCENE_CONFIG UsPveLoadSceneConfig {\"scene_name\":\"Level/Plain\"}");
         Server(run, "S2C_PVE_GAME_INIT_SCENE UsPveGameInitScene {\"order_id\":1}");
