@@ -212,8 +212,8 @@ public class Host : IDisposable
         }
     }
 
-    // The battle scene's wave and end values, and what a battle character's controls are at that a
-    // sprite does not show: its action, facing and
+    // The battle scene's wave and end values, the head image of each life bar (hidden ones too),
+    // and what a battle character's controls are at that a sprite does not show: its action, facing and
     // what buffers added to its attributes, its life, its running buffers, and the controls that
     // are off.
     static string Battle(Component c)
@@ -222,6 +222,16 @@ public class Host : IDisposable
         UnderAttackControl life = c as UnderAttackControl;
         BufferControl buffers = c as BufferControl;
         SceneControl scene = c as SceneControl;
+        UIPlayerPanel panel = c as UIPlayerPanel;
+        if (panel != null && panel.PlayerInfos != null)
+        {
+            string heads = "heads";
+            foreach (KeyValuePair<long, UIPlayerInfo> info in panel.PlayerInfos)
+            {
+                heads += " " + info.Key + ": " + info.Value.HeadImg;
+            }
+            return heads;
+        }
         if (scene != null)
         {
             return "order " + scene.CurrAttackOrder

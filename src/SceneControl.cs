@@ -98,6 +98,11 @@ public class SceneControl : MonoBehaviour
     void Start()
     {
         CreateLocalPlayer();
+        //the life bar panel's hidden infos for the monsters, with their head images
+        if (UILPlayerPanel != null)
+        {
+            UILPlayerPanel.InitDefault();
+        }
     }
 
     //the battle scene drives the client's per-frame update while it is alive

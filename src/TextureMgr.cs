@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Gives a UITexture a material that shows the texture at a resource path.
+/// Gives a UITexture a material that shows the texture at a resource path, and hands the texture to
+/// the BundleManager, which puts in the texture of that path's bundle once the bundle is loaded.
 /// </summary>
 public class TextureMgr
 {
@@ -9,7 +10,8 @@ public class TextureMgr
     {
         Material material = shared && texture.material != null ? texture.material : new Material(texture.material);
         material.mainTexture = Resources.Load(path, typeof(Texture)) as Texture;
-        texture.MaterialPath = path;
+        texture.MaterialPath = BundleManager.GetDownLoadAssetPath(path);
+        Singleton<Client>.Instance.BundleManager.AddUiTexrture(new AtlasInfo { Tex = texture });
         return material;
     }
 }

@@ -28,26 +28,36 @@ public class BundleTests
         File.WriteAllText(define, File.ReadAllText(define).Replace("CLIENTTYPE=1", "CLIENTTYPE=0"));
     }
 
-    [Fact]
-    public void OnDemandLoadFetchesABundleAndItsDependencyOnceKeepsAndFreesThem()
+    const string Heads = "Assets/Resources/Textures/monster/HeadImg/";
+
+    // The battle of a run that has entered the game: its life bar panel hands the default monster
+    // infos' head textures (small, boss) to BundleManager.
+    static UITexture[] Battle(GameRun run)
     {
-        using (GameRun run = new GameRun().Updated())
+        run.Run("server S2C_PVE_ENTER_SCENE PBInt {\"int_value\":12}");
+        run.Until(() => SceneControl.mSelf != null && SceneControl.mSelf.UILPlayerPanel.GetPlayerInfo(119) != null, "battle");
+        UIPlayerPanel panel = SceneControl.mSelf.UILPlayerPanel;
+        return new[] { panel.GetPlayerInfo(110).HeadImg, panel.GetPlayerInfo(119).HeadImg };
+    }
+
+    [Fact]
+    public void BattleHeadsLoadTheirBundleAndItsDependencyKeepTheDependencyFreeTheHeadAndAMissingOneFails()
+    {
+        using (GameRun run = new GameRun(root => File.Delete(Path.Combine(root, "assets", "download", "android", Heads + "boss_head_fagong.assetbundle"))).Entered())
         {
             BundleManager bm = Client.Instance.BundleManager;
+            UITexture[] heads = Battle(run);
+            Assert.Equal("n_head_fagong", heads[0].mainTexture.name);
+            run.Until(() => heads[0].mainTexture.name == "Texture2D" && bm.DownMissionList.Count == 0, "head from its bundle");
+            Assert.Equal("boss_head_fagong", heads[1].mainTexture.name);
+            Assert.True(bm.CheckBundleExist(Heads + "head_common.asset"));
+            Assert.Null(bm.GetBundle(Heads + "n_head_fagong.asset"));
+
             object done = null;
-            Assert.True(bm.DownLoadBundlesAndDependency(new List<string> { View }, u => done = u, "view"));
-            run.Until(() => done != null, "view loaded");
-            Assert.True(bm.CheckBundleExist(Atlas));
-            Assert.Equal("ServerViewUI", ((TextAsset)bm.LoadBundleResource(View, string.Empty, true, typeof(Object))).text);
-            AssetBundle kept = bm.GetBundle(View);
-
-            bm.DownLoadBundlesAndDependency(new List<string> { View }, u => done = u, "again");
-            Assert.Equal("again", done);
-            Assert.Same(kept, bm.GetBundle(View));
-
-            bm.DestroyBundle(View, false, true, false);
-            Assert.Null(bm.GetBundle(View));
-            Assert.False(bm.CheckBundleExist(Atlas));
+            bm.DownLoadBundlesAndDependency(new List<string> { Heads + "n_head_fagong.asset" }, u => done = u, "again");
+            run.Until(() => done != null, "head again");
+            bm.DestroyBundle(Heads + "n_head_fagong.asset", false, true, false);
+            Assert.False(bm.CheckBundleExist(Heads + "head_common.asset"));
 
             string failed = null;
             bm.DownLoadBundlesAndDependencyPerCallback(new List<string> { "Assets/Resources/Prefab/UI/Nowhere.prefab" }, null, null, null, null, (url, error, type) => failed = url);
@@ -57,11 +67,11 @@ public class BundleTests
     }
 
     [Fact]
-    public void BundlesMissingAtLoginAreTriedThreeTimesThenFetchedInTheBackgroundAfterALoad()
+    public void BundlesMissingAtLoginAreTriedThreeTimesThenFetchedInTheBackgroundAfterTheBattleHeadsLoad()
     {
         string[] later = { "Assets/Resources/Prefab/UI/Later0.prefab", "Assets/Resources/Prefab/UI/Later1.prefab" };
         using (GameRun run = new GameRun(root => File.AppendAllText(Path.Combine(root, "assets", "download", "android", "version.assetbundle"),
-            later[0] + "$a$6\n" + later[1] + "$b$6\n")).Updated())
+            later[0] + "$a$6\n" + later[1] + "$b$6\n")).Entered())
         {
             BundleManager bm = Client.Instance.BundleManager;
             Assert.Equal(2, bm.ForceDManager.runningMission.UrlsFailed.Count);
@@ -70,16 +80,15 @@ public class BundleTests
 
             File.WriteAllText(run.Asset("download/android/Assets/Resources/Prefab/UI/Later0.assetbundle"), "Later0");
             File.WriteAllText(run.Asset("download/android/Assets/Resources/Prefab/UI/Later1.assetbundle"), "Later1");
-            bool done = false;
-            bm.DownLoadBundlesAndDependency(new List<string> { View }, u => done = true, null);
-            run.Until(() => done && bm.CheckLoadCache(later[0]) && bm.CheckLoadCache(later[1]), "background download");
+            Battle(run);
+            run.Until(() => bm.CheckLoadCache(later[0]) && bm.CheckLoadCache(later[1]), "background download");
             Assert.Equal("Later1", Read(Cache(run, "Assets/Resources/Prefab/UI/Later1.assetbundle")));
             Assert.Null(bm.GetBundle(later[0]));
         }
     }
 
     [Fact]
-    public void RegisteredAtlasAndTextureGetTheirMaterialsAndThePanelMovesOnceItsAtlasIsIn()
+    public void ARegisteredAtlasGetsItsMaterialAndThePanelMovesOnceItsAtlasIsIn()
     {
         using (GameRun run = new GameRun().Updated())
         {
@@ -87,20 +96,13 @@ public class BundleTests
             UIPanel panel = new GameObject("Panel").AddComponent<UIPanel>();
             UIAtlas atlas = new GameObject("LoginAtlas").AddComponent<UIAtlas>();
             atlas.MaterialPath = Atlas;
-            UITexture texture = new GameObject("Hall").AddComponent<UITexture>();
-            texture.MaterialPath = "Assets/Resources/Textures/Hall.png";
-            texture.material = new Material();
-            texture.panel = panel;
             bm.AddWidget(Atlas, new AtlasInfo { Atlas = atlas });
-            bm.AddUiTexrture(new AtlasInfo { Tex = texture });
             bm.AddPanel(new PanelInfo { Panel = panel, IsAtlas = true, PanelPos = new Vector3(0f, 40f, 0f), Atlas = atlas });
 
             run.Run("frames 1");
             Assert.Equal(Vector3.zero, panel.transform.localPosition);
             run.Until(() => panel.transform.localPosition == new Vector3(0f, 40f, 0f), "panel in place");
             Assert.False(atlas.IsNoLoaded());
-            Assert.Equal("Texture2D", texture.mainTexture.name);
-            Assert.True(panel.ChangeMtl);
             Assert.Null(bm.GetBundle(Atlas));
             Assert.False(bm.ContainPanel(panel));
         }
