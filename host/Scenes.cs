@@ -109,6 +109,22 @@ public static class Scenes
             hub.PvsRoleAttUI = Child(hub.gameObject, "PvsRoleAttUI");
             SceneContent.Fill(hub.PvsRoleAttUI.AddComponent<PvsRoleAttUIController>());
         }
+        WingMapUI wingMap = screen as WingMapUI;
+        if (wingMap != null)
+        {
+            wingMap.BattleUI = Part<WingBattleUI>(wingMap.gameObject, "BattleUI", "ItemPrefab", Prefab("ItemCellProto", null));
+            wingMap.VirtueUI = Child(wingMap.gameObject, "VirtueUI").AddComponent<UpgradeVirtueUIController>();
+            SceneContent.Fill(wingMap.VirtueUI);
+            Prefab("Wing/LightEffext", typeof(BoultAnimation));
+            wingMap.BattleUI.gameObject.SetActive(false);
+            wingMap.VirtueUI.gameObject.SetActive(false);
+            Child(wingMap.gameObject, "LeaveBtn").AddComponent<WingEnterNotify>();
+        }
+        // Opened on its own, it is the hall's button into the wing scene.
+        if (screen is WingEnterNotify)
+        {
+            ((WingEnterNotify)screen).bOpen = true;
+        }
         if (screen is GvGUIClose)
         {
             screen.transform.parent = Child(screen.transform.parent.gameObject, "Panel").transform;

@@ -183,6 +183,11 @@ public class CClientSendMessage
         Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_MONITOR_ALIVE);
     }
 
+    public static void SendPetFeed()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_PET_FEED);
+    }
+
     public static void SendGetPvSConsumeConf()
     {
         Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_WORLDCONSUME_CONF);

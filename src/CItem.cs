@@ -94,6 +94,19 @@ public class CItem
         m_nSoulID = soulId;
     }
 
+    /// <summary>
+    /// The item's kind (its row of the item table).
+    /// </summary>
+    public int GetID()
+    {
+        return m_nItemIndex;
+    }
+
+    public CItem Clone()
+    {
+        return (CItem)MemberwiseClone();
+    }
+
     public string GetName()
     {
         if (!string.IsNullOrEmpty(m_sName))

@@ -718,7 +718,7 @@ public class Client : Singleton<Client>
     public delegate void OnPetQualSave();
     public event OnPetQualSave PetQualSave;
 
-    public delegate void OnPetSell(int PetID, int displayPet, int roleid);
+    public delegate void OnPetSell(int PetID, int displayPet, long roleid);
     public event OnPetSell PetSell;
 
     public delegate void OnPetSkillLock();
@@ -2915,7 +2915,7 @@ public class Client : Singleton<Client>
         }
     }
 
-    public static void DoPetSell(int PetID, int displayPet, int roleid)
+    public static void DoPetSell(int PetID, int displayPet, long roleid)
     {
         if (Instance.PetSell != null)
         {

@@ -61,6 +61,11 @@ public class Inventory
         m_PetBag.SetCapability(size);
     }
 
+    public CContainer GetMainBag()
+    {
+        return m_MainBag;
+    }
+
     /// <summary>
     /// Puts item into slot, taking it out of the slot it held; null empties the slot. An item
     /// pushed out of slot lies in no container until it is set again.

@@ -46,13 +46,39 @@ public class PetManager
     /// </summary>
     public Pet GetViewPetItem()
     {
+        return FindPet(CurEquipItemID);
+    }
+
+    public Pet FindPet(int id)
+    {
         foreach (Pet pet in PetList)
         {
-            if (pet.PetID == CurEquipItemID)
+            if (pet.PetID == id)
             {
                 return pet;
             }
         }
         return null;
+    }
+
+    /// <summary>
+    /// The model of that id, or null when the pet model table has none.
+    /// </summary>
+    public ModelPlayer GetPetModel(int id)
+    {
+        WDBSheetLine line = CDataMgr.Pet.GetData(id);
+        if (line == null)
+        {
+            return null;
+        }
+        ModelPlayer model = new ModelPlayer();
+        model.Before = line.GetData<string>(WDB_Pet.Before);
+        model.After = line.GetData<string>(WDB_Pet.After);
+        return model;
+    }
+
+    public string GetActorClipByID(int id)
+    {
+        return CDataMgr.Pet.GetData<string>(id, WDB_Pet.Clip);
     }
 }

@@ -105,7 +105,7 @@ public class UpgradeVirtueUIController : MonoBehaviour
             // type selects the first or second attribute; the buff key depends on the role's
             // occupation as well as the virtue.
             int key = WDB_WingVirtue.GetVirtueAttr(mCurVirtue.ID, Client.ClientRole.occupation, type);
-            str = mb.GetData<string>(key,WDB_MBuffer.Name);
+            str = mb.GetData<string>(key,WDB_MBuffers.Name);
             int num = WDB_VirtueLevel.GetVirtueAttrNum(mCurVirtue.ID, mCurVirtue.Level, type);
             str += string.Format("[{0:s}]{1:s}{2:s}", "00ff00", "+" + num.ToString(), "[-]");
             if (Client.WingMgr.CurWing.Level > 0)

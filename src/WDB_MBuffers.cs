@@ -9,4 +9,5 @@ public static class WDB_MBuffers
     public const int Param_1 = 3;
     public const int Param_2 = 4;
     public const int Param_3 = 5;
+    public const int Name = 6;
 }

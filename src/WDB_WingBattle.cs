@@ -4,6 +4,9 @@
 public static class WDB_WingBattle
 {
     public const int BossLevel = 1;
+    public const int Name = 2;
+    public const int SceneId = 3;
+    public const int Introduce = 4;
 
     /// <summary>
     /// The boss level (the page of the wing screens) of a wing battle.

@@ -46,8 +46,7 @@ public class WingBattleUI : MonoBehaviour
         if (itemId == -1)
         { return; }
 
-        GameObject i_go = (GameObject)Instantiate(ItemPrefab);
-        GameObject i_pu = NGUITools.AddChild(ItemParent, i_go);
+        GameObject i_pu = NGUITools.AddChild(ItemParent, ItemPrefab);
         i_pu.transform.localScale = Vector3.one;
 
         // Cells are laid out left to right, 65 units apart, starting at x = -260.

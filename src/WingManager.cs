@@ -88,14 +88,17 @@ public class St_WingMapLight
 
 /// <summary>
 /// The role's wing (CurWing) and the wing screens' data as the server last sent it: the wing
-/// data, the last virtue upgrade and blessing, the god light collected and the heaven lights.
-/// bOutFromBattle and TurntoPage tell the wing screens, after a wing battle, to open on the
-/// battle's page.
+/// data with the role's virtues, the god light collected and the heaven lights. An upgrade or
+/// bless reply updates its virtue and raises RefreshWingVirtueUI. bOutFromBattle and TurntoPage
+/// tell the wing screens, after a wing battle, to open on the battle's page.
 /// </summary>
 public class WingManager
 {
     public delegate void OnHideWing();
     public static event OnHideWing HideWing;
+
+    public delegate void OnRefreshWingVirtueUI(St_Virtue virtue, UpgreadeType type);
+    public event OnRefreshWingVirtueUI RefreshWingVirtueUI;
 
     public St_Wing CurWing = new St_Wing();
 
@@ -103,9 +106,7 @@ public class WingManager
 
     public S2CWingData WingData;
 
-    public S2CUpgradeVirtue UpgradeVirtue;
-
-    public int BlessVirtueID;
+    public List<St_Virtue> VirtueList = new List<St_Virtue>();
 
     public S2CCollectGodLight MapLightData;
 
@@ -130,33 +131,76 @@ public class WingManager
         ClearData();
     }
 
+    /// <summary>
+    /// The wing data: the wing's level and the role's virtues (named by the virtue table); the
+    /// wing scene is loaded with it.
+    /// </summary>
     public void EnterWingScene(S2CWingData data)
     {
         WingData = data;
+        CurWing.Level = data.level;
+        VirtueList.Clear();
+        foreach (S2CUpgradeVirtue item in data.virtues)
+        {
+            St_Virtue virtue = new St_Virtue();
+            virtue.ID = item.id;
+            virtue.ViName = CDataMgr.WingVirtue.GetData<string>(item.id, WDB_WingVirtue.Name);
+            SetVirtue(virtue, item);
+            VirtueList.Add(virtue);
+        }
+        Singleton<Client>.Instance.AsyncLoadLevel("WingScene", EClientState.E_CS_Hall);
+    }
+
+    public void QuitWingScene()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_WING_OUT_SCENE);
+        Singleton<Client>.Instance.AsyncLoadLevel("GameHall", EClientState.E_CS_Hall);
     }
 
     public void ClearData()
     {
         WingData = null;
-        UpgradeVirtue = null;
-        BlessVirtueID = 0;
+        VirtueList.Clear();
         MapLightData = null;
         MapLightList = null;
         bOutFromBattle = false;
         TurntoPage = 0;
     }
 
+    /// <summary>
+    /// An upgrade reply: a higher level than the virtue had is a success, the same level a loss
+    /// (the god points it brought count toward the next try).
+    /// </summary>
     public void RefreshVirtueData(S2CUpgradeVirtue upgrade)
     {
-        UpgradeVirtue = upgrade;
+        St_Virtue virtue = VirtueList.Find(v => v.ID == upgrade.id);
+        UpgreadeType type = upgrade.level > virtue.Level ? UpgreadeType.Success : UpgreadeType.Lost;
+        SetVirtue(virtue, upgrade);
+        DoRefreshWingVirtueUI(virtue, type);
     }
 
     /// <summary>
-    /// virtueId is the virtue the blessing was used on.
+    /// A bless reply: virtueId is the virtue the blessing was used on; it is shown again as it
+    /// stands.
     /// </summary>
     public void RefreshVirtueData(int virtueId)
     {
-        BlessVirtueID = virtueId;
+        DoRefreshWingVirtueUI(VirtueList.Find(v => v.ID == virtueId), UpgreadeType.None);
+    }
+
+    void SetVirtue(St_Virtue virtue, S2CUpgradeVirtue data)
+    {
+        virtue.Level = data.level;
+        virtue.GodPoint = data.godPoint;
+        virtue.bBless = data.bless;
+    }
+
+    void DoRefreshWingVirtueUI(St_Virtue virtue, UpgreadeType type)
+    {
+        if (RefreshWingVirtueUI != null)
+        {
+            RefreshWingVirtueUI(virtue, type);
+        }
     }
 
     public void RefreshMapLightData(S2CCollectGodLight light)

@@ -31,6 +31,15 @@ public static class NGUITools
         }
     }
 
+    // The project's addition: destroys every child of parent.
+    public static void RemoveChild(Transform parent)
+    {
+        foreach (Transform child in parent)
+        {
+            Object.Destroy(child.gameObject);
+        }
+    }
+
     public static void SetActive(GameObject go, bool state)
     {
         go.SetActiveRecursively(state);
