@@ -109,6 +109,23 @@ public static class Scenes
             hub.PvsRoleAttUI = Child(hub.gameObject, "PvsRoleAttUI");
             SceneContent.Fill(hub.PvsRoleAttUI.AddComponent<PvsRoleAttUIController>());
         }
+        OptionsControler options = screen as OptionsControler;
+        if (options != null)
+        {
+            SceneContent.Fill(options);
+            OptionsMainUIController main = options.MainForm.AddComponent<OptionsMainUIController>();
+            SceneContent.Fill(main);
+            SceneContent.Fill(main.m_award.AddComponent<UIButtonOutScript>());
+            SceneContent.Fill(options.AcountForm.AddComponent<AcountManagerController>());
+            Child(options.gameObject, "AccountUI").SetActive(false);
+            Child(options.gameObject, "PasswordUI").SetActive(false);
+            SystemSettingUIController system = options.SystemForm.AddComponent<SystemSettingUIController>();
+            SceneContent.Fill(system);
+            Check(system.CheckMute, options, "OnCheckMute");
+            Check(system.CheckShake, options, "OnCheckShake");
+            Check(system.CheckHidePlayers, options, "OnCheckHidePlayers");
+            SceneContent.Fill(options.UpdateInfoForm.AddComponent<UpdateInfoControler>());
+        }
         if (screen is GvGUIClose)
         {
             screen.transform.parent = Child(screen.transform.parent.gameObject, "Panel").transform;
@@ -169,6 +186,13 @@ public static class Scenes
         UIButtonMessage message = button.AddComponent<UIButtonMessage>();
         message.target = target;
         message.functionName = method;
+    }
+
+    static void Check(GameObject box, MonoBehaviour target, string method)
+    {
+        UICheckBox_Ex check = box.AddComponent<UICheckBox_Ex>();
+        check.eventReceiver = target.gameObject;
+        check.functionName = method;
     }
 
     // The start scene: the client's start-up object, the login screen and the shared progress bar.

@@ -25,6 +25,7 @@ public class AcountManagerController : MonoBehaviour {
 	{
 		// Unsubscribed in OnDestroy so the client event holds no destroyed controller.
 		Client.Instance.BindSuccess += BindFinish;
+		Client.Instance.ChangePwdSuccess += ModifyPwdFinish;
 		mText = lblBind.text;
 		lblName.text = Client.ClientRole.name;
 		lblWeiXinName.text = Client.ClientRole.role_id.ToString();
@@ -37,6 +38,7 @@ public class AcountManagerController : MonoBehaviour {
 	void OnDestroy()
 	{
 		Client.Instance.BindSuccess -= BindFinish;
+		Client.Instance.ChangePwdSuccess -= ModifyPwdFinish;
 	}
 	
 	void SetBindBtn()

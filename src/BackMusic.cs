@@ -31,6 +31,11 @@ public class BackMusic : MonoBehaviour
         }
     }
 
+    public void SetSourseVol(float vol)
+    {
+        m_Source.volume = vol;
+    }
+
     public void SetLisetnerMute(bool mute)
     {
         AudioListener.pause = mute;

@@ -60,6 +60,11 @@ public class CClientSendMessage
         SendInt(NetOpcodes_C2SEnum.C2S_CITY_HIDDEN, hide);
     }
 
+    public static void SendEarlyActivityBtnDisplay()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_EARLYACTIVITY_OPTION_DISPLAY);
+    }
+
     public static void SendEnterGang()
     {
         Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_GANG_ENTER);

@@ -4144,6 +4144,12 @@ public class Client : Singleton<Client>
         Application.LoadLevelAsync(level);
     }
 
+    // The server answers with S2C_LOGOUT, whose handler goes back to the login scene.
+    public void QuitGame()
+    {
+        NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_PLAYER_LOGOUT);
+    }
+
     public void ExitToLogin()
     {
         NetWork.DisConnect();

@@ -35,8 +35,8 @@ public class OptionsControler : MonoBehaviour {
 	void OnOpen91()
 	{		
 		// Registers this object's name so the platform SDK can send onLeavePlatform back to it.
-		PlatformCall.Instance.Call("SetMessageObjName", new object[] { (gameObject).name});
-		PlatformCall.Instance.Call("U3dUserCenter");
+		Singleton<PlatformCall>.Instance.Call("SetMessageObjName", new object[] { (gameObject).name});
+		Singleton<PlatformCall>.Instance.Call("U3dUserCenter");
 	}
 	
 	void onLeavePlatform(string msg)
@@ -72,9 +72,6 @@ public class OptionsControler : MonoBehaviour {
 		
 	void OnChangeVolume(float val)
 	{
-		// A value of exactly 1 is ignored, so sliding to full volume is not applied.
-		if (val == 1)
-			return;
 		Client.Instance.systemConfig.Volume = val;
 		Client.DoMusicEffect(val);
 		Debug.Log(Client.Instance.systemConfig.Volume.ToString());
@@ -82,8 +79,6 @@ public class OptionsControler : MonoBehaviour {
 		
 	void OnChangeBackMusic(float val)
 	{
-		if (val == 1)
-			return;
 		Client.Instance.systemConfig.Backmusic = val;
 		BackMusic.Instance.SetSourseVol(val);
 	}

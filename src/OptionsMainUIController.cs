@@ -113,7 +113,7 @@ public class OptionsMainUIController : MonoBehaviour {
 		// Quitting runs only when the box is confirmed.
 		box.Show(string.Format(CDataMgr.GetText(EClientText.E_CT_319),2),gameObject,delegate (){
 			Client.Instance.QuitGame();
-			PlatformCall.Instance.Call("U3dQuitGame");	
+			Singleton<PlatformCall>.Instance.Call("U3dQuitGame");	
 		},null);
 	}
 
@@ -135,7 +135,7 @@ public class OptionsMainUIController : MonoBehaviour {
 				// Registers this object so the SDK can answer with OnSdk2UnityLogout or
 				// OnSdk2UnityLogoutError.
 				PlatformSdkMessageController.SharedInstance().AddMethodGameObjectName(this.gameObject.name);
-				PlatformCall.Instance.Call("U3dLoginOut");
+				Singleton<PlatformCall>.Instance.Call("U3dLoginOut");
 		},null);
 	}
 		

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds sound, mute, shake and hide-player settings; everything except HidePlayers is loaded from
-/// PlayerPrefs by Init.
+/// Holds sound, mute, shake and hide-player settings, loaded from PlayerPrefs by Init.
 /// </summary>
 public class SystemConfig
 {
@@ -35,6 +34,7 @@ public class SystemConfig
 		// field defaults.
 		mMute = PlayerPrefs.GetInt("Mute") == 0?false:true;
 		mShake = PlayerPrefs.GetInt("Shake") == 0? false : true;
+		mHidePlayers = PlayerPrefs.GetInt("HidePlayers") == 1;
 		Debug.Log("load config data");
 		BackMusic.Instance.SetLisetnerMute(mMute);
 	}

@@ -166,6 +166,12 @@ public class UICheckBox_Ex : UICheckbox
 {
 }
 
+// The project's button with a marker sprite (a "new" badge) that the code shows or hides.
+public class UIButtonOutScript : MonoBehaviour
+{
+    public GameObject sprite;
+}
+
 public class UIInput : MonoBehaviour
 {
     public UILabel label;
