@@ -16,6 +16,9 @@ public static class Scenes
             case "PvPScene":
                 BuildBattle();
                 break;
+            case "GvGScene":
+                BuildGvG();
+                break;
             default:
                 Debug.Log("scene " + level + " has no objects here");
                 new GameObject("Main").AddComponent<SceneClient>();
@@ -89,6 +92,34 @@ public static class Scenes
             contribute.m_parent.AddComponent<UIGrid>();
             alliance.m_UIs = new[] { enter.gameObject, main.gameObject, contribute.gameObject };
         }
+        GvGKingDomUI kingDom = screen as GvGKingDomUI;
+        if (kingDom != null)
+        {
+            GvGDiscussHallController hall = Part<GvGDiscussHallController>(kingDom.gameObject, "DiscussHall", "m_cellPerfab", Cell("GvGKingMemberCellController", "kingMemberCell"));
+            hall.m_callboard.gameObject.AddComponent<AllianceBoardInputController>().m_target = hall.gameObject;
+            GvGKingFightController war = Child(kingDom.gameObject, "KingFight").AddComponent<GvGKingFightController>();
+            SceneContent.Fill(war);
+            CoexistConfig slide = new CoexistConfig();
+            slide.firstOpen = slide.firstOpenMove = war.m_leftParent;
+            slide.firstTo = new Vector3(-200f, 0f, 0f);
+            slide.secondOpen = slide.secondOpenMove = war.m_rightParent;
+            slide.secondTo = new Vector3(240f, 0f, 0f);
+            war.gameObject.AddComponent<CoexistJoinFighter>().coexists = new[] { slide };
+            war.m_BidKingPrefab = Panel<BidKingController>("BidKing", Cell("BidKingCellController", "bidKingCell"));
+            war.m_ChooseFighterPrefab = Panel<ChooseFighterController>("ChooseFighter", Cell("ChooseFighterCellController", "chooseFighterCell"));
+            war.m_DignitaryPrefab = Panel<DignitaryListController>("Dignitary", Cell("DignitaryCellController", "dignitaryCell"));
+            war.m_FightMenuPrefab = Panel<FightMenuController>("FightMenu", Cell("FightMenuCellController", "bidKingCell"));
+            war.m_JoinFighterPrefab = Panel<JoinFightController>("JoinFight", Cell("JoinFightCellController", "joinFightCell"));
+            war.m_JoinFighterOrderPrefab = Panel<JoinFightOrderController>("JoinFightOrder", Prefab("FighterOrderNumberController", null));
+            GameObject slots = Prefab("JoinFightOrder", null).GetComponent<JoinFightOrderController>().m_cellParent;
+            if (slots.GetComponent<UIGrid>() == null)
+            {
+                slots.AddComponent<UIGrid>();
+            }
+            kingDom.m_UIs = new[] { hall.gameObject, war.gameObject };
+            hall.gameObject.SetActive(false);
+            war.gameObject.SetActive(false);
+        }
         PvPTopTenController topTen = screen as PvPTopTenController;
         if (topTen != null)
         {
@@ -121,6 +152,15 @@ public static class Scenes
         typeof(T).GetField(prefabField).SetValue(part, prefab);
         SceneContent.Fill(part);
         return part;
+    }
+
+    // A panel prefab that a screen loads by name (Prefab/UI/NAME): its script with its cell prefab.
+    static string Panel<T>(string name, GameObject cell) where T : MonoBehaviour
+    {
+        T panel = Prefab(name, typeof(T)).GetComponent<T>();
+        typeof(T).GetField("m_cellPrefab").SetValue(panel, cell);
+        SceneContent.Fill(panel);
+        return name;
     }
 
     static GameObject Prefab(string name, Type with)
@@ -278,6 +318,31 @@ public static class Scenes
         SceneContent.Fill((MonoBehaviour)cell.AddComponent(script));
         cell.AddComponent<UIDragObject>();
         return cell;
+    }
+
+    // The GvG scene: the kingdom sea map and its island prefab, the centre tip, and the buttons that
+    // open the kingdom and alliance pages when their conditions let them.
+    static void BuildGvG()
+    {
+        GameObject main = new GameObject("Main");
+        main.AddComponent<SceneClient>();
+        SceneContent.Fill(Child(main, "TipsCentre").AddComponent<TishiCentreUIController>());
+        GvGLandController land = Child(main, "Land").AddComponent<GvGLandController>();
+        land.m_IslandPrefab = Prefab("GvGIslandBtn", typeof(BoxCollider));
+        SceneContent.Fill(land);
+        PageButton(main, "KingDomBtn", "OpenGvGUICondition_KingDom", typeof(GvGKingDomUI));
+        PageButton(main, "UnionBtn", "OpenGvGUICondition_KingUnion", typeof(GvGAllianceController));
+    }
+
+    static void PageButton(GameObject main, string name, string condition, Type page)
+    {
+        OpenGvGUI button = Child(main, name).AddComponent<OpenGvGUI>();
+        button.m_Condition = condition;
+        button.m_UI = Child(main, page.Name);
+        MonoBehaviour screen = (MonoBehaviour)button.m_UI.AddComponent(page);
+        Dress(screen);
+        SceneContent.Fill(screen);
+        button.m_UI.SetActive(false);
     }
 
     // The battle scene (PVE and PvP): the scene control that holds the characters, the camera the

@@ -90,6 +90,69 @@ public class CClientSendMessage
         Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_KING_POWER_INFO);
     }
 
+    public static void SendKingPowerRemainTime()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_KING_POWER_REMAIN_TIME);
+    }
+
+    public static void SendKingPowerUnionSupport(int unionId)
+    {
+        SendInt(NetOpcodes_C2SEnum.C2S_KING_UNION_SUPPORT, unionId);
+    }
+
+    public static void SendKingPowerEnter()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_KING_POWER_BATTLE_ENTER);
+    }
+
+    public static void SendKingPowerBid(int amount)
+    {
+        SendInt(NetOpcodes_C2SEnum.C2S_KING_POWER_BID, amount);
+    }
+
+    public static void SendKingPowerOppSet(int unionId)
+    {
+        SendInt(NetOpcodes_C2SEnum.C2S_KING_POWER_OPP_SET, unionId);
+    }
+
+    public static void SendKingPowerJoinList()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_KING_POWER_JOIN_LIST);
+    }
+
+    public static void SendKingPowerVSList()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_KING_POWER_VS_LIST);
+    }
+
+    public static void SendKingPowerGangList(int unionId)
+    {
+        SendInt(NetOpcodes_C2SEnum.C2S_KING_POWER_GANG_LIST, unionId);
+    }
+
+    public static void SendKingPowerGangSet(long gangId, int index)
+    {
+        C2SKingPowerGangSet msg = new C2SKingPowerGangSet();
+        msg.gangId = gangId;
+        msg.index = index;
+        Client.NetWork.SendNetMessage(NetOpcodes_C2SEnum.C2S_KING_POWER_GANG_SET, msg);
+    }
+
+    public static void SendKingDomLobby()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_KING_POWER_KINGDOM_LOBBY);
+    }
+
+    public static void SendKingDomName(string name)
+    {
+        SendString(NetOpcodes_C2SEnum.C2S_KING_CHANGE_KINGDOM_NAME, name);
+    }
+
+    public static void SendKingDomIntro(string intro)
+    {
+        SendString(NetOpcodes_C2SEnum.C2S_KING_CHANGE_KINGDOM_DESC, intro);
+    }
+
     public static void SendKingJoinBattleInfo()
     {
         Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_KING_JOIN_BATTLE_INFO);

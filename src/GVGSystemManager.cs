@@ -58,6 +58,9 @@ public class GVGSystemManager
 
     public S2CKingPowerInfo kingPowerInfo;
 
+    // The gang of the crown war sign-up list whose fight order is being set.
+    public long m_chooseGangID;
+
     public List<S2CKingShopItemList.Item> m_shopItems;
 
     public int JoinBattleNum;
@@ -77,6 +80,14 @@ public class GVGSystemManager
         {
             UnionList[union.id] = union;
         }
+    }
+
+    /// <summary>
+    /// The step of the crown war round, the first step while no info has come.
+    /// </summary>
+    public KingPowerStep GetKingPowerStep()
+    {
+        return kingPowerInfo == null ? default(KingPowerStep) : (KingPowerStep)kingPowerInfo.step;
     }
 
     public void ClearUnionData()

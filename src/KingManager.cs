@@ -21,6 +21,8 @@ public class KingManager
 
     public Vector3 CityPos;
 
+    public ENUM_ENTERGANGBATTLE EnterGangBattleType;
+
     public Dictionary<long, BattlePlayerInfo> PlayerInfos = new Dictionary<long, BattlePlayerInfo>();
 
     public List<PBRoomPlayer> RoomPlayerList = new List<PBRoomPlayer>();
@@ -136,6 +138,19 @@ public class KingManager
         SelfMaxLife = selfMaxLife;
         OppoLeftLife = oppoLeftLife;
         OppoMaxLife = oppoMaxLife;
+    }
+
+    /// <summary>
+    /// The role's own life for the battle, from its attributes in the enter data.
+    /// </summary>
+    public void SetLife()
+    {
+        PlayerAttr self = GetPlayer(Client.ClientRole.role_id);
+        if (self != null && self.battle_attr != null)
+        {
+            SelfMaxLife = self.battle_attr.life;
+            SelfLeftLife = SelfMaxLife;
+        }
     }
 
     public void StartTime(int seconds)

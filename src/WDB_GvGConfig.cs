@@ -7,4 +7,5 @@ public static class WDB_GvGConfig
     public const int FCost = 2;
     public const int FoundLevel = 3;
     public const int FoundCost = 4;
+    public const int MaxFight = 5;
 }

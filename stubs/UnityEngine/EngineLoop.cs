@@ -19,6 +19,7 @@ namespace UnityEngine
         static string s_PendingLevel;
         static Thread s_MainThread;
         static AsyncOperation s_PendingLevelOp;
+        static readonly List<Dictionary<GameObject, bool>> s_Changing = new List<Dictionary<GameObject, bool>>();
 
         // While set, added components wait for EndLoad (or the end of Instantiate) to wake,
         // as a scene's objects get their references before Awake.
@@ -292,12 +293,21 @@ namespace UnityEngine
             {
                 return;
             }
+            s_Changing.Add(was);
             foreach (GameObject g in before)
             {
                 bool now = g.activeInHierarchy;
                 if (now == was[g] || g.m_Destroyed)
                 {
                     continue;
+                }
+                // A change made by a callback of an outer change is told once, as in Unity.
+                foreach (Dictionary<GameObject, bool> outer in s_Changing)
+                {
+                    if (outer.ContainsKey(g))
+                    {
+                        outer[g] = now;
+                    }
                 }
                 foreach (Component c in g.m_Components.ToArray())
                 {
@@ -320,6 +330,7 @@ namespace UnityEngine
                     }
                 }
             }
+            s_Changing.Remove(was);
         }
 
         internal static void ChangeEnabled(Behaviour b, bool value)
