@@ -186,7 +186,7 @@ public class ServerGroupTests
                 "S2C_GANG_APPROVE PBGangMember {'member_role_id':1002}");
             run.Until(() => ev.Log.Count == 2, "approved");
             Assert.Equal("GangList(); TishiCentre(0, Your request to join the gang was approved., 0)", ev.ToString());
-            Assert.Equal(3, run.Output.Split("C2S_GANG_ENTER").Length);
+            run.Until(() => run.Output.Split("C2S_GANG_ENTER").Length == 3, "entered after the approval");
 
             Send(run, "S2C_GANG_GET PBGang {'gang_id':7}", Members, "S2C_GANG_APPLY PBGangMember {'member_role_id':1005,'member_role_name':'Eli'}");
             run.Until(() => ev.Log.Count == 6, "applicant");

@@ -41,6 +41,18 @@ public class ServerMessageTests
         }
     }
 
+    static string Read(string path)
+    {
+        try
+        {
+            return File.ReadAllText(path);
+        }
+        catch (IOException)
+        {
+            return null;
+        }
+    }
+
     [Fact]
     public void VersionCheckDownloadsTheChangedFilesThenAsksForAPassport()
     {
@@ -48,11 +60,11 @@ public class ServerMessageTests
         {
             string cache = Path.Combine(run.Root, "persistent", "cache");
             // The cache is written on a worker thread.
-            run.Until(() => File.Exists(Path.Combine(cache, "ClientVersion.txt")) && File.ReadAllText(Path.Combine(cache, "ClientVersion.txt")) == "1.0.1", "cached version");
-            Assert.Equal("ServerViewUI", File.ReadAllText(Path.Combine(cache, "Assets/Resources/Prefab/UI/ServerViewUI.assetbundle")));
+            run.Until(() => Read(Path.Combine(cache, "ClientVersion.txt")) == "1.0.1", "cached version");
+            run.Until(() => Read(Path.Combine(cache, "Assets/Resources/Prefab/UI/ServerViewUI.assetbundle")) == "ServerViewUI", "cached bundle");
             Assert.Equal("1.0.1", GameRun.Text("Main/ClientInit/versiontxt"));
             Assert.Equal("The server list could not be downloaded. Check the network and retry.", CDataMgr.GetText(EClientText.E_CT_34));
-            run.Until(() => File.Exists(Path.Combine(cache, "version.txt")) && File.ReadAllText(Path.Combine(cache, "version.txt")).Contains("Assets/Resources/Prefab/UI/ServerViewUI.prefab$d05e4be75089be403faf6c9eb42a8be1$1"), "version.txt");
+            run.Until(() => (Read(Path.Combine(cache, "version.txt")) ?? "").Contains("Assets/Resources/Prefab/UI/ServerViewUI.prefab$d05e4be75089be403faf6c9eb42a8be1$1"), "version.txt");
         }
     }
 
