@@ -42,13 +42,12 @@ public class HandlerRuleTests
     public void TimeSyncAveragesTheDelaysNearTheMedianOnly()
     {
         FServerTime time = new FServerTime();
-        long now = DateTime.UtcNow.Ticks;
         long[] delaysMs = { 100, 120, 110, 130, 2000 };
         foreach (long d in delaysMs)
         {
             S2CGetServerTimeResp resp = new S2CGetServerTimeResp();
             resp.server_time = 1700000000000;
-            resp.client_time = now - d * 2 * TimeSpan.TicksPerMillisecond;
+            resp.client_time = DateTime.UtcNow.Ticks - d * 2 * TimeSpan.TicksPerMillisecond;
             time.HandleGetServerTimeResp(resp);
         }
         Assert.InRange(time.NetWorkDeltaMills, 115, 125);
