@@ -9,19 +9,19 @@ public class BattleTests
     const string Bar = "BattleUI/PlayerPanel/UIPlayerInfo(Clone)";
 
     // A PVE scene: monsters 501 and 502 (order 1), the player 1002 at (200, 120).
-    static GameRun Battle(string attr = "{\"life\":300}")
+    static GameRun Battle(string attr = "{'life':300}")
     {
         GameRun run = new GameRun().Entered();
-        Server(run, "S2C_PLAYER_BATTLE_ATTR PlayerBattleAttr " + attr);
-        Server(run, "S2C_PVE_ENTER_SCENE PBInt {\"int_value\":12}");
+        run.Send("S2C_PLAYER_BATTLE_ATTR PlayerBattleAttr " + attr);
+        run.Send("S2C_PVE_ENTER_SCENE PBInt {'int_value':12}");
         run.Until(() => SceneControl.mSelf != null && Scene.MainObject != null, "battle scene");
-        Server(run, "S2C_PVE_BEFORE_INIT UsPveBeforeInit {\"type\":1,\"id\":5001,\"order_id\":1,\"session\":501,\"position\":{\"x\":600,\"y\":100},\"dir\":-1}");
-        Server(run, "S2C_PVE_LOAD_SCENE_CONFIG UsPveLoadSceneConfig {\"scene_name\":\"Level/Plain\"}");
-        Server(run, "S2C_PVE_GAME_INIT_SCENE UsPveGameInitScene {\"order_id\":1}");
-        Server(run, "S2C_PVE_ADD_MONSTER UsPveAddMonster {\"session\":502,\"model_id\":5001,\"order_id\":2,\"position\":{\"x\":700,\"y\":150},\"dir\":-1}");
-        Server(run, "S2C_GAME_SET_LEFT UsPveSetRange {\"session\":502,\"scene_order\":1}");
-        Server(run, "S2C_PVE_GO UsPveGoGo {\"scene_order\":1}");
-        Server(run, "S2C_PVE_PLAYER_POSITION UsPvePosition {\"session\":1002,\"scene_id\":1,\"position\":{\"x\":200,\"y\":120}}");
+        run.Send("S2C_PVE_BEFORE_INIT UsPveBeforeInit {'type':1,'id':5001,'order_id':1,'session':501,'position':{'x':600,'y':100},'dir':-1}");
+        run.Send("S2C_PVE_LOAD_SCENE_CONFIG UsPveLoadSceneConfig {'scene_name':'Level/Plain'}");
+        run.Send("S2C_PVE_GAME_INIT_SCENE UsPveGameInitScene {'order_id':1}");
+        run.Send("S2C_PVE_ADD_MONSTER UsPveAddMonster {'session':502,'model_id':5001,'order_id':2,'position':{'x':700,'y':150},'dir':-1}");
+        run.Send("S2C_GAME_SET_LEFT UsPveSetRange {'session':502,'scene_order':1}");
+        run.Send("S2C_PVE_GO UsPveGoGo {'scene_order':1}");
+        run.Send("S2C_PVE_PLAYER_POSITION UsPvePosition {'session':1002,'scene_id':1,'position':{'x':200,'y':120}}");
         run.Until(() => At(1002).x == 200f, "set-up");
         return run;
     }
@@ -46,20 +46,15 @@ public class BattleTests
         run.Run("frames " + n);
     }
 
-    static void Server(GameRun run, string message)
-    {
-        run.Run("server " + message);
-    }
-
     // The player gets the buffers of these ids with their table values.
     static void Buffers(GameRun run, params int[] ids)
     {
-        string json = "{\"session_id\":1002,\"number\":" + ids.Length;
+        string json = "{'session_id':1002,'number':" + ids.Length;
         for (int i = 0; i < ids.Length; i++)
         {
-            json += ",\"buffer" + i + "\":{\"effect_id\":" + ids[i] + ",\"level\":-1,\"param1\":-1,\"param2\":-1,\"param3\":-1}";
+            json += ",'buffer" + i + "':{'effect_id':" + ids[i] + ",'level':-1,'param1':-1,'param2':-1,'param3':-1}";
         }
-        Server(run, "S2C_BUFFERS NewUsBuffers " + json + "}");
+        run.Send("S2C_BUFFERS NewUsBuffers " + json + "}");
     }
 
     // The player fires emitter 701 (damage 100) as the missing local attack code would: checking.
@@ -95,32 +90,32 @@ public class BattleTests
         using (GameRun run = Battle())
         {
             ModelGameObject p = Model(1002), m = Model(501);
-            Server(run, "S2C_WALK_NOTIFY UsWalkNotify {\"session\":1002,\"speed\":100,\"direction\":{\"x\":1},\"position\":{\"x\":200,\"y\":120},\"stop_point\":{\"x\":300,\"y\":120}}");
-            Server(run, "S2C_INTERIM_NOTIFY UsCInterimNotify {\"session\":501,\"stop_point\":{\"x\":500,\"y\":100},\"dir\":-1,\"speed\":200}");
-            Server(run, "S2C_WALK_NOTIFY UsWalkNotify {\"session\":999,\"speed\":100,\"position\":{\"x\":0},\"stop_point\":{\"x\":100}}");
+            run.Send("S2C_WALK_NOTIFY UsWalkNotify {'session':1002,'speed':100,'direction':{'x':1},'position':{'x':200,'y':120},'stop_point':{'x':300,'y':120}}");
+            run.Send("S2C_INTERIM_NOTIFY UsCInterimNotify {'session':501,'stop_point':{'x':500,'y':100},'dir':-1,'speed':200}");
+            run.Send("S2C_WALK_NOTIFY UsWalkNotify {'session':999,'speed':100,'position':{'x':0},'stop_point':{'x':100}}");
             run.Until(() => At(1002).x == 300f, "walk");
             Assert.Equal((int)ActionType.Stand, p.CAction.CurrStatus);
             Assert.Equal(500f, At(501).x);
-            Server(run, "S2C_SKILL_WALK_NOTIFY UsSkillWalkNotify {\"session\":1002,\"speed\":300,\"direction\":{\"x\":1},\"position\":{\"x\":300,\"y\":120}}");
-            Server(run, "S2C_SKILL_WALK_STOP_NOTIFY UsSkillWalkStopNotify {\"session\":1002,\"position\":{\"x\":360,\"y\":120},\"direction\":{\"x\":1}}");
-            Server(run, "S2C_ATTACK_START_NOTIFY UsAttackStartNotify {\"session\":502,\"position\":{\"x\":700,\"y\":150},\"id\":1,\"direction\":1,\"move_dis\":20}");
-            Server(run, "S2C_SKILL_START_NOTIFY UsSkillStartNotify {\"session\":1002,\"position\":{\"x\":360,\"y\":120},\"id\":3,\"direction\":-1}");
-            Server(run, "S2C_UNDER_ATTACK_NOTIFY UsUnderAttackNotify {\"session\":1002,\"position\":{\"x\":360,\"y\":120},\"attack_session\":501,\"damage\":150,\"dir\":1}");
-            Server(run, "S2C_UNDER_ATTACK_MOVE_NOTIFY UsUnderAttackMoveNotify {\"session\":501,\"position\":{\"x\":500,\"y\":100},\"dir\":1,\"speed\":400,\"dis\":40}");
-            Server(run, "S2C_UNDER_ATTACK_COLOR_NOTIFY UsUnderAttackColorNotify {\"session\":501}");
+            run.Send("S2C_SKILL_WALK_NOTIFY UsSkillWalkNotify {'session':1002,'speed':300,'direction':{'x':1},'position':{'x':300,'y':120}}");
+            run.Send("S2C_SKILL_WALK_STOP_NOTIFY UsSkillWalkStopNotify {'session':1002,'position':{'x':360,'y':120},'direction':{'x':1}}");
+            run.Send("S2C_ATTACK_START_NOTIFY UsAttackStartNotify {'session':502,'position':{'x':700,'y':150},'id':1,'direction':1,'move_dis':20}");
+            run.Send("S2C_SKILL_START_NOTIFY UsSkillStartNotify {'session':1002,'position':{'x':360,'y':120},'id':3,'direction':-1}");
+            run.Send("S2C_UNDER_ATTACK_NOTIFY UsUnderAttackNotify {'session':1002,'position':{'x':360,'y':120},'attack_session':501,'damage':150,'dir':1}");
+            run.Send("S2C_UNDER_ATTACK_MOVE_NOTIFY UsUnderAttackMoveNotify {'session':501,'position':{'x':500,'y':100},'dir':1,'speed':400,'dis':40}");
+            run.Send("S2C_UNDER_ATTACK_COLOR_NOTIFY UsUnderAttackColorNotify {'session':501}");
             run.Until(() => p.CUnderAttack.Life == 150 && At(501).x == 540f, "hits");
             Assert.Equal(-1, p.CAction.FaceDir());
             Assert.Equal(-1, m.CAction.FaceDir());
             run.Until(() => At(502).x == 720f, "attack step");
             Frames(run, 10);
             Assert.Equal(0.5f, GameObject.Find(Bar + "/LifeBar/slider").GetComponent<UISlider>().sliderValue, 2);
-            Server(run, "S2C_UNDER_ATTACK_FLY_NOTIFY UsUnderAttackFlyNotify {\"session\":502,\"position\":{\"x\":720,\"y\":150},\"stop_point\":{\"x\":780,\"y\":150},\"dir\":1,\"angle\":45}");
+            run.Send("S2C_UNDER_ATTACK_FLY_NOTIFY UsUnderAttackFlyNotify {'session':502,'position':{'x':720,'y':150},'stop_point':{'x':780,'y':150},'dir':1,'angle':45}");
             run.Until(() => At(502).y > 150f, "knocked up");
             run.Until(() => At(502) == new Vector3(780f, 150f, 0f) && Model(502).CAction.CurrStatus == (int)ActionType.Stand, "landed");
-            Server(run, "S2C_DEATH_NOTIFY UsDeathNotify {\"session\":501,\"stop_point\":{\"x\":600,\"y\":100},\"death_id\":1,\"attack_dir\":1}");
+            run.Send("S2C_DEATH_NOTIFY UsDeathNotify {'session':501,'stop_point':{'x':600,'y':100},'death_id':1,'attack_dir':1}");
             run.Until(() => m.IsDead, "death");
             Assert.False(m.CMove.Working);
-            Server(run, "S2C_RELIVE_NOTIFY UsPvePlayerReliveNotify {\"session\":501,\"position\":{\"x\":580,\"y\":100},\"dir\":-1}");
+            run.Send("S2C_RELIVE_NOTIFY UsPvePlayerReliveNotify {'session':501,'position':{'x':580,'y':100},'dir':-1}");
             run.Until(() => !m.IsDead && m.CUnderAttack.Life == 200 && m.CMove.Working, "relive");
         }
     }
@@ -135,7 +130,7 @@ public class BattleTests
             run.Until(() => p.CBuffer.m_mBuffers.Count == 2, "buffers");
             Assert.Equal(30, p.CComAttack.Data.AddedPhysics_Attack);
             Assert.False(p.CMove.Working || p.CComAttack.Working || p.CSkill.Working);
-            Server(run, "S2C_WALK_NOTIFY UsWalkNotify {\"session\":1002,\"speed\":100,\"direction\":{\"x\":1},\"position\":{\"x\":200,\"y\":120},\"stop_point\":{\"x\":300,\"y\":120}}");
+            run.Send("S2C_WALK_NOTIFY UsWalkNotify {'session':1002,'speed':100,'direction':{'x':1},'position':{'x':200,'y':120},'stop_point':{'x':300,'y':120}}");
             Frames(run, 5);
             Assert.Equal(200f, At(1002).x);
             run.Until(() => p.CMove.Working, "stun lifted");
@@ -149,19 +144,19 @@ public class BattleTests
     [Fact]
     public void BulletsFlyHitInTheirAreaAndEndAsTheSceneSays()
     {
-        using (GameRun run = Battle("{\"life\":300,\"hit\":600,\"physics_attack\":30}"))
+        using (GameRun run = Battle("{'life':300,'hit':600,'physics_attack':30}"))
         {
-            Server(run, "S2C_CREATE_BULLET UsBulletCreateNotify {\"attacksession\":502,\"role_session\":2000,\"emitterId\":701,\"StartSessionID\":40}");
+            run.Send("S2C_CREATE_BULLET UsBulletCreateNotify {'attacksession':502,'role_session':2000,'emitterId':701,'StartSessionID':40}");
             run.Until(() => Scene.GetCBullet(40) != null, "remote bullet");
             BulletControl remote = Scene.GetCBullet(40);
             Assert.Equal(670f, remote.transform.position.x);
             Frames(run, 5);
             Assert.Equal(570f, remote.transform.position.x, 1);
-            Server(run, "S2C_BULLET_CLEAR_NOTIFY UsBulletClearNotify {\"role_session\":2000,\"bullet_id\":40,\"start_session_id\":41,\"iNext\":702}");
+            run.Send("S2C_BULLET_CLEAR_NOTIFY UsBulletClearNotify {'role_session':2000,'bullet_id':40,'start_session_id':41,'iNext':702}");
             run.Until(() => !remote.Working && Scene.GetCBullet(41) != null && Scene.GetCBullet(41).Working, "next bullet");
             Assert.DoesNotContain("C2S_ROOM_BROADCAST", run.Output);
 
-            Server(run, "S2C_PVE_GAME_SCENE_MAIN_AI S2CPveGameSceneMainAi {\"main_ai\":1002,\"curr_order\":1}");
+            run.Send("S2C_PVE_GAME_SCENE_MAIN_AI S2CPveGameSceneMainAi {'main_ai':1002,'curr_order':1}");
             run.Until(() => Scene.SceneType == (int)SceneModelType.t_FightMaster, "main AI");
             long first = Scene.CurBulletSessionID;
             Random.seed = 1;
@@ -180,17 +175,17 @@ public class BattleTests
     {
         using (GameRun run = Battle())
         {
-            Server(run, "S2C_PVE_CROSS UsPveCross {\"id\":1,\"session\":602,\"order_id\":1,\"position\":{\"x\":1800,\"y\":100},\"dir\":1}");
+            run.Send("S2C_PVE_CROSS UsPveCross {'id':1,'session':602,'order_id':1,'position':{'x':1800,'y':100},'dir':1}");
             run.Until(() => Scene.CrosseList.Count == 1 && Scene.CrosseList[0].Visible, "cross");
-            Server(run, "S2C_PVE_CLEAR_CROSS UsPveClearCross {\"id\":1,\"session\":602,\"target_session\":1002}");
-            Server(run, "S2C_DEATH_NOTIFY UsDeathNotify {\"session\":1002,\"stop_point\":{\"x\":200,\"y\":120},\"attack_dir\":-1}");
+            run.Send("S2C_PVE_CLEAR_CROSS UsPveClearCross {'id':1,'session':602,'target_session':1002}");
+            run.Send("S2C_DEATH_NOTIFY UsDeathNotify {'session':1002,'stop_point':{'x':200,'y':120},'attack_dir':-1}");
             run.Until(() => Scene.CrosseList.Count == 0 && Model(1002).IsDead, "cross gone, player dead");
-            Server(run, "S2C_SCENE_RELIVE PBInt {\"int_value\":150}");
+            run.Send("S2C_SCENE_RELIVE PBInt {'int_value':150}");
             run.Until(() => !Model(1002).IsDead && Model(1002).CUnderAttack.Life == 150, "scene relive");
-            Server(run, "S2C_PVE_PLAYER_DEAD S2CPvePlayerDead {\"role_id\":1002,\"dead_type\":2}");
+            run.Send("S2C_PVE_PLAYER_DEAD S2CPvePlayerDead {'role_id':1002,'dead_type':2}");
             run.Until(() => Model(1002) == null && !GameRun.Active(Bar), "player removed");
-            Server(run, "S2C_PVE_END UsPveEnd {\"result\":1,\"star\":3,\"time\":95,\"death_monster\":2}");
-            Server(run, "S2C_PVP_GAME_ENDED S2CRoomPvpGameEnded {\"win\":1,\"awards\":[{\"type\":1,\"param1\":500},{\"type\":0,\"param1\":80},{\"type\":3,\"param1\":2},{\"type\":2,\"param1\":10}]}");
+            run.Send("S2C_PVE_END UsPveEnd {'result':1,'star':3,'time':95,'death_monster':2}");
+            run.Send("S2C_PVP_GAME_ENDED S2CRoomPvpGameEnded {'win':1,'awards':[{'type':1,'param1':500},{'type':0,'param1':80},{'type':3,'param1':2},{'type':2,'param1':10}]}");
             run.Until(() => Scene.mPVPWin, "PvP end");
             SceneControl c = Scene;
             Assert.Equal(new long[] { 1, 500, 80, 2, 10, 1, 3, 95, 2 }, new[] { c.PvpWin, c.PvpMoney, c.PvpExp, c.PvpStone, c.PvpGold, c.PveResult, c.PveStar, c.PveTime, c.PveDeathMonster });
@@ -210,7 +205,7 @@ public class BattleTests
         {
             run.Run("open DebugForPlayeInfo");
             run.Run("open DetectScenes");
-            Server(run, "S2C_PLAYER_BATTLE_ATTR PlayerBattleAttr {\"life\":320,\"physics_attack\":45,\"crit\":150}");
+            run.Send("S2C_PLAYER_BATTLE_ATTR PlayerBattleAttr {'life':320,'physics_attack':45,'crit':150}");
             run.Until(() => Client.RoleBattle.Battle.life == 320, "attributes");
             Frames(run, 1);
             // DebugForPlayeInfo reads the new attributes only when BattleAttrChanged is raised.
@@ -219,10 +214,10 @@ public class BattleTests
             Assert.True(GameRun.Active("BattleUI/StartFlash"));
             // The PvE enter message enters a tower, whose pass does not count for the hall: scene 12
             // is entered again as a plain scene first.
-            Server(run, "S2C_SCENE_ENTERED PBInt {\"int_value\":12}");
+            run.Send("S2C_SCENE_ENTERED PBInt {'int_value':12}");
             run.Until(() => Client.CurrentScene.PveOne_Type == 0, "plain scene");
-            Server(run, "S2C_SCENE_PASSED S2CScenePassed {\"pass_scene_info\":{\"scene_id\":12}}");
-            Server(run, "S2C_CITY_ENTER S2CCityEnter {\"position\":{}}");
+            run.Send("S2C_SCENE_PASSED S2CScenePassed {'pass_scene_info':{'scene_id':12}}");
+            run.Send("S2C_CITY_ENTER S2CCityEnter {'position':{}}");
             run.Until(() => Application.loadedLevelName == "GameHall", "hall");
             run.Run("open DetectScenes");
             Frames(run, 1);

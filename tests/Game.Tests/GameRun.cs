@@ -1,9 +1,12 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -86,6 +89,15 @@ public sealed class GameRun : IDisposable
     public void Run(string command)
     {
         Assert.True(m_Host.Run(command) || command == "quit" || Application.Quitting, command);
+    }
+
+    // Has the server stand-in send each "S2C_NAME Type {json}" (JSON written with ' for ").
+    public void Send(params string[] messages)
+    {
+        foreach (string m in messages)
+        {
+            Run("server " + m.Replace('\'', '"'));
+        }
     }
 
     // Runs frames until the condition holds (messages cross a real socket, so it waits a little
@@ -176,5 +188,54 @@ public sealed class GameRun : IDisposable
         catch (IOException)
         {
         }
+    }
+}
+
+// Records the events of Client (or of other objects) as they are raised, until disposed: all of
+// them, or only the named ones. Each shows as "Name(arg, arg)", a list as "#count", an enum as
+// its number, a protocol object as "pb", null as "null"; Text joins them by "; ".
+public sealed class Raised : IDisposable
+{
+    readonly List<Action> m_Remove = new List<Action>();
+    public readonly List<string> Log = new List<string>();
+
+    public Raised(params string[] names) : this(Client.Instance, names)
+    {
+    }
+
+    public Raised(object target, params string[] names) : this(new[] { target }, names)
+    {
+    }
+
+    public Raised(object[] targets, params string[] names)
+    {
+        MethodInfo add = ((Action<string, object[]>)Add).Method;
+        foreach (object target in targets)
+        {
+            foreach (EventInfo e in target.GetType().GetEvents().Where(x => names.Length == 0 || names.Contains(x.Name)))
+            {
+                ParameterExpression[] ps = e.EventHandlerType.GetMethod("Invoke").GetParameters().Select(p => Expression.Parameter(p.ParameterType)).ToArray();
+                Expression args = Expression.NewArrayInit(typeof(object), ps.Select(p => Expression.Convert(p, typeof(object))));
+                Delegate d = Expression.Lambda(e.EventHandlerType, Expression.Call(Expression.Constant(this), add, Expression.Constant(e.Name), args), ps).Compile();
+                e.AddEventHandler(target, d);
+                m_Remove.Add(() => e.RemoveEventHandler(target, d));
+            }
+        }
+    }
+
+    void Add(string name, object[] args)
+    {
+        Log.Add(name + "(" + string.Join(", ", args.Select(a => a is ICollection c ? "#" + c.Count : a is Enum ? Convert.ToInt32(a).ToString()
+            : a == null ? "null" : a.GetType().Namespace == "net_protocol" ? "pb" : a.ToString())) + ")");
+    }
+
+    public string Text
+    {
+        get { return string.Join("; ", Log); }
+    }
+
+    public void Dispose()
+    {
+        m_Remove.ForEach(r => r());
     }
 }
