@@ -358,10 +358,10 @@ public class BundleManager : MonoBehaviour
             return;
 
         mIsWritingVersiongText = true;
+        mNeedToWriteVersionTxt = false;
         m_resIOMrg.WriteCacheVersionTxtThread(m_mAllLocalBundleInfoMap, (string res) =>
         {
             mIsWritingVersiongText = false;
-            mNeedToWriteVersionTxt = false;
         });
     }
 

@@ -114,14 +114,18 @@ public class BundleTests
         using (GameRun run = new GameRun(PackageCopy).Updated())
         {
             string version = Cache(run, "version.txt");
+            run.Until(() => Read(version).Contains(Atlas + "$d92a8333dd3ccb895cc65f7455b71206$0")
+                && Read(version).Contains("Assets/Resources/Textures/Hall.png$a6e2bae752d3bf4e34cb392bca789995$1"), "the copy and the download written");
             run.Run("server S2C_CRESH_ENTER_GAME_HALL PBLong {}");
-            run.Until(() => Read(version).Contains(Atlas + "$d92a8333dd3ccb895cc65f7455b71206$0"), "first write");
-            int first = EngineLoop.FrameCount;
-            Assert.Contains("Assets/Resources/Textures/Hall.png$a6e2bae752d3bf4e34cb392bca789995$1", Read(version));
-
             run.Until(() => Read(version).Contains(Atlas + "$d92a8333dd3ccb895cc65f7455b71206$1"), "copied file recorded");
-            Assert.InRange(EngineLoop.FrameCount - first, 95, 105);
             Assert.Equal("Material", Read(Cache(run, "Assets/Resources/Atlas/Login.assetbundle")));
+
+            // The next change is written at the next tick, ten seconds after this one.
+            int first = EngineLoop.FrameCount;
+            File.Delete(version);
+            Client.Instance.BundleManager.NeedToWriteVersionTxt = true;
+            run.Until(() => File.Exists(version), "next write");
+            Assert.InRange(EngineLoop.FrameCount - first, 95, 105);
 
             File.Delete(version);
             run.Run("frames 110");
