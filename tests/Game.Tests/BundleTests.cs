@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -120,12 +122,24 @@ public class BundleTests
             run.Until(() => Read(version).Contains(Atlas + "$d92a8333dd3ccb895cc65f7455b71206$1"), "copied file recorded");
             Assert.Equal("Material", Read(Cache(run, "Assets/Resources/Atlas/Login.assetbundle")));
 
-            // The next change is written at the next tick, ten seconds after this one.
-            int first = EngineLoop.FrameCount;
-            File.Delete(version);
-            Client.Instance.BundleManager.NeedToWriteVersionTxt = true;
-            run.Until(() => File.Exists(version), "next write");
-            Assert.InRange(EngineLoop.FrameCount - first, 95, 105);
+            // A change waits for the next tick, ten seconds (100 frames) after the one before. The
+            // frames are counted up to the tick that takes the change, not to the file that a
+            // worker thread writes later.
+            BundleManager bm = Client.Instance.BundleManager;
+            FieldInfo pending = typeof(BundleManager).GetField("mNeedToWriteVersionTxt", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo writing = typeof(BundleManager).GetField("mIsWritingVersiongText", BindingFlags.NonPublic | BindingFlags.Instance);
+            int frames = 0;
+            for (int i = 0; i < 2; i++)
+            {
+                File.Delete(version);
+                bm.NeedToWriteVersionTxt = true;
+                for (frames = 0; (bool)pending.GetValue(bm) && frames < 300; frames++)
+                {
+                    EngineLoop.Step();
+                }
+                Assert.True(SpinWait.SpinUntil(() => !(bool)writing.GetValue(bm) && File.Exists(version), 10000), "written");
+            }
+            Assert.InRange(frames, 99, 101);
 
             File.Delete(version);
             run.Run("frames 110");
