@@ -41,7 +41,7 @@ public class ActionControl : ControlActionBase
         set { m_iCurrStatus = value; }
     }
 
-    public ModelAttribute Data
+    public new ModelAttribute Data
     {
         get { return m_Data; }
         set { m_Data = value; }

@@ -42,11 +42,6 @@ public class AttackControl : ControlActionBase
         }
     }
 
-    public ModelAttribute Data
-    {
-        get { return ActionControl.Data; }
-    }
-
     /// <summary>
     /// Stops the character's animation for a moment, so a landing hit is felt.
     /// </summary>

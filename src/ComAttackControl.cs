@@ -13,11 +13,6 @@ public class ComAttackControl : ControlActionBase
         Working = true;
     }
 
-    public ModelAttribute Data
-    {
-        get { return ActionControl.Data; }
-    }
-
     public AttackControl CAttack
     {
         get { return GetComponent<AttackControl>(); }

@@ -103,6 +103,14 @@ public class ControlActionBase : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The character's attributes, kept by its ActionControl.
+    /// </summary>
+    public ModelAttribute Data
+    {
+        get { return ActionControl.Data; }
+    }
+
     public ActionControl ActionControl
     {
         get

@@ -70,11 +70,6 @@ public class MoveControl : ControlActionBase
         }
     }
 
-    public ModelAttribute Data
-    {
-        get { return ActionControl.Data; }
-    }
-
     /// <summary>
     /// The walk speed with the speed buffers applied, never below 0.
     /// </summary>

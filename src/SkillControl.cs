@@ -18,11 +18,6 @@ public class SkillControl : ControlActionBase
         Working = true;
     }
 
-    public ModelAttribute Data
-    {
-        get { return ActionControl.Data; }
-    }
-
     public AttackControl CAttack
     {
         get { return GetComponent<AttackControl>(); }

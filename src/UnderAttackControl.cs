@@ -95,11 +95,6 @@ public class UnderAttackControl : ControlActionBase
         }
     }
 
-    public ModelAttribute Data
-    {
-        get { return ActionControl.Data; }
-    }
-
     /// <summary>
     /// The current life; Data.Life is the full life.
     /// </summary>
