@@ -77,9 +77,7 @@ public class Host : IDisposable
                     break;
                 case "send":
                     GameObject target = Find(words[1]);
-                    bool flag;
-                    float number;
-                    target.SendMessage(words[2], words.Length < 4 ? null : bool.TryParse(words[3], out flag) ? (object)flag : float.TryParse(words[3], NumberStyles.Float, CultureInfo.InvariantCulture, out number) ? (object)number : words[3]);
+                    target.SendMessage(words[2], words.Length < 4 ? null : Argument(target, words[2], words[3]));
                     break;
                 case "input":
                     string[] input = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
@@ -121,6 +119,7 @@ public class Host : IDisposable
                     Thread.Sleep(50);
                     break;
                 case "quit":
+                    EngineLoop.Quit();
                     return false;
                 default:
                     m_Out("commands: frames N | send PATH METHOD [ARG] | input PATH TEXT | open TYPE | screen [PATH] | server S2C_NAME TYPE JSON | quit");
@@ -137,6 +136,33 @@ public class Host : IDisposable
             return false;
         }
         return true;
+    }
+
+    // A typed argument as the call would give it: true/false, a number as the receiver's own parameter
+    // type (int or float), or text.
+    static object Argument(GameObject target, string method, string word)
+    {
+        bool flag;
+        float number;
+        if (bool.TryParse(word, out flag))
+        {
+            return flag;
+        }
+        if (!float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+        {
+            return word;
+        }
+        foreach (MonoBehaviour mb in target.GetComponents<MonoBehaviour>())
+        {
+            foreach (MethodInfo m in mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (m.Name == method && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == typeof(int))
+                {
+                    return (int)number;
+                }
+            }
+        }
+        return number;
     }
 
     static GameObject Find(string path)
@@ -266,8 +292,10 @@ public class Host : IDisposable
         return null;
     }
 
+    // The app quits (the quit command, the end of the input or the app's own quit), then the server stops.
     public void Dispose()
     {
+        EngineLoop.Quit();
         Server.Dispose();
         Client.NetWork.DisConnect();
     }

@@ -3681,7 +3681,7 @@ public class Client : Singleton<Client>
         {
             if (t.name == value1)
             {
-                t.gameObject.SetActive(value2);
+                t.gameObject.SetActiveRecursively(value2);
             }
         }
         if (Instance.UINodeShow != null)

@@ -23,9 +23,9 @@ namespace UnityEngine
             get { return dataPath + "/StreamingAssets"; }
         }
 
+        // As in Unity the app ends after the frame: the host then runs EngineLoop.Quit.
         public static void Quit()
         {
-            PlayerPrefs.Save();
             Quitting = true;
             Debug.Log("Application.Quit");
         }

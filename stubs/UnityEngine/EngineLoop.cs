@@ -40,13 +40,7 @@ namespace UnityEngine
         // Ends the running scene (its objects are destroyed, as at a quit) and starts afresh.
         public static void Reset()
         {
-            foreach (GameObject go in LiveObjects())
-            {
-                if (go.transform.parent == null)
-                {
-                    DestroyNow(go);
-                }
-            }
+            DestroyAll();
             s_Objects.Clear();
             s_Coroutines.Clear();
             s_Invokes.Clear();
@@ -59,6 +53,32 @@ namespace UnityEngine
             FrameCount = 0;
             Time.time = 0f;
             Application.Quitting = false;
+        }
+
+        // The app quits as Unity quits it: OnApplicationQuit to the live behaviours, then the objects
+        // are destroyed (OnDisable, OnDestroy) and PlayerPrefs are saved.
+        public static void Quit()
+        {
+            foreach (MonoBehaviour mb in Behaviours())
+            {
+                if (mb.m_Awoken && mb.isActiveAndEnabled && !mb.m_Destroyed)
+                {
+                    Call(mb, "OnApplicationQuit");
+                }
+            }
+            DestroyAll();
+            PlayerPrefs.Save();
+        }
+
+        static void DestroyAll()
+        {
+            foreach (GameObject go in LiveObjects())
+            {
+                if (go.transform.parent == null)
+                {
+                    DestroyNow(go);
+                }
+            }
         }
 
         public static void BeginLoad()

@@ -184,7 +184,10 @@ public class FarmAndKingSignUpTests
             Assert.False(GameRun.Active("Main/GangListUI"));
             Assert.Empty(Client.GVGMgr.JoinBattleList);
 
-            Client.DoUINodeShow("GangListUI", true);
+            run.Run("server S2C_KING_GANG_MEMBER_LIST S2CKingGangMemberList " + Members);
+            run.Until(() => GameRun.Active("Main/GangListUI"), "member list again");
+            Assert.Equal("Pines", GameRun.Text("Main/GangListUI/GangName"));
+            Assert.Equal(3, Rows().Length);
             run.Run("send Main/GangListUI OnClose");
             Assert.False(GameRun.Active("Main/GangListUI"));
         }

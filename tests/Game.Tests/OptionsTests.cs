@@ -87,7 +87,7 @@ public class OptionsTests
             run.Run("send " + Options + " OnBackToMain");
             run.Until(() => Count(run, "C2S_EARLYACTIVITY_OPTION_DISPLAY") > shown, "a request after the hide ones");
             Assert.Equal(new[] { "{1: 1}", "{}", "{1: 1}" }, run.Output.Split('\n').Where(l => l.Contains("C2S_CITY_HIDDEN")).Skip(hidden).Select(l => l.Substring(l.IndexOf('{'))));
-            GameObject.Find(Options).SetActive(false);
+            run.Run("quit");
             saved = File.ReadAllLines(Path.Combine(run.Root, "persistent", "PlayerPrefs.txt"))
                 .Where(l => Regex.IsMatch(l, "^(Volume|BackMusic|Mute|Shake|HidePlayers)\t")).ToArray();
         }
