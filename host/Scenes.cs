@@ -19,6 +19,15 @@ public static class Scenes
             case "GvGScene":
                 BuildGvG();
                 break;
+            case "GameHall":
+                BuildHall<CityControl>();
+                break;
+            case "GangCity":
+                BuildHall<GangBattleControl>();
+                break;
+            case "GVGBattle":
+                BuildHall<GVGBattleControl>();
+                break;
             default:
                 Debug.Log("scene " + level + " has no objects here");
                 new GameObject("Main").AddComponent<SceneClient>();
@@ -34,6 +43,14 @@ public static class Scenes
         {
             Singleton<Client>.Instance.Update();
         }
+    }
+
+    // A hall scene: its main object, and the control that holds the characters of the roles in it.
+    static void BuildHall<T>() where T : HallControl
+    {
+        GameObject main = new GameObject("Main");
+        main.AddComponent<SceneClient>();
+        Child(main, typeof(T).Name).AddComponent<T>();
     }
 
     // The game server ports the server list names (the list that gameDefine.txt points at).

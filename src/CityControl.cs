@@ -1,15 +1,13 @@
-using System.Collections.Generic;
-using UnityEngine;
+using net_protocol;
 
 /// <summary>
-/// The scene control of the city (hall) scene while it exists: the characters of the roles in it,
-/// by role id.
+/// The scene control of the city (hall) scene while it exists: the characters of the local role and
+/// of the city's other roles (Client.NetCityPlayerList), which come and go with the city's enter and
+/// quit notifications.
 /// </summary>
-public class CityControl : MonoBehaviour
+public class CityControl : HallControl
 {
     public static CityControl mSelf;
-
-    private Dictionary<long, ModelGameObject> m_dPlayers = new Dictionary<long, ModelGameObject>();
 
     public static CityControl GetCitySceneControl()
     {
@@ -21,26 +19,30 @@ public class CityControl : MonoBehaviour
         mSelf = this;
     }
 
+    void Start()
+    {
+        AddLocalPlayer();
+        foreach (PlayerAttr player in Client.NetCityPlayerList)
+        {
+            AddPlayer(player);
+        }
+        Singleton<Client>.Instance.CityEnterNotify += OnCityEnterNotify;
+        Singleton<Client>.Instance.CityQuit += RemovePlayer;
+    }
+
     void OnDestroy()
     {
+        Singleton<Client>.Instance.CityEnterNotify -= OnCityEnterNotify;
+        Singleton<Client>.Instance.CityQuit -= RemovePlayer;
         if (mSelf == this)
         {
             mSelf = null;
         }
     }
 
-    public Dictionary<long, ModelGameObject> Players
+    //the role that entered is the last of the list
+    private void OnCityEnterNotify()
     {
-        get { return m_dPlayers; }
-    }
-
-    /// <summary>
-    /// The character of role roleId, or null.
-    /// </summary>
-    public ModelGameObject GetGameObject(long roleId)
-    {
-        ModelGameObject model;
-        m_dPlayers.TryGetValue(roleId, out model);
-        return model;
+        AddPlayer(Client.NetCityPlayerList[Client.NetCityPlayerList.Count - 1]);
     }
 }

@@ -1,15 +1,11 @@
-using System.Collections.Generic;
-using UnityEngine;
-
 /// <summary>
-/// The scene control of the gang battle hall scene while it exists: the characters of the roles in
-/// it, by role id.
+/// The scene control of the gang battle hall scene while it exists: the characters of the local
+/// role and of the gang battle's players (Client.GangMgr), which come and go with the battle's
+/// enter and quit notifications.
 /// </summary>
-public class GangBattleControl : MonoBehaviour
+public class GangBattleControl : HallControl
 {
     private static GangBattleControl s_Self;
-
-    private Dictionary<long, ModelGameObject> m_dPlayers = new Dictionary<long, ModelGameObject>();
 
     public static GangBattleControl GetGangBattleControl()
     {
@@ -21,17 +17,23 @@ public class GangBattleControl : MonoBehaviour
         s_Self = this;
     }
 
+    void Start()
+    {
+        OnGangBattlePlayers();
+        Singleton<Client>.Instance.GangBattleEnter += OnGangBattlePlayers;
+        Singleton<Client>.Instance.gangBattleEnterNotify += OnGangBattlePlayers;
+        Singleton<Client>.Instance.GangBattleQuitNotify += RemovePlayer;
+    }
+
     void OnDestroy()
     {
+        Singleton<Client>.Instance.GangBattleEnter -= OnGangBattlePlayers;
+        Singleton<Client>.Instance.gangBattleEnterNotify -= OnGangBattlePlayers;
+        Singleton<Client>.Instance.GangBattleQuitNotify -= RemovePlayer;
         if (s_Self == this)
         {
             s_Self = null;
         }
-    }
-
-    public Dictionary<long, ModelGameObject> Players
-    {
-        get { return m_dPlayers; }
     }
 
     /// <summary>
@@ -42,13 +44,12 @@ public class GangBattleControl : MonoBehaviour
         get { return GetGameObject(Client.ClientRole.role_id); }
     }
 
-    /// <summary>
-    /// The character of role roleId, or null.
-    /// </summary>
-    public ModelGameObject GetGameObject(long roleId)
+    private void OnGangBattlePlayers()
     {
-        ModelGameObject model;
-        m_dPlayers.TryGetValue(roleId, out model);
-        return model;
+        AddLocalPlayer();
+        foreach (BattlePlayerInfo info in Client.GangMgr.PlayerInfos.Values)
+        {
+            AddPlayer(info.m_Attr);
+        }
     }
 }

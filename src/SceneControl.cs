@@ -915,7 +915,8 @@ public class SceneControl : MonoBehaviour
     /// </summary>
     private ModelGameObject CreateMonster(int modelId, long session, Vector3 pos, int dir, int target, float zoom)
     {
-        ModelGameObject model = CreateCharacter("Monster" + session, modelId, session, pos, dir, target, zoom, true);
+        ModelGameObject model = CreateCharacter(transform, "Monster" + session, modelId, session, pos, dir, target, zoom,
+                                                true);
 
         if (target == 1)
         {
@@ -930,7 +931,7 @@ public class SceneControl : MonoBehaviour
         return model;
     }
 
-    //the local role's character (a friend) with its battle attributes, and its life bar
+    //the local role's character (a friend), and in a PvP scene each other player of the match (an enemy)
     private void CreateLocalPlayer()
     {
         net_protocol.S2CEnterData.RoleAttr role = Client.ClientRole;
@@ -939,33 +940,71 @@ public class SceneControl : MonoBehaviour
             return;
         }
 
-        ModelGameObject model = CreateCharacter("Player" + role.role_id, 0, role.role_id, Vector3.zero, 1, 2, 0f,
-                                                false);
+        ModelGameObject model = AddPlayer(role.role_id, role.name, role.level, Client.RoleBattle.Battle, 2);
         model.GObject.AddComponent<PlayerControl>();
-        model.CAction.Data = ModelAttribute.LoadPlayer(role.level, Client.RoleBattle.Battle);
         model.CAction.Data.Image = "Textures/role/roleChoose/role" + role.occupation;
-        model.CUnderAttack.Life = model.CAction.Data.Life;
-        m_dFriendGamObjs[role.role_id] = model;
+
+        if (Client.CurrentScene.Type != 0)
+        {
+            foreach (net_protocol.PlayerAttr player in Client.PlayerList)
+            {
+                if (player.role_id != role.role_id)
+                {
+                    AddPlayer(player.role_id, string.Empty, player.level, player.battle_attr, 1);
+                }
+            }
+        }
+    }
+
+    //a player's character on side target (1 an enemy, 2 a friend), and its life bar
+    private ModelGameObject AddPlayer(long roleId, string name, int level, net_protocol.PlayerBattleAttr battle,
+                                      int target)
+    {
+        ModelGameObject model = CreatePlayer(transform, roleId, level, battle, Vector3.zero, target);
+        if (target == 1)
+        {
+            m_dEnemyGamObjs[roleId] = model;
+        }
+        else
+        {
+            m_dFriendGamObjs[roleId] = model;
+        }
 
         if (UILPlayerPanel != null)
         {
-            UILPlayerPanel.CreateUIInfo(0, role.role_id, role.name, role.level, 1f);
+            UILPlayerPanel.CreateUIInfo(0, roleId, name, level, 1f);
         }
+
+        return model;
+    }
+
+    /// <summary>
+    /// The character of role roleId under parent at pos, with its level and battle attributes; the
+    /// city and battle halls build their roles here too.
+    /// </summary>
+    public static ModelGameObject CreatePlayer(Transform parent, long roleId, int level,
+                                               net_protocol.PlayerBattleAttr battle, Vector3 pos, int target)
+    {
+        ModelGameObject model = CreateCharacter(parent, "Player" + roleId, 0, roleId, pos, 1, target, 0f, false);
+        model.CAction.Data = ModelAttribute.LoadPlayer(level, battle);
+        model.CUnderAttack.Life = model.CAction.Data.Life;
+        return model;
     }
 
     private ModelGameObject CreateTrap(int modelId, long session, Vector3 pos, int dir, float zoom)
     {
-        ModelGameObject model = CreateCharacter("Trap" + session, modelId, session, pos, dir, 1, zoom, false);
+        ModelGameObject model = CreateCharacter(transform, "Trap" + session, modelId, session, pos, dir, 1, zoom, false);
 
         m_dTrapGameObjs[session] = model;
 
         return model;
     }
 
-    private ModelGameObject CreateCharacter(string name, int modelId, long session, Vector3 pos, int dir, int target,
-                                            float zoom, bool withAi)
+    private static ModelGameObject CreateCharacter(Transform parent, string name, int modelId, long session, Vector3 pos,
+                                                   int dir, int target, float zoom, bool withAi)
     {
-        GameObject obj = NewChild(name);
+        GameObject obj = new GameObject(name);
+        obj.transform.parent = parent;
         obj.transform.position = pos;
 
         if (zoom > 0f)

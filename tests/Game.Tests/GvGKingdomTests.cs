@@ -172,6 +172,9 @@ public class GvGKingdomTests
             run.Run("server S2C_KING_BATTLE_ENTER S2CKingBattleEnter {\"battleId\":9}");
             run.Until(() => Application.loadedLevelName == "GVGBattle", "battle scene");
             Assert.Equal(1, Client.KingMgr.BattleType);
+            run.Run("server S2C_KING_PLAYER_ENTER S2CKingPlayerEnter {\"battleId\":9,\"players\":[{\"role_id\":2003}]}");
+            run.Run("server S2C_KING_BATTLE_MOVE S2CKingUnionBattleMove {\"battleId\":9,\"role_id\":2003,\"position\":{\"x\":45}}");
+            run.Until(() => GVGBattleControl.GetGvGBattleControl()?.GetGameObject(2003)?.GObject.transform.position.x == 45, "a move in the war hall");
         }
     }
 

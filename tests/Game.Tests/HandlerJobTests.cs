@@ -137,10 +137,10 @@ public class HandlerJobTests
             Assert.Equal("GameHall", Client.NextScene);
             Assert.Empty(Client.NetCityPlayerList);
 
-            // The hall goes on handling messages.
+            // The hall holds the role that enters and moves it.
             run.Until(() => Application.loadedLevelName == "GameHall", "hall loaded");
-            run.Send("S2C_CITY_VIP PlayerAttr {'role_id':8,'vip':3}");
-            run.Until(() => ev.Text.EndsWith("UpdateCityVip(8, 3)"), "a message in the hall");
+            run.Send("S2C_ENTER_NOTIFY S2CCityEnterNotify {'player_attr':{'role_id':8}}", "S2C_CITY_WALK_NOTIFY S2CCityMoveNotify {'role_id':8,'position':{'x':40,'y':50}}");
+            run.Until(() => CityControl.mSelf?.GetGameObject(8)?.GObject.transform.position == new Vector3(40, 50, 0), "a walk in the hall");
         }
     }
 
@@ -207,13 +207,18 @@ public class HandlerJobTests
             Assert.Equal("ArenaCountChanged(2)", ev.Log[3]);
             Assert.Equal("Money100\nItem3001\nHonour5\n", GameRun.Text("Main/ClientInit/text"));
 
-            run.Send("S2C_ARENA_STARTED S2CPlayerAttrs {'player_attrs':[{'role_id':1002},{'role_id':77}]}");
+            run.Send("S2C_ARENA_STARTED S2CPlayerAttrs {'player_attrs':[{'role_id':1002},{'role_id':77,'battle_attr':{'life':90}}]}");
             run.Until(() => client.Log.Count == 1, "arena start");
             Assert.Equal(77, Client.PlayerList[1].role_id);
             Assert.Equal(CPlayerConfig.PVPAsyncScene, Client.CurrentScene.ID);
             Assert.Equal(3, Client.CurrentScene.Type);
             Assert.Equal(EClientState.E_CS_PVPAsync, Client.Instance.CurrentState);
             Assert.Equal("PvPScene", Client.NextScene);
+
+            // The opponent stands in the battle and takes its hits.
+            run.Until(() => SceneControl.mSelf?.GetGameObject(77) != null, "opponent");
+            run.Send("S2C_UNDER_ATTACK_NOTIFY UsUnderAttackNotify {'session':77,'attack_session':1002,'damage':30}");
+            run.Until(() => SceneControl.mSelf.GetGameObject(77).CUnderAttack.Life == 60, "hit");
         }
     }
 

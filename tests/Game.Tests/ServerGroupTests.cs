@@ -303,6 +303,8 @@ public class ServerGroupTests
             run.Send("S2C_GANG_TERRITORY_ENTER S2CGangBattleTerritoryList");
             run.Until(() => Application.loadedLevelName == "GangCity", "the gang city");
             Assert.NotNull(Client.GangCityMgr.TerritoryList);
+            run.Send("S2C_GANG_BATTLE_ENTER S2CGangBattle {'players':[{'role_id':1003}]}", "S2C_GANG_BATTLE_CITY_WALK_NOTIFY S2CGangBattleMoveNotify {'role_id':1003,'position':{'x':5,'y':6}}");
+            run.Until(() => GangBattleControl.GetGangBattleControl()?.GetGameObject(1003)?.GObject.transform.position == new Vector3(5, 6, 0), "a walk in the gang city");
         }
     }
 
