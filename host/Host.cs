@@ -133,6 +133,7 @@ public class Host : IDisposable
         if (Application.Quitting)
         {
             m_Out("the app quit");
+            EngineLoop.Quit();
             return false;
         }
         return true;
@@ -292,10 +293,8 @@ public class Host : IDisposable
         return null;
     }
 
-    // The app quits (the quit command, the end of the input or the app's own quit), then the server stops.
     public void Dispose()
     {
-        EngineLoop.Quit();
         Server.Dispose();
         Client.NetWork.DisConnect();
     }

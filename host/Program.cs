@@ -15,6 +15,11 @@ static class Program
             while ((line = Console.ReadLine()) != null && host.Run(line))
             {
             }
+            // The end of the input quits the app as the quit command does.
+            if (line == null)
+            {
+                host.Run("quit");
+            }
         }
     }
 }

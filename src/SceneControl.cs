@@ -447,7 +447,7 @@ public class SceneControl : MonoBehaviour
             }
         }
 
-        GameObject obj = NewChild("Bullet");
+        GameObject obj = NewChild(transform, "Bullet");
         obj.AddComponent<SpriteAnimation>();
         obj.AddComponent<EasyMotion2D.SpriteRenderer>();
         obj.AddComponent<AudioSource>();
@@ -470,7 +470,7 @@ public class SceneControl : MonoBehaviour
             }
         }
 
-        GameObject obj = NewChild("Effect");
+        GameObject obj = NewChild(transform, "Effect");
         obj.AddComponent<SpriteAnimation>();
         obj.AddComponent<EasyMotion2D.SpriteRenderer>();
         EffectControl newEffect = obj.AddComponent<EffectControl>();
@@ -492,7 +492,7 @@ public class SceneControl : MonoBehaviour
             }
         }
 
-        GameObject obj = NewChild("AttackEffect");
+        GameObject obj = NewChild(transform, "AttackEffect");
         obj.AddComponent<SpriteAnimation>();
         obj.AddComponent<EasyMotion2D.SpriteRenderer>();
         AttackEffect newEffect = obj.AddComponent<AttackEffect>();
@@ -902,10 +902,10 @@ public class SceneControl : MonoBehaviour
         }
     }
 
-    private GameObject NewChild(string name)
+    private static GameObject NewChild(Transform parent, string name)
     {
         GameObject obj = new GameObject(name);
-        obj.transform.parent = transform;
+        obj.transform.parent = parent;
         return obj;
     }
 
@@ -993,7 +993,8 @@ public class SceneControl : MonoBehaviour
 
     private ModelGameObject CreateTrap(int modelId, long session, Vector3 pos, int dir, float zoom)
     {
-        ModelGameObject model = CreateCharacter(transform, "Trap" + session, modelId, session, pos, dir, 1, zoom, false);
+        ModelGameObject model = CreateCharacter(transform, "Trap" + session, modelId, session, pos, dir, 1, zoom,
+                                                false);
 
         m_dTrapGameObjs[session] = model;
 
@@ -1003,8 +1004,7 @@ public class SceneControl : MonoBehaviour
     private static ModelGameObject CreateCharacter(Transform parent, string name, int modelId, long session, Vector3 pos,
                                                    int dir, int target, float zoom, bool withAi)
     {
-        GameObject obj = new GameObject(name);
-        obj.transform.parent = parent;
+        GameObject obj = NewChild(parent, name);
         obj.transform.position = pos;
 
         if (zoom > 0f)
@@ -1047,7 +1047,7 @@ public class SceneControl : MonoBehaviour
     private void CreateCross(int id, long session, int orderId, Vector3 pos, int dir, float zoom, int nextScene,
                              bool visible)
     {
-        GameObject obj = NewChild("Cross" + session);
+        GameObject obj = NewChild(transform, "Cross" + session);
         obj.transform.position = pos;
 
         if (zoom > 0f)

@@ -23,7 +23,7 @@ namespace UnityEngine
             get { return dataPath + "/StreamingAssets"; }
         }
 
-        // As in Unity the app ends after the frame: the host then runs EngineLoop.Quit.
+        // As in Unity the app ends after the frame: the host's command then runs EngineLoop.Quit.
         public static void Quit()
         {
             Quitting = true;
