@@ -1,9 +1,10 @@
+using System.Collections.Generic;
 using net_protocol;
 
 /// <summary>
 /// The scene control of the city (hall) scene while it exists: the characters of the local role and
 /// of the city's other roles (Client.NetCityPlayerList), which come and go with the city's enter and
-/// quit notifications.
+/// quit notifications, unless the server hides them (Client.HideNetPlayer).
 /// </summary>
 public class CityControl : HallControl
 {
@@ -22,18 +23,17 @@ public class CityControl : HallControl
     void Start()
     {
         AddLocalPlayer();
-        foreach (PlayerAttr player in Client.NetCityPlayerList)
-        {
-            AddPlayer(player);
-        }
+        OnCityHideNetPlayer(Client.HideNetPlayer);
         Singleton<Client>.Instance.CityEnterNotify += OnCityEnterNotify;
         Singleton<Client>.Instance.CityQuit += RemovePlayer;
+        Singleton<Client>.Instance.CityHideNetPlayer += OnCityHideNetPlayer;
     }
 
     void OnDestroy()
     {
         Singleton<Client>.Instance.CityEnterNotify -= OnCityEnterNotify;
         Singleton<Client>.Instance.CityQuit -= RemovePlayer;
+        Singleton<Client>.Instance.CityHideNetPlayer -= OnCityHideNetPlayer;
         if (mSelf == this)
         {
             mSelf = null;
@@ -43,6 +43,28 @@ public class CityControl : HallControl
     //the role that entered is the last of the list
     private void OnCityEnterNotify()
     {
-        AddPlayer(Client.NetCityPlayerList[Client.NetCityPlayerList.Count - 1]);
+        if (Client.HideNetPlayer == 0)
+        {
+            AddPlayer(Client.NetCityPlayerList[Client.NetCityPlayerList.Count - 1]);
+        }
+    }
+
+    //1 hides the other roles; 0 shows those of Client.NetCityPlayerList
+    private void OnCityHideNetPlayer(int value)
+    {
+        foreach (long roleId in new List<long>(Players.Keys))
+        {
+            if ((roleId != Client.ClientRole.role_id) && ((value == 1) || !Client.NetCityPlayerList.Exists(p => p.role_id == roleId)))
+            {
+                RemovePlayer(roleId);
+            }
+        }
+        if (value == 0)
+        {
+            foreach (PlayerAttr player in Client.NetCityPlayerList)
+            {
+                AddPlayer(player);
+            }
+        }
     }
 }

@@ -141,6 +141,13 @@ public class HandlerJobTests
             run.Until(() => Application.loadedLevelName == "GameHall", "hall loaded");
             run.Send("S2C_ENTER_NOTIFY S2CCityEnterNotify {'player_attr':{'role_id':8}}", "S2C_CITY_WALK_NOTIFY S2CCityMoveNotify {'role_id':8,'position':{'x':40,'y':50}}");
             run.Until(() => CityControl.mSelf?.GetGameObject(8)?.GObject.transform.position == new Vector3(40, 50, 0), "a walk in the hall");
+
+            // The hide message takes the other roles away; the display message shows those of its list.
+            run.Send("S2C_HIDDEN_NET_PLAYER PBInt {}");
+            run.Until(() => CityControl.mSelf.GetGameObject(8) == null, "hidden");
+            run.Send("S2C_DISPLAY_NET_PLAYER S2CCityEnter {'players':[{'role_id':9}]}");
+            run.Until(() => CityControl.mSelf.GetGameObject(9) != null, "shown");
+            Assert.Equal(2, CityControl.mSelf.Players.Count);
         }
     }
 
