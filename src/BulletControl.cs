@@ -173,7 +173,7 @@ public class BulletControl : ControlActionBase
 			
 			// Only checking bullets stop when out of bounds. Display-only bullets run until their
 			// extended Period ends.
-			if((JudgeRangeX() || JudgeRangeY()) && m_bIsCheck)
+			if((JudgeRangeX() || JudgeRangeY()) && m_bIsCheck && Working)
 			{
 				Stop();
 			}
@@ -269,7 +269,7 @@ public class BulletControl : ControlActionBase
 				
 			}
 			
-		    transform.Translate(fx, fy, 1);
+		    transform.Translate(fx, fy, 0);
 		    UpdateDepth();
 		    
 		    // The logical position is advanced by the same step as the transform, so hit areas
@@ -755,6 +755,7 @@ public class BulletControl : ControlActionBase
 					bool isCrit = JumpCrt(underGamObj, damageValue, levelCha, out outDamageValue);
 					JumpBrokenArmour(underGamObj, levelCha, out addOtherAttackDamage);
 					int outElementDamage = 0;
+					JumpElement(underGamObj, ref outElementDamage, ref elementBuffer);
 					
 					underGamObj.CUnderAttack.UnderAttack(m_mAttackGamObj.CUnderAttack.Data, 
 				                                         m_lAttackSession,
@@ -806,6 +807,7 @@ public class BulletControl : ControlActionBase
 				{
 					return;
 				}
+				m_mAttackGamObj = null;
 				if(m_iTargetType == 2 && m_sSceneControl.FriendGamObjs.ContainsKey(session))
 				{
 					m_mAttackGamObj = m_sSceneControl.FriendGamObjs[session];

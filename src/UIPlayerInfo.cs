@@ -224,8 +224,8 @@ public class UIPlayerInfo : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// A null handler hides the auto-fight button. Otherwise the button is reset to its "on" look,
-	/// but IsAutoFighting keeps its earlier value.
+	/// A null handler hides the auto-fight button. Otherwise the button is reset to its "on" look
+	/// and auto-fight to off.
 	/// </summary>
 	public void ResetAutoFight(EnableAutoFightHandler handler)
 	{
@@ -240,6 +240,7 @@ public class UIPlayerInfo : MonoBehaviour {
 			sprite.spriteName = "computer_on";
 			sprite.MakePixelPerfect();
 			AotuFightLabel.text = CDataMgr.GetText(500);
+			IsAutoFighting = false;
 		}
 		autoFightHandler = handler;
 	}

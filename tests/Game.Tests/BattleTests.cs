@@ -8,7 +8,7 @@ public class BattleTests
 {
     const string Bar = "BattleUI/PlayerPanel/UIPlayerInfo(Clone)";
 
-    // A PVE scene: monsters 501 and 502 (order 1), the player 1002 at (200, 120).
+    // A PVE scene: monsters 501 and 502 (order 1), trap 601, the player 1002 at (200, 120).
     static GameRun Battle(string attr = "{'life':300}")
     {
         GameRun run = new GameRun().Entered();
@@ -16,6 +16,7 @@ public class BattleTests
         run.Send("S2C_PVE_ENTER_SCENE PBInt {'int_value':12}");
         run.Until(() => SceneControl.mSelf != null && Scene.MainObject != null, "battle scene");
         run.Send("S2C_PVE_BEFORE_INIT UsPveBeforeInit {'type':1,'id':5001,'order_id':1,'session':501,'position':{'x':600,'y':100},'dir':-1}");
+        run.Send("S2C_PVE_BEFORE_INIT UsPveBeforeInit {'type':3,'id':5001,'order_id':1,'session':601,'position':{'x':900,'y':100},'dir':-1}");
         run.Send("S2C_PVE_LOAD_SCENE_CONFIG UsPveLoadSceneConfig {'scene_name':'Level/Plain'}");
         run.Send("S2C_PVE_GAME_INIT_SCENE UsPveGameInitScene {'order_id':1}");
         run.Send("S2C_PVE_ADD_MONSTER UsPveAddMonster {'session':502,'model_id':5001,'order_id':2,'position':{'x':700,'y':150},'dir':-1}");
@@ -160,13 +161,23 @@ public class BattleTests
             run.Until(() => Scene.SceneType == (int)SceneModelType.t_FightMaster, "main AI");
             long first = Scene.CurBulletSessionID;
             Random.seed = 1;
+            ModelAttribute attacker = Model(1002).CAttack.Data;
+            attacker.Flame_Attack = 40;
+            attacker.Flame_Eff_1_Pro = attacker.Flame_Eff_2_Pro = 10000;
             Fire();
             run.Until(() => Model(501).CUnderAttack.Life < 200, "hit");
-            Assert.Equal(110, Model(501).CUnderAttack.Life);
+            Assert.Equal(70, Model(501).CUnderAttack.Life);
             Assert.Equal(30, Model(501).CComAttack.Data.AddedPhysics_Attack);
+            Assert.Contains(Model(501).CBuffer.m_mBuffers, b => b.Id == 1100);
             run.UntilPrinted("C2S_ROOM_BROADCAST S2C_BULLET_CLEAR_NOTIFY {\"role_session\":1002,\"bullet_id\":" + first + ",\"start_session_id\":" + (first + 1) + ",\"iNext\":702}");
             Assert.False(Scene.GetCBullet(first).Working);
             Assert.True(Scene.GetCBullet(first + 1).Working);
+
+            // Its last check and its bounds end a bullet in the same frame: one next bullet.
+            long next = Scene.CurBulletSessionID;
+            Scene.GetBullet().CreateBullet(1002, Scene.GetMBullet(801), 2, 1, 3, 1, 700f, 560f, 150f, true, 100f, 0f, 0f, 0f, 0f, null, null, null, null, null);
+            Frames(run, 2);
+            Assert.Equal(next + 1, Scene.CurBulletSessionID);
         }
     }
 
@@ -326,10 +337,14 @@ public class BattleTests
             ModelGameObject m = Model(501);
             BulletControl bullet = Scene.GetBullet();
             m.CUnderAttack.Data.Duck = 100000;
+            Model(1002).CAttack.Data.Hit = 1000000;
+            bullet.CreateBullet(1002, Scene.GetMBullet(802), 2, 1, 3, 1, 0f, 0f, 0f, false, 0f, 0f, 0f, 0f, 0f, null, null, null, null, null);
+            bullet.SetAttackGamObj(1002);
+            // The pooled bullet, fired again by trap 601, rolls with the trap's hit.
             foreach (int type in new[] { 1, 3 })
             {
-                bullet.CreateBullet(1002, Scene.GetMBullet(802), 2, type, 3, 1, 0f, 0f, 0f, false, 0f, 0f, 0f, 0f, 0f, null, null, null, null, null);
-                bullet.SetAttackGamObj(1002);
+                bullet.CreateBullet(601, Scene.GetMBullet(802), 1, type, 3, 1, 0f, 0f, 0f, false, 0f, 0f, 0f, 0f, 0f, null, null, null, null, null);
+                bullet.SetAttackGamObj(601);
                 Random.seed = 9;
                 System.Random same = new System.Random(9);
                 for (int i = 0; i < 200; i++)
