@@ -1281,7 +1281,9 @@ public class BundleManager : MonoBehaviour
                         {
                             NeedToWriteVersionTxt = true;
                             m_mAllLocalBundleInfoMap.Remove(url);
+                            DManager.FiniShDownOne();
                             faild(url, "file data error", 1);
+                            return;
                         }
                     }
                 }
@@ -1527,6 +1529,10 @@ public class BundleManager : MonoBehaviour
             }
             else
             {
+                if (mission.failed != null)
+                {
+                    mission.failed(null, "SystemError", ErrorTryTime + 2);
+                }
                 return;
             }
         }
@@ -1819,7 +1825,7 @@ public class BundleManager : MonoBehaviour
         }
         public void BeginDownLoadBackIfNot()
         {
-            if (MissionList == null)
+            if (MissionList.Count == 0)
                 BeginDownLoadBack();       
         }
         public void BeginDownLoadBack()

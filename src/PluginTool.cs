@@ -13,8 +13,9 @@ public class PluginTool : Singleton<PluginTool>
 	private bool mUseCCopy;
 
 	/// <summary>
-	/// The Java object is built only on the first call. errorTitle, okLabel and errorInfos must be
-	/// assigned before then, because later calls never resend them.
+	/// The Java object is built on the first call, and again on the call after a failed Init.
+	/// errorTitle, okLabel and errorInfos must be assigned before then, because calls after a
+	/// successful one never resend them.
 	/// </summary>
 	public bool Init()
 	{
@@ -37,6 +38,7 @@ public class PluginTool : Singleton<PluginTool>
 			}
 			if (!m_Obj_Activity.Call<bool>("Init"))
 			{
+				m_Obj_Activity = null;
 				return false;
 			}
 			// This is read once and selects the copy API for GetDataFiles, CopyFile and

@@ -80,6 +80,12 @@ public class BundleTests
             Assert.All(bm.ForceDManager.runningMission.UrlsFailed, u => Assert.Equal(3, u.failCount));
             Assert.False(bm.CheckLoadCache(later[0]));
 
+            // A mission given while another one downloads is refused, not dropped.
+            string refused = null;
+            bm.ForceDManager.DownLoadBundlesDontLoad(new List<string> { later[0] }, null, null, null, null, null);
+            bm.ForceDManager.DownLoadBundlesDontLoad(new List<string> { later[1] }, null, null, null, null, (url, error, type) => refused = error);
+            Assert.Equal("SystemError", refused);
+
             File.WriteAllText(run.Asset("download/android/Assets/Resources/Prefab/UI/Later0.assetbundle"), "Later0");
             File.WriteAllText(run.Asset("download/android/Assets/Resources/Prefab/UI/Later1.assetbundle"), "Later1");
             Battle(run);
