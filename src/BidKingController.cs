@@ -95,8 +95,8 @@ public class BidKingController : MonoBehaviour, ILKUITableViewDataSourceInterfac
 				}
 				MessageBox box = new MessageBox();
 				box.Show(string.Format(CDataMgr.GetText(7307),price),gameObject,delegate() {
-					// Parses the input again at confirm time, not the checked price.
-					CClientSendMessage.SendKingPowerBid(int.Parse(m_input.text));
+					// Sends the checked price the user confirmed.
+					CClientSendMessage.SendKingPowerBid(price);
 				},null);
 			}
 			else
@@ -112,8 +112,10 @@ public class BidKingController : MonoBehaviour, ILKUITableViewDataSourceInterfac
 	{
 		Regex regex = new Regex(@"^[0-9]+$");
 		Match match = regex.Match(text);
-		// Digits only, with no leading zero, so "0" and "007" fail.
-		if(match.Success && !text.StartsWith("0"))
+		// Digits only, with no leading zero and within the int range, so "0", "007" and
+		// "9999999999" fail.
+		int value;
+		if(match.Success && !text.StartsWith("0") && int.TryParse(text, out value))
 		{
 			return true;
 		}
@@ -143,8 +145,8 @@ public class BidKingController : MonoBehaviour, ILKUITableViewDataSourceInterfac
 	{
 		if(seconds>0)
 		{
-			// Hours wrap at 60, so longer countdowns show wrong hours.
-			int hour = seconds/3600%60;
+			// Hours are not wrapped.
+			int hour = seconds/3600;
 			int minute = seconds/60%60;
 			int second = seconds %60;
 			m_TimeLabel.text = string.Format("{0:d2}:{1:d2}:{2:d2}",hour,minute,second);
@@ -160,7 +162,8 @@ public class BidKingController : MonoBehaviour, ILKUITableViewDataSourceInterfac
 	
 	void UpdateKingPowerTimes(int remainTimes)
 	{
-		// Sets the seconds only; if ticking had stopped, it stays stopped until RefreshUI.
+		// Sets the seconds and starts ticking again if it had stopped.
 		seconds = remainTimes;
+		m_updateTimeFlag = true;
 	}
 }

@@ -13,7 +13,7 @@ public class ChooseFighterController : MonoBehaviour, ILKUITableViewDataSourceIn
 	
 	
 	/// <summary>
-	/// Adds the waiting list on every enable without clearing, so reopening repeats entries.
+	/// Refills the waiting list from the king power info on every enable.
 	/// </summary>
 	void OnEnable()
 	{
@@ -21,6 +21,7 @@ public class ChooseFighterController : MonoBehaviour, ILKUITableViewDataSourceIn
 		m_tableView.dataSource = this;
 		if(kingpower!=null)
 		{
+			infoList.Clear();
 			infoList.AddRange(kingpower.waitSelect);
 			m_tableView.ReloadData();
 		}

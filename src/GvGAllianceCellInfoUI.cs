@@ -77,6 +77,7 @@ public class GvGAllianceCellInfoUI : MonoBehaviour {
     /// </summary>
     private void RefreshUI(int unionID)
     {
+        isChoosed = unionID == m_unionID;
         if (unionID != m_unionID)
         {
             m_choose.SetActiveRecursively(false);

@@ -146,7 +146,7 @@ public class GvGAllianceContibuteUI : MonoBehaviour
     {
         if (CheckNumber(m_contibuteInput.text))
         {
-            // Digits that exceed int range pass the regex but make Convert throw.
+            // CheckNumber has made sure the digits fit an int.
             int num = Convert.ToInt32(m_contibuteInput.text);
             CClientSendMessage.SendKingUnionDonate(num);
         }
@@ -160,11 +160,12 @@ public class GvGAllianceContibuteUI : MonoBehaviour
     bool CheckNumber(String text)
     {
         // Digits only, so signs, spaces and decimals are refused; "0" and "05" fail the
-        // leading-zero test.
+        // leading-zero test, and digits past the int range fail too.
         Regex reg = new Regex(@"^[0-9]+$");
         Match ma = reg.Match(text);
+        int value;
 
-        if (ma.Success && !text.StartsWith("0"))
+        if (ma.Success && !text.StartsWith("0") && int.TryParse(text, out value))
         {
             return true;
         }

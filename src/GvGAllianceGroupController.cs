@@ -32,6 +32,7 @@ public class GvGAllianceGroupController : MonoBehaviour, ILKUITableViewDataSourc
     private void RefreshUI()
     {
         memberList.Clear();
+        m_gangID = 0;
         if (Client.GVGMgr.m_MyUnion == null || Client.gangManager.Me == null)
         {
             return;
@@ -74,7 +75,7 @@ public class GvGAllianceGroupController : MonoBehaviour, ILKUITableViewDataSourc
     }
 
     /// <summary>
-    /// Tracks the row last chosen; 0 until a row is clicked.
+    /// Tracks the row chosen since the list was last shown; 0 until a row is clicked.
     /// </summary>
     private void ModifyGangID(long gangID)
     {
@@ -82,10 +83,11 @@ public class GvGAllianceGroupController : MonoBehaviour, ILKUITableViewDataSourc
     }
 
     /// <summary>
-    /// Sends the chosen gang id even when no row has been chosen yet.
+    /// Sends the chosen gang id; nothing is sent when no row is chosen.
     /// </summary>
     void OnKickChooseOne()
     {
+        if (m_gangID == 0) return;
         CClientSendMessage.SendKingKickOutMember(m_gangID);
     }
 }

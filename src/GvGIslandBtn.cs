@@ -51,10 +51,10 @@ public class GvGIslandBtn:MonoBehaviour
         kingID = line.GetData<int>(WDB_GvGLand.ID);
         string name = line.GetData<string>(WDB_GvGLand.Name);
         List<PBKingdom> allKingDom = Client.GVGMgr.m_AllKingdom;
-        // Without the kingdom list the label, collider, texture and flag are all left unset.
+        // Without the kingdom list the table's name is kept.
         if (allKingDom == null)
         {
-            return;
+            allKingDom = new List<PBKingdom>();
         }
         // A kingdom in the list with the same id overrides the table's name. The last match wins.
         foreach (PBKingdom dom in allKingDom)

@@ -237,10 +237,9 @@ public class GvGKingFightController : MonoBehaviour
             m_leftSupportDone.text = string.Empty;
         }
 
-        // Both leftUnion and rightUnion are dereferenced with no null check, so this path expects
-        // both unions to be present.
-        m_leftSupportNumber.text = string.Format(CDataMgr.GetText(EClientText.E_CT_3348),m_curKingInfo.leftUnion.s_union_sum);
-        m_rightSupportNumber.text = string.Format(CDataMgr.GetText(EClientText.E_CT_3348), m_curKingInfo.rightUnion.s_union_sum);
+        // A union not yet set shows no support count.
+        m_leftSupportNumber.text = m_curKingInfo.leftUnion == null ? string.Empty : string.Format(CDataMgr.GetText(EClientText.E_CT_3348),m_curKingInfo.leftUnion.s_union_sum);
+        m_rightSupportNumber.text = m_curKingInfo.rightUnion == null ? string.Empty : string.Format(CDataMgr.GetText(EClientText.E_CT_3348), m_curKingInfo.rightUnion.s_union_sum);
     }
 
     /// <summary>
@@ -495,9 +494,8 @@ public class GvGKingFightController : MonoBehaviour
             }
 
             int h, m, s;
-            // For example, 3725 gives 01:02:05. Hours wrap at 60, so 216000 seconds or more would
-            // show wrong hours.
-            h = seconds / 3600 % 60;
+            // For example, 3725 gives 01:02:05.
+            h = seconds / 3600;
             m = seconds / 60 % 60;
             s = seconds % 60;
             m_TimeLabel.text = string.Format("{0:d2}:{1:d2}:{2:d2}", h, m, s);

@@ -173,8 +173,10 @@ public class GvGAllianceTests
             run.UntilPrinted("C2S_KING_KICK_OUT_MEMBER {1: 71}");
             run.Run("server S2C_KING_KICK_OUT_MEMBER S2CKingKickOutMember {\"gang_id\":71,\"union_id\":9}");
             run.Until(() => GameRun.Text(u + "/lblName") == "Crows", "kicked");
+            run.Run("send " + g + "GroupUI OnKickChooseOne");
             run.Run("send " + r + "row0 OnJobUp");
             run.UntilPrinted("C2S_KING_CHANGE_MEMBER_JOB {\"gang_id\":72,\"union_job\":2}");
+            Assert.Single(run.Output.Split("C2S_KING_KICK_OUT_MEMBER").Skip(1));
             run.Run("server S2C_KING_CHANGE_MEMBER_JOB S2CKingChangeMemberJob {\"gang_id\":72,\"union_job\":2}");
             run.Until(() => GameRun.Text(r + "row0/lblJob") == "Deputy", "job up");
             Assert.Equal("Deputy", GameRun.Text(M + "/m_tableView/row1/lblJob"));

@@ -163,6 +163,8 @@ public class GvGKingdomTests
             run.Until(() => GameRun.Text(F + "/m_rightSupportDone") == "Supported", "supported");
             Assert.Equal("Supporters: 3", GameRun.Text(F + "/m_rightSupportNumber"));
             Assert.False(GameRun.Active(F + "/m_rightSupportBtn"));
+            run.Run("server S2C_KING_POWER_SUPPORT S2CKingPowerInfo {\"step\":2,\"support_unionId\":6,\"leftUnion\":{\"unionId\":5,\"s_union_sum\":4}}");
+            run.Until(() => GameRun.Text(F + "/m_rightSupportNumber") == string.Empty, "no right union");
 
             run.Run("server S2C_KING_POWER_INFO_UPDATE S2CKingPowerInfo {\"step\":3,\"fightCount\":3," + Wars + "}");
             run.Until(() => GameRun.Active(F + "/m_FightBtn"), "fight button");
@@ -198,6 +200,8 @@ public class GvGKingdomTests
             run.Run("input " + b + "/m_input 1100");
             run.Run("send " + b + " OnSubmitPrice");
             Assert.Equal("Bid 1100 for the throne?", GameRun.Text(b + "/MessageBox/Text"));
+            run.Run("server S2C_KING_POWER_INFO_UPDATE S2CKingPowerInfo {\"step\":1,\"fightCount\":8,\"bidList\":[{\"unionName\":\"Tigers\",\"amount\":2000}]}");
+            run.Until(() => GameRun.Text(b + "/m_input") == "2200", "new minimum");
             run.Run("send " + b + "/MessageBox/OK OnClick");
             run.UntilPrinted("C2S_KING_POWER_BID {1: 1100}");
             Assert.Equal(1, Count(run, "C2S_KING_POWER_BID"));
