@@ -43,6 +43,9 @@ public class FarmSeedUI : MonoBehaviour
     }
     private void CreateUI()
     {
+        foreach (SeedCell sc in mSeedList)
+            Destroy(sc.gameObject);
+        mSeedList.Clear();
         if (CDataMgr.GvgFood != null)
         {
             for (int i = 0; i < CDataMgr.GvgFood.GetRecordCount(); i++)

@@ -11,8 +11,8 @@ public class MemberCell : MonoBehaviour
   public GameObject m_Control;
   private PBKingGangRole member;
   /// <summary>
-  /// One reusable record per cell; once added to JoinBattleList, later edits change that stored
-  /// entry too.
+  /// One record per member given by SetCell; once added to JoinBattleList, later edits change
+  /// that stored entry too.
   /// </summary>
   private PBKingBattleSet joinCell = new PBKingBattleSet();
   
@@ -25,6 +25,7 @@ public class MemberCell : MonoBehaviour
   public void SetCell(PBKingGangRole cell)
   {
     member = cell;
+    joinCell = new PBKingBattleSet();
     if(cell != null)
     {
       m_NameLabel.text = cell.roleName;      
@@ -39,6 +40,8 @@ public class MemberCell : MonoBehaviour
           m_OccupationLabel.text = data.GetData<string>(WDB_Title.Profession); 
         }
       }
+      m_JoinBattle.SetActiveRecursively(false);
+      m_Control.SetActiveRecursively(false);
       if(cell.isJoin)
       {
         m_JoinBattle.SetActiveRecursively(true);
@@ -117,7 +120,7 @@ public class MemberCell : MonoBehaviour
   void onControl()
   {
     onControlEx();
-    if(!m_JoinBattle.active)
+    if(m_Control.active && !m_JoinBattle.active)
     {
       onJoin();          
     }

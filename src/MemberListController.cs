@@ -16,7 +16,7 @@ public class MemberListController : MonoBehaviour
   }
   void OnEnable()
   {
-    OnMemberLoaded( );
+    RefreshList( );
     Singleton<Client>.Instance.RefreshBattleMemberList += RefreshList;
   }
   

@@ -215,10 +215,11 @@ public class UIDialogPanel : MonoBehaviour {
 			if(LeftInfo != null) {
 				LeftInfo.Visible = true;
 				LeftInfo.SetName(Client.ClientRole.name);
-				LeftInfo.SetHeadImg(CScene.MainObject.CMove.Data.Image);
+				if(CScene != null) LeftInfo.SetHeadImg(CScene.MainObject.CMove.Data.Image);
 				LeftInfo.HeadImg.gameObject.SetActiveRecursively(true);
-				// An image value of "-1" or "0" means no portrait, so the head image is hidden.
-				if(CScene.MainObject.CMove.Data.Image == "-1" || CScene.MainObject.CMove.Data.Image == "0") {
+				// With no scene, or an image value of "-1" or "0", there is no portrait, so the head
+				// image is hidden.
+				if(CScene == null || CScene.MainObject.CMove.Data.Image == "-1" || CScene.MainObject.CMove.Data.Image == "0") {
 					LeftInfo.HeadImg.gameObject.SetActiveRecursively(false);
 				}
 				SetContent(m_sCurrDisSpeak);

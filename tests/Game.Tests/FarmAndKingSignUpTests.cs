@@ -101,6 +101,10 @@ public class FarmAndKingSignUpTests
             Assert.Equal("Wheat", Cells()[0].Lbl_Name.text);
             Assert.Equal("5 diamonds", Cells()[1].Lbl_Cost.text);
             Assert.Equal("4", Cells()[1].Lbl_Num.text);
+            run.Run("server S2C_GET_FARM_SEEDS_DATA S2CSeedsList {\"Seeds\":[{\"seedsId\":2,\"seedsNum\":5}]}");
+            run.Until(() => System.Array.Exists(Cells(), c => c.Lbl_Num.text == "5"), "seed list again");
+            run.Run("frames 1");
+            Assert.Equal(2, Cells().Length);
 
             run.Run("send Main/Farm/SeedMenu/ParentList/SeedCell OnClick");
             run.Run("send Main/Farm/SeedMenu OnSeedBtn");
@@ -190,6 +194,8 @@ public class FarmAndKingSignUpTests
             Assert.Equal(3, Rows().Length);
             run.Run("send Main/GangListUI OnClose");
             Assert.False(GameRun.Active("Main/GangListUI"));
+            GameObject.Find("Main").transform.Find("GangListUI").gameObject.SetActiveRecursively(true);
+            Assert.Equal(3, Rows().Length);
         }
     }
 

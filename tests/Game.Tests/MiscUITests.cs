@@ -61,6 +61,15 @@ public class MiscUITests
             Assert.False(GameRun.Active("UIDialogPanel"));
             Assert.Equal(0, SceneControl.mSelf.Statue);
             Assert.True(player.Working);
+
+            // A panel with no scene set shows the role's line without a portrait.
+            UIDialogPanel again = Host.Open("UIDialogPanel").GetComponent<UIDialogPanel>();
+            again.CScene = null;
+            again.DisplayDialog(1);
+            run.Run("send UIDialogPanel OnClick");
+            run.Run("send UIDialogPanel OnClick");
+            Assert.Equal("I", Text("UIDialogPanel/LeftInfo/ContentText"));
+            Assert.False(GameRun.Active("UIDialogPanel/LeftInfo/HeadImg"));
         }
     }
 
