@@ -2041,11 +2041,12 @@ public class BundleManager : MonoBehaviour
                 perfile(userdata, Urls.Count, finishcount);
             }
 
-            if (finishcount == Urls.Count)
+            if (finishcount == Urls.Count && failed == null)
             {
                 if (success != null)
                     success(userdata);
             }
+            else
             {
                 if (failed != null)
                 {

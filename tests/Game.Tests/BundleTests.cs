@@ -62,9 +62,11 @@ public class BundleTests
             Assert.False(bm.CheckBundleExist(Heads + "head_common.asset"));
 
             string failed = null;
-            bm.DownLoadBundlesAndDependencyPerCallback(new List<string> { "Assets/Resources/Prefab/UI/Nowhere.prefab" }, null, null, null, null, (url, error, type) => failed = url);
+            done = null;
+            bm.DownLoadBundlesAndDependencyPerCallback(new List<string> { "Assets/Resources/Prefab/UI/Nowhere.prefab" }, u => done = u, null, "loaded", null, (url, error, type) => failed = url);
             run.Until(() => failed != null, "failure reported");
             Assert.Contains("Nowhere", failed);
+            Assert.Null(done);
         }
     }
 
