@@ -292,21 +292,20 @@ public class GvGKingFightController : MonoBehaviour
 
     private void ClearNode()
     {
-        // The variable names are swapped: leftPanel holds m_rightParent and rightPanel holds
-        // m_leftParent. Destroy is deferred to the end of the frame, so childCount and GetChild(i)
-        // stay valid during the loop.
-        Transform leftPanel = m_rightParent.transform;
+        // Destroy is deferred to the end of the frame, so childCount and GetChild(i) stay valid
+        // during the loop.
+        Transform rightPanel = m_rightParent.transform;
         int rightLength = m_rightParent.transform.childCount;
         for (int i = 0; i < rightLength; i++)
         {
-            Destroy(leftPanel.GetChild(i).gameObject);
+            Destroy(rightPanel.GetChild(i).gameObject);
         }
 
-        Transform rightPanel = m_leftParent.transform;
+        Transform leftPanel = m_leftParent.transform;
         int length = m_leftParent.transform.childCount;
         for (int i = 0; i < length; i++)
         {
-            GameObject child = rightPanel.GetChild(i).gameObject;
+            GameObject child = leftPanel.GetChild(i).gameObject;
             // An open BidKing panel is kept when the data is still step 1 of round 8, so reopening
             // the screen in that state does not close it.
             if (m_curKingInfo != null && child.name == "BidKing" && m_curKingInfo.step == 1 && m_curKingInfo.fightCount == 8)
