@@ -100,7 +100,7 @@ public class GvGKingFightController : MonoBehaviour
                 DefaultState();
                 // Round 8 is the throne round. In the knight-choosing step it shows bidding rather
                 // than knight choice.
-                if (m_curKingInfo.fightCount == 8)
+                if (m_curKingInfo.fightCount == (int)KingPowerFightCount.KPFC_King)
                 {
                     BidKingState();
                     SetFightLogo();
@@ -308,7 +308,7 @@ public class GvGKingFightController : MonoBehaviour
             GameObject child = leftPanel.GetChild(i).gameObject;
             // An open BidKing panel is kept when the data is still step 1 of round 8, so reopening
             // the screen in that state does not close it.
-            if (m_curKingInfo != null && child.name == "BidKing" && m_curKingInfo.step == 1 && m_curKingInfo.fightCount == 8)
+            if (m_curKingInfo != null && child.name == "BidKing" && m_curKingInfo.step == (int)KingPowerStep.KPS_ChooseKnight && m_curKingInfo.fightCount == (int)KingPowerFightCount.KPFC_King)
             {
                 continue;
             }
