@@ -130,9 +130,9 @@ public class GvGIslandBtn:MonoBehaviour
 	
 	void OnClick()
 	{
-		int tate = CDataMgr.GvGLand.GetData<int>(kingID, WDB_GvGLand.King);
+		int state = CDataMgr.GvGLand.GetData<int>(kingID, WDB_GvGLand.King);
 		// A click on an island whose King column is 1 only shows a notice.
-		if(tate == 1)
+		if(state == 1)
 		{
 			Client.DoTishiCentre(0, CDataMgr.GetText(EClientText.E_CT_3293), 1);
 		}
