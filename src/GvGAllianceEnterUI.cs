@@ -29,10 +29,9 @@ public class GvGAllianceEnterUI : MonoBehaviour, ILKUITableViewDataSourceInterfa
 
     private void Start()
     {
-        int sharedGold;
-        sharedGold = CDataMgr.GvGConfig.GetData<int>(1, WDB_GvGConfig.FoundLevel);
+        int foundLevel = CDataMgr.GvGConfig.GetData<int>(1, WDB_GvGConfig.FoundLevel);
         int cost = CDataMgr.GvGConfig.GetData<int>(1, WDB_GvGConfig.FoundCost);
-        m_createCondition1.text = string.Format(CDataMgr.GetText(EClientText.E_CT_3255), sharedGold);
+        m_createCondition1.text = string.Format(CDataMgr.GetText(EClientText.E_CT_3255), foundLevel);
         // Cost is shown divided by 10000 with integer division, e.g. 250000 shows 25.
         m_createCondition2.text = string.Format(CDataMgr.GetText(EClientText.E_CT_3256), cost/10000);
     }
