@@ -6,7 +6,7 @@ public class OpenGvGUICondition_KingDom:OpenGvGUICondition
 	
 	public override bool CanOpenUI ()
 	{
-		bool flag = false;
+		bool canOpen = false;
 		if(Client.GVGMgr.m_MyKingDom != null)
 		{
 			// Without a king and at the default step, the map stays closed and a notice shows
@@ -17,9 +17,9 @@ public class OpenGvGUICondition_KingDom:OpenGvGUICondition
 			}
 			else
 			{
-				flag = true;	
+				canOpen = true;	
 			}
 		}
-		return flag;
+		return canOpen;
 	}
 }
