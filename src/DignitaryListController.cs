@@ -47,8 +47,8 @@ public class DignitaryListController : MonoBehaviour,ILKUITableViewDataSourceInt
 
         PBPowerRole pbp = roleList[index];
 
-        DignitaryCellController ruc = cell.GetComponent<DignitaryCellController>();
-        ruc.SetData(pbp.unionId, pbp.type, pbp.serverName, pbp.roleName, pbp.unionName);
+        DignitaryCellController controller = cell.GetComponent<DignitaryCellController>();
+        controller.SetData(pbp.unionId, pbp.type, pbp.serverName, pbp.roleName, pbp.unionName);
 
         return cell;
     }
