@@ -27,7 +27,7 @@ public class GvGKingDomUI : MonoBehaviour
 
     private void RefreshUI()
     {
-        KingPowerStep step = (KingPowerStep)Client.GVGMgr.GetKingPowerStep();
+        KingPowerStep step = Client.GVGMgr.GetKingPowerStep();
 
         // Only the join step shows the discussion hall; every other step shows the fight view.
         if (step == KingPowerStep.KPS_JOIN)
