@@ -49,7 +49,7 @@ public class PvPStrideServerController : MonoBehaviour
     private void Start()
     {
         // Background load assumes BackTex and its material are assigned.
-        BackTex.material.mainTexture = (Texture)BackTex.AysnLoadTex("Textures/UITexture/Pvstride/shiniebeijing", ".png");
+        BackTex.material.mainTexture = BackTex.AysnLoadTex("Textures/UITexture/Pvstride/shiniebeijing", ".png");
 
         RefreshUI(Client.PvStrideMgr.CurPvsState);
     }
