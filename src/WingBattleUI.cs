@@ -31,7 +31,7 @@ public class WingBattleUI : MonoBehaviour
         {
             Lbl_Desc.text = scene.Desc;
             // Gate type text ids are consecutive from 7291, with gate type 1 mapping to 7291.
-            Lbl_SceneType.text = CDataMgr.GetText(7291 + (int)scene.GateType - 1);
+            Lbl_SceneType.text = CDataMgr.GetText(7291 + scene.GateType - 1);
             Lbl_SceneLevel.text = CDataMgr.GameScene.GetData<int>(mCurMapBatt.SceneId, WDB_GameSceneField.UnLockLevel).ToString();
             for (int i = 0; i < WDB_GameSceneField.MaxItemNum; i++)
             {
