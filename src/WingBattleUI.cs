@@ -46,12 +46,12 @@ public class WingBattleUI : MonoBehaviour
         if (itemId == -1)
         { return; }
 
-        GameObject i_pu = NGUITools.AddChild(ItemParent, ItemPrefab);
-        i_pu.transform.localScale = Vector3.one;
+        GameObject item = NGUITools.AddChild(ItemParent, ItemPrefab);
+        item.transform.localScale = Vector3.one;
 
         // Cells are laid out left to right, 65 units apart, starting at x = -260.
-        i_pu.transform.localPosition = new Vector3(-260 + 65 * index, -105f, 0);
-        i_pu.GetComponent<ItemCellProto>().SetItemProto(itemId);
+        item.transform.localPosition = new Vector3(-260 + 65 * index, -105f, 0);
+        item.GetComponent<ItemCellProto>().SetItemProto(itemId);
     }
 
     void EnterScene()
