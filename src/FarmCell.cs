@@ -207,10 +207,10 @@ public class FarmCell : MonoBehaviour
                     MessageBox mb = new MessageBox();
                     mb.Show(string.Format(CDataMgr.GetText(EClientText.E_CT_7353), cost), gameObject, delegate()
                      {
-                         net_protocol.C2SFarm dd = new net_protocol.C2SFarm();
-                         dd.farmId = FarmId;
-                         dd.landId = LandId;
-                         Client.NetWork.SendNetMessage<net_protocol.C2SFarm>(NetOpcodes_C2SEnum.C2S_FARM_BUY_LAND, dd);
+                         net_protocol.C2SFarm buyLand = new net_protocol.C2SFarm();
+                         buyLand.farmId = FarmId;
+                         buyLand.landId = LandId;
+                         Client.NetWork.SendNetMessage<net_protocol.C2SFarm>(NetOpcodes_C2SEnum.C2S_FARM_BUY_LAND, buyLand);
                      }, null);
                 }
                 break;
