@@ -98,11 +98,11 @@ public class FarmSeedUI : MonoBehaviour
         //将数据给每个肉所匹配起来.
         for (int i = 0; i < mSeedList.Count; i++)
         {
-            foreach (PBSeeds up in data.Seeds)
+            foreach (PBSeeds seed in data.Seeds)
             {
-                if (up.seedsId == mSeedList[i].SeedId)
+                if (seed.seedsId == mSeedList[i].SeedId)
                 {
-                    mSeedList[i].RefreshData(up.seedsNum);
+                    mSeedList[i].RefreshData(seed.seedsNum);
                     break;
                 }
             }
