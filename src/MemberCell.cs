@@ -97,17 +97,17 @@ public class MemberCell : MonoBehaviour
         }
         m_JoinBattle.active = true;
       }
-      bool is_flag = false;
+      bool found = false;
       foreach(PBKingBattleSet battle in Client.GVGMgr.JoinBattleList)
       {
         if(battle.roleId == joinCell.roleId)
         {
           battle.isJoin = joinCell.isJoin;
           battle.isAdmin = joinCell.isAdmin;
-          is_flag = true;
+          found = true;
         }
       }
-      if(!is_flag)
+      if(!found)
       {
         Client.GVGMgr.JoinBattleList.Add(joinCell);
       }
@@ -160,17 +160,17 @@ public class MemberCell : MonoBehaviour
         }
         m_Control.active = true;
       }
-      bool is_flag = false;
+      bool found = false;
       foreach(PBKingBattleSet battle in Client.GVGMgr.JoinBattleList)
       {
         if(battle.roleId == joinCell.roleId)
         {          
           battle.isJoin = joinCell.isJoin;
           battle.isAdmin = joinCell.isAdmin;
-          is_flag = true;
+          found = true;
         }
       }
-      if(!is_flag)
+      if(!found)
       {
         Client.GVGMgr.JoinBattleList.Add(joinCell);
       }
