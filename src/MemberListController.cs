@@ -7,12 +7,12 @@ public class MemberListController : MonoBehaviour
 {
   public GameObject m_ItemCell;
   public GameObject m_MemberList;
-  Vector3 oldTransform;
+  Vector3 startPosition;
   
   void Awake()
   {
     // Start position, restored on each reload so the list scrolls back to the top.
-    oldTransform = m_MemberList.transform.localPosition;
+    startPosition = m_MemberList.transform.localPosition;
   }
   void OnEnable()
   {
@@ -32,7 +32,7 @@ public class MemberListController : MonoBehaviour
   /// </summary>
   void OnMemberLoaded()
   {
-    m_MemberList.transform.localPosition = oldTransform;
+    m_MemberList.transform.localPosition = startPosition;
     items.Clear();
     List<PBKingGangRole> cells = new List<PBKingGangRole>();
     cells = Client.GVGMgr.GangMemberList;
