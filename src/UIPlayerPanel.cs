@@ -35,33 +35,33 @@ public class UIPlayerPanel : MonoBehaviour {
 				// Type 0 uses the big prefab and any other type uses the small one. If the big
 				// prefab is missing, type 0 also falls back to the small prefab.
 				if(type == 0 && BigPrefab != null) {
-					Transform trans1 = BigPrefab.transform;
-					obj = (GameObject)Instantiate(BigPrefab, trans1.position, trans1.rotation);
+					Transform prefabTrans = BigPrefab.transform;
+					obj = (GameObject)Instantiate(BigPrefab, prefabTrans.position, prefabTrans.rotation);
 					obj.transform.parent = this.transform;
-					Vector3 vector1 = trans1.position;
+					Vector3 pos = prefabTrans.position;
 					// Each new info takes the next seat's y value. Once the seats run out, the
 					// index keeps growing and the prefab's own y is used.
 					if(BigPositions != null && m_iBigIndex < BigPositions.Length) {
-						vector1.y = BigPositions[m_iBigIndex];
+						pos.y = BigPositions[m_iBigIndex];
 					}
 					m_iBigIndex++;
 					// The prefab's world position is reused as the local position under this
 					// panel.
-					obj.transform.localPosition = vector1;
-					obj.transform.localRotation = trans1.rotation;
-					obj.transform.localScale = trans1.localScale;
+					obj.transform.localPosition = pos;
+					obj.transform.localRotation = prefabTrans.rotation;
+					obj.transform.localScale = prefabTrans.localScale;
 				} else if(SmallPrefab != null) {
-					Transform trans1 = SmallPrefab.transform;
-					obj = (GameObject)Instantiate(SmallPrefab, trans1.position, trans1.rotation);
+					Transform prefabTrans = SmallPrefab.transform;
+					obj = (GameObject)Instantiate(SmallPrefab, prefabTrans.position, prefabTrans.rotation);
 					obj.transform.parent = this.transform;
-					Vector3 vector1 = trans1.position;
+					Vector3 pos = prefabTrans.position;
 					if(SmallPositions != null && m_iSmallIndex < SmallPositions.Length) {
-						vector1.y = SmallPositions[m_iSmallIndex];
+						pos.y = SmallPositions[m_iSmallIndex];
 					}
 					m_iSmallIndex++;
-					obj.transform.localPosition = vector1;
-					obj.transform.localRotation = trans1.rotation;
-					obj.transform.localScale = trans1.localScale;
+					obj.transform.localPosition = pos;
+					obj.transform.localRotation = prefabTrans.rotation;
+					obj.transform.localScale = prefabTrans.localScale;
 				}
 				if(obj != null) {
 					UIPlayerInfo info = obj.GetComponent<UIPlayerInfo>();
