@@ -130,13 +130,13 @@ public class UpgradeVirtueUIController : MonoBehaviour
         // 60 of 120 points gives 0.3 here, floored to 30 and added to 40 for 70 percent.
         float num = (1 - basenum) * mCurVirtue.GodPoint / WDB_VirtueLevel.GetVirtueGodPointMaxValue(mCurVirtue.Level);
         num = Mathf.Floor(num * 100);
-        int itemp = Mathf.RoundToInt(num);
-        itemp += (int)(basenum * 100);
+        int percent = Mathf.RoundToInt(num);
+        percent += (int)(basenum * 100);
         string resultstr = string.Empty;
         string resultcolor = string.Empty;
         // The integer percent is mapped to the displayed text and its colour by table lookup
         // rather than printed directly.
-        WDB_WingPercent.GetWingUpdatePercent(itemp, ref resultstr, ref resultcolor);
+        WDB_WingPercent.GetWingUpdatePercent(percent, ref resultstr, ref resultcolor);
         str = string.Format("[{0:s}]{1:s}{2:s}", resultcolor, resultstr, "[-]");
         return str;
     }
