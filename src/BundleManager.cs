@@ -501,7 +501,7 @@ public class BundleManager : MonoBehaviour
 
     private void UpdateSelf(string LinkURL)
     {
-        if(GameDefine.PingTaiType == 6)
+        if(GameDefine.PingTaiType == (int)PlatformDefine.PldmgyIosSdk)
         {
             if(GameDefine.PlatformInit.Length == 0)
             {
