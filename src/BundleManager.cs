@@ -1197,8 +1197,7 @@ public class BundleManager : MonoBehaviour
         }
         if(Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            string configUrl = Uri.EscapeUriString(returnPath);                
-            return configUrl;
+            return Uri.EscapeUriString(returnPath);
         }
         if (localNewVersion)
         {

@@ -259,8 +259,7 @@ public class CDataMgr:Singleton<CDataMgr>
 	{
 		// Unlike InitDBData, this does not call UnLoad. The caller receives the asset itself, and
 		// null when the file is missing or is not a BattleMapAsset.
-		BattleMapAsset asset = Singleton<DataLoader>.Instance.Load("Data/" + name) as BattleMapAsset;
-		return asset;
+		return Singleton<DataLoader>.Instance.Load("Data/" + name) as BattleMapAsset;
 	}
 
 	///////////////////////////////////////////////////////////////////
