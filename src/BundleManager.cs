@@ -1903,7 +1903,7 @@ public class BundleManager : MonoBehaviour
                     break;
                 }
 
-                bool issilenclent = mission.backmission;
+                bool isBackMission = mission.backmission;
                 if (Full)
                     break;
                 string Url = mission.Urls[mission.DownIndex++];
@@ -1911,7 +1911,7 @@ public class BundleManager : MonoBehaviour
                 {
                     if (!mBundlemanager.m_mCacheBundle.ContainsKey(Url))
                     {
-                        if (issilenclent)
+                        if (isBackMission)
                         {
                             mBundlemanager.DownLoadOneBundleInBack(Url, mission.FinishOne, mission.FaildOne);
                         }
