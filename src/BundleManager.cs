@@ -1995,7 +1995,7 @@ public class BundleManager : MonoBehaviour
             Urls.Clear();
         }
 
-        public void SetMission(List<string> bundleList, DownLoadCallBack callback, DownLoadCallBackPerAsset percallback, System.Object userData, FinishiMissionCAllBack bc,
+        public void SetMission(List<string> bundleList, DownLoadCallBack callback, DownLoadCallBackPerAsset percallback, System.Object userData, FinishiMissionCAllBack finish,
             bool downloadback, BeginCallBack begin, FailCallBack fail)
         {
 
@@ -2015,7 +2015,7 @@ public class BundleManager : MonoBehaviour
             success = callback;
             perfile = percallback;
             userdata = userData;
-            finishiMission = bc;
+            finishiMission = finish;
             backmission = downloadback;
             this.bc = begin;
             this.failed = fail;
