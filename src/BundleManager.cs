@@ -192,12 +192,12 @@ public class BundleManager : MonoBehaviour
 
         for (int i = 0; i < mArray.Length; ++i)
         {
-            UISprite NGUITemp = mArray[i] as UISprite;
-            if (NGUITemp != null && NGUITemp.atlas == atlas)
+            UISprite sprite = mArray[i] as UISprite;
+            if (sprite != null && sprite.atlas == atlas)
             {
-                NGUITemp.MarkAsChanged();
-                if (NGUITemp.panel != null)
-                    NGUITemp.panel.ChangeMtl = true;
+                sprite.MarkAsChanged();
+                if (sprite.panel != null)
+                    sprite.panel.ChangeMtl = true;
             }
         }
     }
