@@ -192,12 +192,12 @@ public class BundleManager : MonoBehaviour
 
         for (int i = 0; i < mArray.Length; ++i)
         {
-            UISprite NGUITemp = mArray[i] as UISprite;
-            if (NGUITemp != null && NGUITemp.atlas == atlas)
+            UISprite sprite = mArray[i] as UISprite;
+            if (sprite != null && sprite.atlas == atlas)
             {
-                NGUITemp.MarkAsChanged();
-                if (NGUITemp.panel != null)
-                    NGUITemp.panel.ChangeMtl = true;
+                sprite.MarkAsChanged();
+                if (sprite.panel != null)
+                    sprite.panel.ChangeMtl = true;
             }
         }
     }
@@ -501,7 +501,7 @@ public class BundleManager : MonoBehaviour
 
     private void UpdateSelf(string LinkURL)
     {
-        if(GameDefine.PingTaiType == 6)
+        if(GameDefine.PingTaiType == (int)PlatformDefine.PldmgyIosSdk)
         {
             if(GameDefine.PlatformInit.Length == 0)
             {
@@ -1197,8 +1197,7 @@ public class BundleManager : MonoBehaviour
         }
         if(Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            string configUrl = Uri.EscapeUriString(returnPath);                
-            return configUrl;
+            return Uri.EscapeUriString(returnPath);
         }
         if (localNewVersion)
         {
@@ -1904,7 +1903,7 @@ public class BundleManager : MonoBehaviour
                     break;
                 }
 
-                bool issilenclent = mission.backmission;
+                bool isBackMission = mission.backmission;
                 if (Full)
                     break;
                 string Url = mission.Urls[mission.DownIndex++];
@@ -1912,7 +1911,7 @@ public class BundleManager : MonoBehaviour
                 {
                     if (!mBundlemanager.m_mCacheBundle.ContainsKey(Url))
                     {
-                        if (issilenclent)
+                        if (isBackMission)
                         {
                             mBundlemanager.DownLoadOneBundleInBack(Url, mission.FinishOne, mission.FaildOne);
                         }
@@ -1996,7 +1995,7 @@ public class BundleManager : MonoBehaviour
             Urls.Clear();
         }
 
-        public void SetMission(List<string> bundleList, DownLoadCallBack callback, DownLoadCallBackPerAsset percallback, System.Object userData, FinishiMissionCAllBack bc,
+        public void SetMission(List<string> bundleList, DownLoadCallBack callback, DownLoadCallBackPerAsset percallback, System.Object userData, FinishiMissionCAllBack finish,
             bool downloadback, BeginCallBack begin, FailCallBack fail)
         {
 
@@ -2016,7 +2015,7 @@ public class BundleManager : MonoBehaviour
             success = callback;
             perfile = percallback;
             userdata = userData;
-            finishiMission = bc;
+            finishiMission = finish;
             backmission = downloadback;
             this.bc = begin;
             this.failed = fail;
