@@ -634,13 +634,13 @@ public class ClientInitController : MonoBehaviour
 
     private void SetStarSlider(float fPercent)
     {
-        // The star keeps its y position. The variable named x holds localPosition.y.
-        float x = LoadStar.transform.localPosition.y;
+        // The star keeps its y position.
+        float y = LoadStar.transform.localPosition.y;
         float z = LoadStar.transform.localPosition.z;
         // 200 is the slider's track length in local units. A value of 0.5 puts the star at x =
         // 100.
         float pos = fPercent * 200f;
-        LoadStar.transform.localPosition = new Vector3(pos, x, z);
+        LoadStar.transform.localPosition = new Vector3(pos, y, z);
     }
 
     /// <summary>
