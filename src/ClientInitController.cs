@@ -532,20 +532,20 @@ public class ClientInitController : MonoBehaviour
 			,".MP3"
 		};
 
-        string sb;
+        string line;
         while (!sr.EndOfStream)
         {
-            sb = sr.ReadLine();
+            line = sr.ReadLine();
 
             // Only the first piece of a split bundle (ending ".0") is listed, so each split bundle
             // appears once. Its map key is the path from "Assets" up to ".assetbundle", followed
             // by one of the known source extensions.
-            if (sb.EndsWith(".0"))
+            if (line.EndsWith(".0"))
             {
-                int pos = sb.IndexOf("Assets");
+                int pos = line.IndexOf("Assets");
                 // This expects both "Assets" and ".assetbundle" in the line. If either is missing,
                 // IndexOf or LastIndexOf returns -1 and Substring throws.
-                string assetBundlePath = sb.Substring(pos, sb.LastIndexOf(".assetbundle") - pos);
+                string assetBundlePath = line.Substring(pos, line.LastIndexOf(".assetbundle") - pos);
 
                 for (int i = 0; i < extList.Length; i++)
                 {
