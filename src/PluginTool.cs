@@ -153,7 +153,6 @@ public class PluginTool : Singleton<PluginTool>
 
 	public string GetMacAddress()
 	{
-		string empty = string.Empty;
 		return string.Empty;
 	}
 
