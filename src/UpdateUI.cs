@@ -122,8 +122,8 @@ public class UpdateUI : MonoBehaviour
     private void RefreshCell(int updateItem)
     {
         // Placeholder with quantity 0 so the cell still shows the item when the bag holds none.
-        CItem tempitem = new CItem();
-        tempitem.Init(updateItem, 0, 0, string.Empty);
+        CItem cellItem = new CItem();
+        cellItem.Init(updateItem, 0, 0, string.Empty);
         totalNum = 0;
         CContainer mainbag = Client.Inventory.GetMainBag();
         for (int i = 0; i < mainbag.GetCapability(); i++)
@@ -139,12 +139,12 @@ public class UpdateUI : MonoBehaviour
                 // to the shown total.
                 if (totalNum == 0)
                 {
-                    tempitem = tempItem.Clone();
+                    cellItem = tempItem.Clone();
                 }
                 totalNum += tempItem.m_nQuantity;
             }
         }
-        cell.SetItem(tempitem);
+        cell.SetItem(cellItem);
         cell.SetItemCountNoColor(totalNum);
     }
 
