@@ -168,8 +168,8 @@ public class OptionsMainUIController : MonoBehaviour {
 		try {
             // Non-numeric or out-of-range codes throw and give null. Example: "-3" gives
             // KakaoStateCodeMessage_N_3.
-            int nodeId = System.Convert.ToInt16(state);
-			string text = string.Format("KakaoStateCodeMessage_{0}_{1}", nodeId >= 0? "P" : "N", Mathf.Abs(nodeId));
+            int stateCode = System.Convert.ToInt16(state);
+			string text = string.Format("KakaoStateCodeMessage_{0}_{1}", stateCode >= 0? "P" : "N", Mathf.Abs(stateCode));
 			tip = Singleton<InnerLocalization>.Instance.GetLocalizationText(text);
 		} catch (System.Exception) {
 			
