@@ -335,20 +335,20 @@ public class LoginUIController : MonoBehaviour
     /// </summary>
     private void SelectSever(ServerlistAnalyse list) {
 
-        int index = list.serverList.Count;
+        int serverCount = list.serverList.Count;
         
-        if (index == 0)
+        if (serverCount == 0)
         {
             return;
         }
 
 
-        if (index == 1)
+        if (serverCount == 1)
         {
             ServerNode node = (ServerNode)list.serverList[0];
             OneServer(node);
         }
-        else if (index > 1)
+        else if (serverCount > 1)
         {
             SwithUIForUpdate(false);
             OnSetAccountLogin(false);
@@ -356,7 +356,7 @@ public class LoginUIController : MonoBehaviour
             // below fills it.
             if (mLastServer != 0)
             {
-                for (int i = 0; i < index; i++)
+                for (int i = 0; i < serverCount; i++)
                 {
                     ServerNode node = (ServerNode)list.serverList[i];
                     if (node.server_ID == mLastServer)
@@ -384,8 +384,8 @@ public class LoginUIController : MonoBehaviour
 
 
     void isHaveNewServer() {
-        int index = mList.serverList.Count;
-        if (index > 1)
+        int serverCount = mList.serverList.Count;
+        if (serverCount > 1)
         {
             moreServer.gameObject.SetActiveRecursively(true);
             serverNew(mList, 1,true);
