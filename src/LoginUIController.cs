@@ -33,7 +33,7 @@ public class LoginUIController : MonoBehaviour
     /// Summary of the selected role slot; an empty slot holds a summary with no name and occupation
     /// 4. Null until a slot is chosen.
     /// </summary>
-    private PBRoleSummary oldRole = null;//当前所选
+    private PBRoleSummary mSelectedRole = null;//当前所选
     /// <summary>
     /// 角色形象
     /// </summary>
@@ -769,7 +769,7 @@ public class LoginUIController : MonoBehaviour
     void OnRoleListUpdate(bool init)
     {
         ResetRoleListNodeData();
-        oldRole = null;
+        mSelectedRole = null;
         List<PBRoleSummary> roles = Client.RoleList;
         if (roles != null)
         {
@@ -837,8 +837,8 @@ public class LoginUIController : MonoBehaviour
     void OnChooseRole(object data)
     {
         this.mRoleImage.gameObject.SetActiveRecursively(true);
-        oldRole = (PBRoleSummary)data;
-        if (string.IsNullOrEmpty(oldRole.role_name))
+        mSelectedRole = (PBRoleSummary)data;
+        if (string.IsNullOrEmpty(mSelectedRole.role_name))
         {
             startGame.SetActiveRecursively(true);
             goonGame.SetActiveRecursively(false);
@@ -861,7 +861,7 @@ public class LoginUIController : MonoBehaviour
 		mRoleImage.depth = 1;
 		// A material copy per pick keeps the shared BattleMap material's texture unchanged.
 		mRoleImage.material = new Material(m);
-		mRoleImage.material.mainTexture =  Resources.Load("Textures/role/roleChoose/role" + oldRole.occupation.ToString()) as Texture2D;
+		mRoleImage.material.mainTexture =  Resources.Load("Textures/role/roleChoose/role" + mSelectedRole.occupation.ToString()) as Texture2D;
 
         if (GameDefine.bIsDirectCreateAndPlay)
         {
@@ -876,22 +876,22 @@ public class LoginUIController : MonoBehaviour
     void OnContinue()
     {
 
-        if (oldRole != null)
+        if (mSelectedRole != null)
         {
-            CClientSendMessage.SendEnter(oldRole.role_id);
+            CClientSendMessage.SendEnter(mSelectedRole.role_id);
         }
     }
 
     void OnDelRole()
     {
-        if (oldRole != null)
+        if (mSelectedRole != null)
         {
             MessageBox box = new MessageBox();
-            // oldRole is read when the confirm fires, so it deletes whichever role is selected at
+            // mSelectedRole is read when the confirm fires, so it deletes whichever role is selected at
             // that time.
-            box.Show(string.Format(CDataMgr.GetText(EClientText.E_CT_314), oldRole.role_name), this.gameObject, delegate()
+            box.Show(string.Format(CDataMgr.GetText(EClientText.E_CT_314), mSelectedRole.role_name), this.gameObject, delegate()
             {
-                CClientSendMessage.SendDeleteRole(oldRole.role_id);
+                CClientSendMessage.SendDeleteRole(mSelectedRole.role_id);
             }, null);
         }
     }
