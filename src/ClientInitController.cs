@@ -532,20 +532,20 @@ public class ClientInitController : MonoBehaviour
 			,".MP3"
 		};
 
-        string sb;
+        string line;
         while (!sr.EndOfStream)
         {
-            sb = sr.ReadLine();
+            line = sr.ReadLine();
 
             // Only the first piece of a split bundle (ending ".0") is listed, so each split bundle
             // appears once. Its map key is the path from "Assets" up to ".assetbundle", followed
             // by one of the known source extensions.
-            if (sb.EndsWith(".0"))
+            if (line.EndsWith(".0"))
             {
-                int pos = sb.IndexOf("Assets");
+                int pos = line.IndexOf("Assets");
                 // This expects both "Assets" and ".assetbundle" in the line. If either is missing,
                 // IndexOf or LastIndexOf returns -1 and Substring throws.
-                string assetBundlePath = sb.Substring(pos, sb.LastIndexOf(".assetbundle") - pos);
+                string assetBundlePath = line.Substring(pos, line.LastIndexOf(".assetbundle") - pos);
 
                 for (int i = 0; i < extList.Length; i++)
                 {
@@ -634,13 +634,13 @@ public class ClientInitController : MonoBehaviour
 
     private void SetStarSlider(float fPercent)
     {
-        // The star keeps its y position. The variable named x holds localPosition.y.
-        float x = LoadStar.transform.localPosition.y;
+        // The star keeps its y position.
+        float y = LoadStar.transform.localPosition.y;
         float z = LoadStar.transform.localPosition.z;
         // 200 is the slider's track length in local units. A value of 0.5 puts the star at x =
         // 100.
         float pos = fPercent * 200f;
-        LoadStar.transform.localPosition = new Vector3(pos, x, z);
+        LoadStar.transform.localPosition = new Vector3(pos, y, z);
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ public class LoginUIController : MonoBehaviour
     /// Summary of the selected role slot; an empty slot holds a summary with no name and occupation
     /// 4. Null until a slot is chosen.
     /// </summary>
-    private PBRoleSummary oldRole = null;//当前所选
+    private PBRoleSummary mSelectedRole = null;//当前所选
     /// <summary>
     /// 角色形象
     /// </summary>
@@ -335,20 +335,20 @@ public class LoginUIController : MonoBehaviour
     /// </summary>
     private void SelectSever(ServerlistAnalyse list) {
 
-        int index = list.serverList.Count;
+        int serverCount = list.serverList.Count;
         
-        if (index == 0)
+        if (serverCount == 0)
         {
             return;
         }
 
 
-        if (index == 1)
+        if (serverCount == 1)
         {
             ServerNode node = (ServerNode)list.serverList[0];
             OneServer(node);
         }
-        else if (index > 1)
+        else if (serverCount > 1)
         {
             SwithUIForUpdate(false);
             OnSetAccountLogin(false);
@@ -356,7 +356,7 @@ public class LoginUIController : MonoBehaviour
             // below fills it.
             if (mLastServer != 0)
             {
-                for (int i = 0; i < index; i++)
+                for (int i = 0; i < serverCount; i++)
                 {
                     ServerNode node = (ServerNode)list.serverList[i];
                     if (node.server_ID == mLastServer)
@@ -384,8 +384,8 @@ public class LoginUIController : MonoBehaviour
 
 
     void isHaveNewServer() {
-        int index = mList.serverList.Count;
-        if (index > 1)
+        int serverCount = mList.serverList.Count;
+        if (serverCount > 1)
         {
             moreServer.gameObject.SetActiveRecursively(true);
             serverNew(mList, 1,true);
@@ -769,7 +769,7 @@ public class LoginUIController : MonoBehaviour
     void OnRoleListUpdate(bool init)
     {
         ResetRoleListNodeData();
-        oldRole = null;
+        mSelectedRole = null;
         List<PBRoleSummary> roles = Client.RoleList;
         if (roles != null)
         {
@@ -837,8 +837,8 @@ public class LoginUIController : MonoBehaviour
     void OnChooseRole(object data)
     {
         this.mRoleImage.gameObject.SetActiveRecursively(true);
-        oldRole = (PBRoleSummary)data;
-        if (string.IsNullOrEmpty(oldRole.role_name))
+        mSelectedRole = (PBRoleSummary)data;
+        if (string.IsNullOrEmpty(mSelectedRole.role_name))
         {
             startGame.SetActiveRecursively(true);
             goonGame.SetActiveRecursively(false);
@@ -861,7 +861,7 @@ public class LoginUIController : MonoBehaviour
 		mRoleImage.depth = 1;
 		// A material copy per pick keeps the shared BattleMap material's texture unchanged.
 		mRoleImage.material = new Material(m);
-		mRoleImage.material.mainTexture =  Resources.Load("Textures/role/roleChoose/role" + oldRole.occupation.ToString()) as Texture2D;
+		mRoleImage.material.mainTexture =  Resources.Load("Textures/role/roleChoose/role" + mSelectedRole.occupation.ToString()) as Texture2D;
 
         if (GameDefine.bIsDirectCreateAndPlay)
         {
@@ -876,22 +876,22 @@ public class LoginUIController : MonoBehaviour
     void OnContinue()
     {
 
-        if (oldRole != null)
+        if (mSelectedRole != null)
         {
-            CClientSendMessage.SendEnter(oldRole.role_id);
+            CClientSendMessage.SendEnter(mSelectedRole.role_id);
         }
     }
 
     void OnDelRole()
     {
-        if (oldRole != null)
+        if (mSelectedRole != null)
         {
             MessageBox box = new MessageBox();
-            // oldRole is read when the confirm fires, so it deletes whichever role is selected at
+            // mSelectedRole is read when the confirm fires, so it deletes whichever role is selected at
             // that time.
-            box.Show(string.Format(CDataMgr.GetText(EClientText.E_CT_314), oldRole.role_name), this.gameObject, delegate()
+            box.Show(string.Format(CDataMgr.GetText(EClientText.E_CT_314), mSelectedRole.role_name), this.gameObject, delegate()
             {
-                CClientSendMessage.SendDeleteRole(oldRole.role_id);
+                CClientSendMessage.SendDeleteRole(mSelectedRole.role_id);
             }, null);
         }
     }
