@@ -4,8 +4,9 @@ using net_protocol;
 using UnityEngine;
 using Xunit;
 
-// The server messages of CClientHandleMessage.6 and .7 that no screen shows yet, each group
-// through a real socket: what reaches the client's events, managers and the centre tip.
+// The server messages of CClientHandleMessage.PvStrideWingUnion and .KingBattlePetFarm that no
+// screen shows yet, each group through a real socket: what reaches the client's events, managers
+// and the centre tip.
 public class Handler67Tests
 {
     // Sends the messages, then frames until the events named in expected (as Raised shows them,

@@ -3,7 +3,8 @@ using net_protocol;
 using UnityEngine;
 using Xunit;
 
-// The server-message groups of CClientHandleMessage.4 and .5, through a real socket (issue 7).
+// The server-message groups of CClientHandleMessage.GangActivity and .GangBattleSoulMarket, through
+// a real socket (issue 7).
 public class ServerGroupTests
 {
     [Fact]
