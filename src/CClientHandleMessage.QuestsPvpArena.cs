@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using net_protocol;
 using UnityEngine;
-using System.Collections.Generic;
 using System.Diagnostics;
 
 public partial class CClientHandleMessage : ILogicHandleMessage
