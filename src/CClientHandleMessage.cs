@@ -719,7 +719,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
             item_obj.Init( item.item_data, item.item_id );
 
             Client.ItemCollector.AddItem(item_obj.m_lItemID, item_obj);
-            Client.Inventory.SetItem( (int)item.item_slot, item_obj );
+            Client.Inventory.SetItem( item.item_slot, item_obj );
         }
 
         // 初始化VIP信息
