@@ -44,8 +44,7 @@ public class FServerTime
 
 	public long GetServerTimeTicks1970()
 	{
-		long l = GetServerTimeTicks();
-		return l - time197011.Ticks;
+		return GetServerTimeTicks() - time197011.Ticks;
 	}
 
 
