@@ -157,7 +157,7 @@ public class CClientInfo
     /// <summary>
     /// Equals long.MaxValue and marks that no session is set.
     /// </summary>
-    public static readonly long INVALID_SESSION = 9223372036854775807;
+    public static readonly long INVALID_SESSION = long.MaxValue;
     private long m_lSessionID = INVALID_SESSION;
     private FServerTime m_ServerTime = new FServerTime();
 
