@@ -548,7 +548,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage {
         {
             // Uses the first character of text 31 in place of a member name, so text 31 must not
             // be empty.
-            Client.DoTishiCentre(0, string.Format(CDataMgr.GetText(9017), CDataMgr.GetText(31).Substring(0, 1), 0), 0);
+            Client.DoTishiCentre(0, string.Format(CDataMgr.GetText(9017), CDataMgr.GetText(EClientText.E_CT_31).Substring(0, 1), 0), 0);
             Client.gangManager = new GangManager();
             Client.gangManager.AtGang = true;
             CClientSendMessage.SendEnterGang();
