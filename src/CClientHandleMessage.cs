@@ -1124,8 +1124,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 
     private void HandleRoleHonor( CNetRecvMsg msg )
     {
-        PBLong role_exp = msg.DeSerializeProtocol<PBLong>();
-        Client.ClientRole.honor = (int)role_exp.long_value;
+        PBLong role_honor = msg.DeSerializeProtocol<PBLong>();
+        Client.ClientRole.honor = (int)role_honor.long_value;
         Client.DoHonorChanged();
     }
 
