@@ -491,19 +491,19 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         {
             if(pbcount.id > 0)
             {
-                bool isAdd = false;
+                bool isUpdate = false;
                 foreach(net_protocol.PBCount pbc in Singleton<Client>.Instance.m_HeroDayCountList)
                 {
                     if(pbcount.id == pbc.id)
                     {
                         pbc.count = pbcount.count;
                         pbc.count2 = pbcount.count2;
-                        isAdd = true;
+                        isUpdate = true;
                         break;
                     }
                 }
 
-                if(!isAdd)
+                if(!isUpdate)
                 {
                     Singleton<Client>.Instance.m_HeroDayCountList.Add(pbcount);
                 }
