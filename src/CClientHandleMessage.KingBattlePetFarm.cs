@@ -769,7 +769,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         // is appended.
         System.Collections.Generic.List<PBPetSkill> skillList = Client.PetMgr.GetViewPetItem().PetSkill;
         int n = skillList.Count;
-        bool needAdd = false;
+        bool isUpdate = false;
         for (int i = 0; i < n; ++i)
         {
             if (data.slot == skillList[i].slot)
@@ -777,11 +777,11 @@ public partial class CClientHandleMessage : ILogicHandleMessage
                 skillList[i].skillItemId = data.skillItemId;
                 skillList[i].isLocked = data.isLocked;
                 // The flag means a matching slot was found and updated, so no append follows.
-                needAdd = true;
+                isUpdate = true;
             }
         }
 
-        if (needAdd == false)
+        if (isUpdate == false)
         {
             skillList.Add(data);
         }
