@@ -508,14 +508,14 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 
     public void HandleCityWingChanged(CNetRecvMsg msg)
     {
-        net_protocol.PlayerAttr m_Player = msg.DeSerializeProtocol<net_protocol.PlayerAttr>();
-        Client.DoCityChangeWing(m_Player);
+        net_protocol.PlayerAttr player = msg.DeSerializeProtocol<net_protocol.PlayerAttr>();
+        Client.DoCityChangeWing(player);
     }
 
     public void HandleCityStatue(CNetRecvMsg msg)
     {
-        net_protocol.S2CStatueList m_StatueList = msg.DeSerializeProtocol<net_protocol.S2CStatueList>();
-        Client.CityStatus = m_StatueList.statue_list;
+        net_protocol.S2CStatueList statueList = msg.DeSerializeProtocol<net_protocol.S2CStatueList>();
+        Client.CityStatus = statueList.statue_list;
         Client.DoCityStatueUpdate();
     }
 

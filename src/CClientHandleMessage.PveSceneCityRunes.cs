@@ -1003,8 +1003,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
     }
     private void HandleGangShopCharge(CNetRecvMsg msg)
     {
-        net_protocol.PBInt m_pbint = msg.DeSerializeProtocol<net_protocol.PBInt>();
-        Client.DoGangShopCharge(m_pbint.int_value);
+        net_protocol.PBInt pbint = msg.DeSerializeProtocol<net_protocol.PBInt>();
+        Client.DoGangShopCharge(pbint.int_value);
     }
 	private void HandleGangShopFlush(CNetRecvMsg msg)
 	{
