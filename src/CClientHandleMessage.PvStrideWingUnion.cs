@@ -839,11 +839,11 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 
     private void HandleKingModifyUnionInfo(CNetRecvMsg msg)
     {
-        net_protocol.PBString intInfo = msg.DeSerializeProtocol<net_protocol.PBString>();
+        net_protocol.PBString strInfo = msg.DeSerializeProtocol<net_protocol.PBString>();
         // An intro received while no union is loaded is dropped, and the UI is not told.
         if (Client.GVGMgr.m_MyUnion != null)
         {
-            Client.GVGMgr.m_MyUnion.intro = intInfo.str_value;
+            Client.GVGMgr.m_MyUnion.intro = strInfo.str_value;
             Client.DoUpdateUnionIntro();
         }
     }
