@@ -502,8 +502,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 
     public void HandleUpdateWingGodFeather(CNetRecvMsg msg)
     {
-        net_protocol.PBInt boolean = msg.DeSerializeProtocol<net_protocol.PBInt>();
-        Client.WingMgr.CurWing.GodFeatherNum = boolean.int_value;
+        net_protocol.PBInt featherNum = msg.DeSerializeProtocol<net_protocol.PBInt>();
+        Client.WingMgr.CurWing.GodFeatherNum = featherNum.int_value;
     }
 
     public void HandleCityWingChanged(CNetRecvMsg msg)
