@@ -994,9 +994,9 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         //proto to client
         Client.GangShopList.Clear();
         // The shop list is rebuilt from scratch on every reply.
-        foreach (var list in req.item)
+        foreach (var item in req.item)
         {
-            Client.GangShopList.Add(list);
+            Client.GangShopList.Add(item);
         }
         Client.DoGangShopDataGet();
        
