@@ -480,8 +480,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 	public void HandleLimitMarketUIShow(
 		CNetRecvMsg msg)
 	{
-        S2COffshopShow temp = msg.DeSerializeProtocol<S2COffshopShow>();
-		Client.DoSetLimitmarketData(temp);
+        S2COffshopShow data = msg.DeSerializeProtocol<S2COffshopShow>();
+		Client.DoSetLimitmarketData(data);
 	}
 
 	public void HandleLimitMarketUIBuy(
