@@ -767,11 +767,11 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         // Rewind first: the stream may already have been read, and the 4-byte inner message id
         // sits at offset 0.
         msg.m_DataMsg.Position = 0;
-        byte[] b0 = new byte[4];
-        msg.m_DataMsg.Read(b0, 0, 4);
+        byte[] idBytes = new byte[4];
+        msg.m_DataMsg.Read(idBytes, 0, 4);
         // BitConverter uses the platform byte order, so the id is read as the host's native int.
         // Example: bytes 05 00 00 00 give 5 on a little-endian device.
-        bcid = System.BitConverter.ToInt32(b0, 0);
+        bcid = System.BitConverter.ToInt32(idBytes, 0);
 
         CNetRecvMsg netmsg = new CNetRecvMsg();
         netmsg.m_nMsgID = bcid;
