@@ -787,10 +787,10 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         //统一处理
         if ((netmsg.m_nMsgID >= 0) && (netmsg.m_nMsgID < m_HandleMap.Length))
         {
-            OnHandleOneMessage OnFun = m_HandleMap[netmsg.m_nMsgID];
-            if (OnFun != null)
+            OnHandleOneMessage handler = m_HandleMap[netmsg.m_nMsgID];
+            if (handler != null)
             {
-                OnFun(netmsg);
+                handler(netmsg);
             }
             else
             {
