@@ -71,12 +71,12 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         pet = Client.PetMgr.ParseToPet(result);
         Client.PetMgr.PetList.Add(pet);
         Client.DoRefreshPetUI();
-        string strTemp1 = CDataMgr.Pet_pet.GetData<string>(pet.PetDbID, WDB_Pet_pet.petName);
+        string text = CDataMgr.Pet_pet.GetData<string>(pet.PetDbID, WDB_Pet_pet.petName);
         int qual = CDataMgr.Pet_pet.GetData<int>(pet.PetDbID, WDB_Pet_pet.petQua);
         // The pet name is wrapped in a colour tag looked up by its quality, then put after the
         // prefix text.
-        strTemp1 = CDataMgr.GetText(3043) + string.Format("[{0}]{1}[-]", CItemProto.QuanlityColorString[qual], strTemp1);
-        Client.DoTishiCentre(0, strTemp1, 1);
+        text = CDataMgr.GetText(3043) + string.Format("[{0}]{1}[-]", CItemProto.QuanlityColorString[qual], text);
+        Client.DoTishiCentre(0, text, 1);
     }
 
     /// <summary>
