@@ -719,7 +719,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
             item_obj.Init( item.item_data, item.item_id );
 
             Client.ItemCollector.AddItem(item_obj.m_lItemID, item_obj);
-            Client.Inventory.SetItem( (int)item.item_slot, item_obj );
+            Client.Inventory.SetItem( item.item_slot, item_obj );
         }
 
         // 初始化VIP信息
@@ -1124,8 +1124,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 
     private void HandleRoleHonor( CNetRecvMsg msg )
     {
-        PBLong role_exp = msg.DeSerializeProtocol<PBLong>();
-        Client.ClientRole.honor = (int)role_exp.long_value;
+        PBLong role_honor = msg.DeSerializeProtocol<PBLong>();
+        Client.ClientRole.honor = (int)role_honor.long_value;
         Client.DoHonorChanged();
     }
 

@@ -502,20 +502,20 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 
     public void HandleUpdateWingGodFeather(CNetRecvMsg msg)
     {
-        net_protocol.PBInt boolean = msg.DeSerializeProtocol<net_protocol.PBInt>();
-        Client.WingMgr.CurWing.GodFeatherNum = boolean.int_value;
+        net_protocol.PBInt featherNum = msg.DeSerializeProtocol<net_protocol.PBInt>();
+        Client.WingMgr.CurWing.GodFeatherNum = featherNum.int_value;
     }
 
     public void HandleCityWingChanged(CNetRecvMsg msg)
     {
-        net_protocol.PlayerAttr m_Player = msg.DeSerializeProtocol<net_protocol.PlayerAttr>();
-        Client.DoCityChangeWing(m_Player);
+        net_protocol.PlayerAttr player = msg.DeSerializeProtocol<net_protocol.PlayerAttr>();
+        Client.DoCityChangeWing(player);
     }
 
     public void HandleCityStatue(CNetRecvMsg msg)
     {
-        net_protocol.S2CStatueList m_StatueList = msg.DeSerializeProtocol<net_protocol.S2CStatueList>();
-        Client.CityStatus = m_StatueList.statue_list;
+        net_protocol.S2CStatueList statueList = msg.DeSerializeProtocol<net_protocol.S2CStatueList>();
+        Client.CityStatus = statueList.statue_list;
         Client.DoCityStatueUpdate();
     }
 
@@ -839,11 +839,11 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 
     private void HandleKingModifyUnionInfo(CNetRecvMsg msg)
     {
-        net_protocol.PBString intInfo = msg.DeSerializeProtocol<net_protocol.PBString>();
+        net_protocol.PBString strInfo = msg.DeSerializeProtocol<net_protocol.PBString>();
         // An intro received while no union is loaded is dropped, and the UI is not told.
         if (Client.GVGMgr.m_MyUnion != null)
         {
-            Client.GVGMgr.m_MyUnion.intro = intInfo.str_value;
+            Client.GVGMgr.m_MyUnion.intro = strInfo.str_value;
             Client.DoUpdateUnionIntro();
         }
     }

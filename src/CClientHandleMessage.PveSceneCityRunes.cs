@@ -491,19 +491,19 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         {
             if(pbcount.id > 0)
             {
-                bool isAdd = false;
+                bool isUpdate = false;
                 foreach(net_protocol.PBCount pbc in Singleton<Client>.Instance.m_HeroDayCountList)
                 {
                     if(pbcount.id == pbc.id)
                     {
                         pbc.count = pbcount.count;
                         pbc.count2 = pbcount.count2;
-                        isAdd = true;
+                        isUpdate = true;
                         break;
                     }
                 }
 
-                if(!isAdd)
+                if(!isUpdate)
                 {
                     Singleton<Client>.Instance.m_HeroDayCountList.Add(pbcount);
                 }
@@ -767,11 +767,11 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         // Rewind first: the stream may already have been read, and the 4-byte inner message id
         // sits at offset 0.
         msg.m_DataMsg.Position = 0;
-        byte[] b0 = new byte[4];
-        msg.m_DataMsg.Read(b0, 0, 4);
+        byte[] idBytes = new byte[4];
+        msg.m_DataMsg.Read(idBytes, 0, 4);
         // BitConverter uses the platform byte order, so the id is read as the host's native int.
         // Example: bytes 05 00 00 00 give 5 on a little-endian device.
-        bcid = System.BitConverter.ToInt32(b0, 0);
+        bcid = System.BitConverter.ToInt32(idBytes, 0);
 
         CNetRecvMsg netmsg = new CNetRecvMsg();
         netmsg.m_nMsgID = bcid;
@@ -787,10 +787,10 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         //统一处理
         if ((netmsg.m_nMsgID >= 0) && (netmsg.m_nMsgID < m_HandleMap.Length))
         {
-            OnHandleOneMessage OnFun = m_HandleMap[netmsg.m_nMsgID];
-            if (OnFun != null)
+            OnHandleOneMessage handler = m_HandleMap[netmsg.m_nMsgID];
+            if (handler != null)
             {
-                OnFun(netmsg);
+                handler(netmsg);
             }
             else
             {
@@ -994,17 +994,17 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         //proto to client
         Client.GangShopList.Clear();
         // The shop list is rebuilt from scratch on every reply.
-        foreach (var list in req.item)
+        foreach (var item in req.item)
         {
-            Client.GangShopList.Add(list);
+            Client.GangShopList.Add(item);
         }
         Client.DoGangShopDataGet();
        
     }
     private void HandleGangShopCharge(CNetRecvMsg msg)
     {
-        net_protocol.PBInt m_pbint = msg.DeSerializeProtocol<net_protocol.PBInt>();
-        Client.DoGangShopCharge(m_pbint.int_value);
+        net_protocol.PBInt pbint = msg.DeSerializeProtocol<net_protocol.PBInt>();
+        Client.DoGangShopCharge(pbint.int_value);
     }
 	private void HandleGangShopFlush(CNetRecvMsg msg)
 	{
