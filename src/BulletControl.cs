@@ -526,7 +526,7 @@ public class BulletControl : ControlActionBase
 				if(m_iAttackType == 3) //暗击
 				{
 					hitPro = (3500 + dPro + (m_mAttackGamObj.CAttack.Data.Hit + (int)m_mAttackGamObj.CAttack.Data.AddedHit)
-					          - ((int)(underGamObj.CUnderAttack.Data.Duck * (1 + underGamObj.CUnderAttack.m_fDuckPer)) + (int)underGamObj.CUnderAttack.Data.AddedDuck)); //计算命中率*10000
+					          - ((int)(underGamObj.CUnderAttack.Data.Duck * (1 + underGamObj.CUnderAttack.m_fDuckPer)) + underGamObj.CUnderAttack.Data.AddedDuck)); //计算命中率*10000
 					// Type 3 attacks get a 3500 bonus and never fall below 20%. Other attacks
 					// never fall below 10%.
 					if(hitPro < 2000)
@@ -537,7 +537,7 @@ public class BulletControl : ControlActionBase
 				else
 				{
 					hitPro = (dPro + (m_mAttackGamObj.CAttack.Data.Hit + (int)m_mAttackGamObj.CAttack.Data.AddedHit)
-								  - ((int)(underGamObj.CUnderAttack.Data.Duck * (1 + underGamObj.CUnderAttack.m_fDuckPer)) + (int)underGamObj.CUnderAttack.Data.AddedDuck)); //计算命中率*10000
+								  - ((int)(underGamObj.CUnderAttack.Data.Duck * (1 + underGamObj.CUnderAttack.m_fDuckPer)) + underGamObj.CUnderAttack.Data.AddedDuck)); //计算命中率*10000
 					if(hitPro < 1000)
 					{
 						hitPro = 1000;
@@ -597,7 +597,7 @@ public class BulletControl : ControlActionBase
 			outDamageValue = damageValue;
 			// Dividing 0 to 1000000 by 100 gives a roll of 0 to 10000, on the same scale as
 			// critPro.
-			int rdPro = UnityEngine.Random.Range(0, (int)1000001) / 100;
+			int rdPro = UnityEngine.Random.Range(0, 1000001) / 100;
 			if(rdPro > critPro)
 			{
 				return false;
@@ -623,7 +623,7 @@ public class BulletControl : ControlActionBase
 				// for hit and critical.
 				bkPro = m_mAttackGamObj.CAttack.Data.BrokenArmour - underGamObj.CUnderAttack.Data.Ward + 200 * levelCha; //调整
 			}
-			int rdPro = UnityEngine.Random.Range(0, (int)1000001) / 100;
+			int rdPro = UnityEngine.Random.Range(0, 1000001) / 100;
 			if(rdPro > bkPro)
 			{
 				//没破产
@@ -645,14 +645,14 @@ public class BulletControl : ControlActionBase
 		{
 			// Rolls from 1 to 10000 compared with <=, so a chance of 10000 always succeeds and 0
 			// never does.
-			int pro1 = UnityEngine.Random.Range(1, (int)10001);
+			int pro1 = UnityEngine.Random.Range(1, 10001);
 			if(pro1 <= effPro1) //判断有属性伤害
 			{
 				// The added amount can be negative when defence is greater than attack.
 				totleDamage += attackNum - defenceNum;
 				// The last element that succeeds decides the effect id used for later hits.
 				m_iUAEffectId = GetElementEffectId((int)type);
-				int pro2 = UnityEngine.Random.Range(1, (int)10001);
+				int pro2 = UnityEngine.Random.Range(1, 10001);
 				if(pro2 <= effPro2)
 				{
 					//给属性buffer
