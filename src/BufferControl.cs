@@ -515,7 +515,7 @@ public class BufferControl : ControlActionBase
                     if (Time.time - buffer.BeginTime >= buffer.TotalTime())
                     {
                         if ((m_cComAttack != null) &&
-                            ((m_cComAttack.ActionControl.CurrStatus != 8)))
+                            ((m_cComAttack.ActionControl.CurrStatus != (int)ActionType.Die)))
                         {
                             AllWorking(true);
                         }
@@ -1591,7 +1591,7 @@ public class BufferControl : ControlActionBase
         {
             PlayDotDamage(model);
 
-            if (m_aActionControl != null && (m_aActionControl.CurrStatus != 8))
+            if (m_aActionControl != null && (m_aActionControl.CurrStatus != (int)ActionType.Die))
             {
                 // m_fDotBeginTime is a single field shared by the class, so two ticking DoT
                 // effects would share one tick timer.

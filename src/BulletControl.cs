@@ -463,7 +463,7 @@ public class BulletControl : ControlActionBase
 						}
 						else
 						{
-							vPos.x += UnityEngine.Random.Range(-60, -18);
+							vPos.x += UnityEngine.Random.Range(-MULT_EFFECT_STEP_RANGE_X, -18);
 						}
 						
 						vPos.y += UnityEngine.Random.Range(0, MULT_EFFECT_STEP_RANGE_Y);
@@ -880,7 +880,7 @@ public class BulletControl : ControlActionBase
 		{
 			// IsSendMsg is set before the model null check, so a null model can still leave it
 			// set.
-			if(global::SceneControl.mSelf.SceneType == 2 || global::SceneControl.mSelf.SceneType == 1)
+			if(SceneControl.mSelf.SceneType == (int)SceneModelType.t_FightMaster || SceneControl.mSelf.SceneType == (int)SceneModelType.t_FightSlave)
 			{
 				if(isCheck)
 				{
