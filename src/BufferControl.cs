@@ -938,16 +938,16 @@ public class BufferControl : ControlActionBase
             control.Working = working;
         }
         
-        PlayerAIControl control2 = GetComponent<PlayerAIControl>();
-        if (control2 != null)
+        PlayerAIControl playerAIControl = GetComponent<PlayerAIControl>();
+        if (playerAIControl != null)
         {
-            control2.Working = working;
+            playerAIControl.Working = working;
         }
 
-        PlayerAutoAIControl control3 = GetComponent<PlayerAutoAIControl>();
-        if (control3 != null)
+        PlayerAutoAIControl playerAutoAIControl = GetComponent<PlayerAutoAIControl>();
+        if (playerAutoAIControl != null)
         {
-            control3.Working = working;
+            playerAutoAIControl.Working = working;
         }
     }
 
