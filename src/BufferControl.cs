@@ -1194,11 +1194,11 @@ public class BufferControl : ControlActionBase
                             m_sSceneControl = SceneControl.mSelf;
                             if (m_sSceneControl != null)
                             {
-                                ModelGameObject model2 = m_sSceneControl.GetGameObject(SessionId);
+                                ModelGameObject owner = m_sSceneControl.GetGameObject(SessionId);
 
-                                if (model2 != null)
+                                if (owner != null)
                                 {
-                                    model2.CanAttack = false;
+                                    owner.CanAttack = false;
                                 }
                             }
 
@@ -1431,10 +1431,10 @@ public class BufferControl : ControlActionBase
                         {
                             m_cMove.Display();
                             m_sSceneControl = SceneControl.mSelf;
-                            ModelGameObject model2 = (m_sSceneControl != null) ? m_sSceneControl.GetGameObject(SessionId) : null;
-                            if (model2 != null)
+                            ModelGameObject owner = (m_sSceneControl != null) ? m_sSceneControl.GetGameObject(SessionId) : null;
+                            if (owner != null)
                             {
-                                model2.CanAttack = true;
+                                owner.CanAttack = true;
                             }
                         }
                     }
@@ -1693,26 +1693,26 @@ public class BufferControl : ControlActionBase
             m_sSceneControl = SceneControl.mSelf;
             if (m_sSceneControl != null)
             {
-                ModelGameObject model2 = m_sSceneControl.GetGameObject(SessionId);
+                ModelGameObject owner = m_sSceneControl.GetGameObject(SessionId);
 
-                if ((model2 != null) && (m_aActionControl != null))
+                if ((owner != null) && (m_aActionControl != null))
                 {
                     // Only the sign of the facing direction is used, so the distance moved is
                     // exactly Param_1.
                     int dir = 1;
-                    if (model2.CAction.CurrDir().x < 0)
+                    if (owner.CAction.CurrDir().x < 0)
                     {
                         dir = -1;
                     }
 
-                    model2.Disappear = true;
-                    model2.CUnderAttack.Protecting = true;
+                    owner.Disappear = true;
+                    owner.CUnderAttack.Protecting = true;
 
                     Vector3 pos = this.transform.position;
                     pos = m_aActionControl.SetStopRange(pos);
                     pos.x = pos.x + dir*model.Param_1;
 
-                    pos = model2.CMove.ActionControl.SetStopRange(pos);
+                    pos = owner.CMove.ActionControl.SetStopRange(pos);
 
                     this.transform.position = pos;
 
@@ -1731,12 +1731,12 @@ public class BufferControl : ControlActionBase
             m_sSceneControl = SceneControl.mSelf;
             if (m_sSceneControl != null)
             {
-                ModelGameObject model2 = m_sSceneControl.GetGameObject(SessionId);
+                ModelGameObject owner = m_sSceneControl.GetGameObject(SessionId);
 
-                if (model2 != null)
+                if (owner != null)
                 {
-                    model2.Disappear = false;
-                    model2.CUnderAttack.Protecting = false;
+                    owner.Disappear = false;
+                    owner.CUnderAttack.Protecting = false;
                 }
             }
 
