@@ -70,18 +70,18 @@ public class Equip
 		// unmatched names are left unchanged.
 		foreach (SpriteAnimationKeyFrame keyFrame in component.keyFrames)
 		{
-			int num = -1;
+			int matchIndex = -1;
 			for (int i = 0; i < src.Length; i++)
 			{
 				if (!(keyFrame.sprite == null) && keyFrame.sprite.name == src[i].name)
 				{
-					num = i;
+					matchIndex = i;
 					break;
 				}
 			}
-			if (num >= 0)
+			if (matchIndex >= 0)
 			{
-				keyFrame.sprite = dest[num];
+				keyFrame.sprite = dest[matchIndex];
 			}
 		}
 	}
