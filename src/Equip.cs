@@ -73,7 +73,7 @@ public class Equip
 			int matchIndex = -1;
 			for (int i = 0; i < src.Length; i++)
 			{
-				if (!(keyFrame.sprite == null) && keyFrame.sprite.name == src[i].name)
+				if (keyFrame.sprite != null && keyFrame.sprite.name == src[i].name)
 				{
 					matchIndex = i;
 					break;
