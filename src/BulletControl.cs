@@ -424,8 +424,7 @@ public class BulletControl : ControlActionBase
 		
 		public int GetLevelDifference(int level1, int level2)
 		{
-			int levelCha = level1 - level2;
-			return levelCha;
+			return level1 - level2;
 		}
 		
 		#region 攻击结果播放特效
